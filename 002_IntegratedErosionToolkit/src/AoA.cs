@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using LMODData;
+using static IntegratedErosionToolkit.LMODData;
 using System.Runtime.Serialization;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Carto;

@@ -1,5 +1,4 @@
 using ESRI.ArcGIS.Carto;
-using IntegratedErosionToolkit.Libraries;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
-using IntegratedErosionToolkit.Libraries;
-using LMODData;
+using static IntegratedErosionToolkit.LMODData;
 using System;
 using System.ComponentModel;
 using System.Drawing;

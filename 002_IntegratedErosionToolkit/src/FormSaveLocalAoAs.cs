@@ -1,4 +1,3 @@
-using IntegratedErosionToolkit.Libraries;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-using LMODData;
+using static IntegratedErosionToolkit.LMODData;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,7 +7,7 @@ using ESRI.ArcGIS.Carto;
 using System.Net;
 using NLog;
 using ESRI.ArcGIS.Geodatabase;
-using LMODData;
+using static IntegratedErosionToolkit.LMODData;
 using ESRI.ArcGIS.Framework;
 using System.Timers;
 using ESRI.ArcGIS.Display;

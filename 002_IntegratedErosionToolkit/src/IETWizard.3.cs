@@ -7,7 +7,6 @@ using System.Runtime.Serialization.Json;
 using System.Security.Policy;
 using ESRI.ArcGIS.esriSystem;
 using System.Threading;
-using Microsoft.Reporting.WinForms;
 using System.Drawing.Imaging;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.Geodatabase;

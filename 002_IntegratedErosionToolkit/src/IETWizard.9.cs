@@ -7,13 +7,8 @@ using System.Drawing;
 using ArcMapAddin1.Events;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using MFManagementKitLibrary;
 using ESRI.ArcGIS.Geometry;
 using ESRI.ArcGIS.Carto;
-using MFManagementKitLibrary.Business;
-using MFManagementKitLibrary.Base;
-using IETCommon.Objects;
-using IETCommon.Objects.IETUtil;
 using NLog;
 
 namespace IntegratedErosionToolkit

@@ -104,7 +104,7 @@ namespace IntegratedErosionToolkit
 					// Errors are reported only through ErrorException; a non-success HTTP status
 					// still counts as success and its content is stored.
 					var client = new RestClient();
-					client.BaseUrl = url;
+					client.BaseUrl = new Uri(url);
                     
 					var request = new RestRequest(Method.POST);
 					request.AddHeader("Content-type", "multipart/form-data");

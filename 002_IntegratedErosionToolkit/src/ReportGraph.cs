@@ -7,6 +7,7 @@ using System.IO;
 using System.Diagnostics;
 using NLog;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 using ESRI.ArcGIS.Carto;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using LMODData;
+using static IntegratedErosionToolkit.LMODData;
 
 namespace IntegratedErosionToolkit
 {

@@ -84,11 +84,9 @@ namespace IntegratedErosionToolkit {
             Settings settings;
             var serializer = new DataContractJsonSerializer(typeof(Settings));
             FileStream fs = null;
-            // The existence check joins with "/" but the open below uses "\\"; Windows accepts
-            // both separators, so they name the same file.
             if (File.Exists(this.settingsDir + "/" + "settings.json")) {
                 try {
-                    fs = new FileStream(this.settingsDir + "\\" + "settings.json", FileMode.Open);
+                    fs = new FileStream(this.settingsDir + "/" + "settings.json", FileMode.Open);
                     // A readable file whose contents are not a Settings object yields null from
                     // the "as" cast rather than an exception, so that case is handled separately.
                     settings = serializer.ReadObject(fs) as Settings;

@@ -158,13 +158,11 @@ namespace IntegratedErosionToolkit
             DataContractJsonSerializer deserializer = new DataContractJsonSerializer(typeof(URLs));
             FileStream ms = null;
 
-            // The check uses "/" and the open uses "\\"; Windows treats both separators as the
-            // same path.
             if (System.IO.File.Exists(settingsDir + "/urls.json"))
             {
                 try
                 {
-                    ms = new FileStream(settingsDir + "\\urls.json", FileMode.Open);
+                    ms = new FileStream(settingsDir + "/urls.json", FileMode.Open);
                     // The as-cast gives null when the JSON root is null, which is handled below
                     // the same way as a missing file.
                     urlData = deserializer.ReadObject(ms) as URLs;

@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ESRI.ArcGIS.esriSystem;
-using Microsoft.Reporting.WinForms;
 using System.Data;
-using LMODData;
+using static IntegratedErosionToolkit.LMODData;
 
 namespace IntegratedErosionToolkit
 {
