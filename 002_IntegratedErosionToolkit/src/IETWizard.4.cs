@@ -20,7 +20,6 @@ using System.Runtime.Remoting.Messaging;
 using System.Windows.Forms;
 using NLog;
 using NLog.Targets;
-using CollapsiblePanel;
 using System.Runtime.Remoting;
 using System.Runtime;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using CollapsiblePanelBar;
 using System.Drawing;
 using ArcMapAddin1.Events;
 using Newtonsoft.Json;
