@@ -4,8 +4,8 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Stacks its CollapsiblePanels top to bottom, Border pixels from its sides and Spacing pixels
-/// apart, and keeps one of them expanded: when a panel expands the others collapse and
-/// SelectedPanelChanged is raised.
+/// apart, and keeps one of them expanded, filling the height the others leave: when a panel
+/// expands the others collapse and SelectedPanelChanged is raised.
 /// </summary>
 public class CollapsiblePanelBar : Panel, ISupportInitialize
 {
@@ -48,17 +48,29 @@ public class CollapsiblePanelBar : Panel, ISupportInitialize
         if (SelectedPanelChanged != null) SelectedPanelChanged(this, EventArgs.Empty);
     }
 
-    // The panels keep their heights; a panel that expands or collapses changes its height, which
-    // lays the bar out again.
+    // A collapsed panel keeps its title bar's height; the expanded panels share what is left, so
+    // every title shows and an expanded panel scrolls its own content.
     protected override void OnLayout(LayoutEventArgs levent)
     {
         base.OnLayout(levent);
+        int free = ClientSize.Height - spacing;
+        int expanded = 0;
+        foreach (Control c in Controls)
+        {
+            CollapsiblePanel panel = c as CollapsiblePanel;
+            if (panel == null) continue;
+            free -= spacing;
+            if (panel.PanelState == PanelState.Collapsed) free -= panel.Height;
+            else expanded++;
+        }
         int y = spacing + AutoScrollPosition.Y;
         foreach (Control c in Controls)
         {
-            if (!(c is CollapsiblePanel)) continue;
-            c.SetBounds(border, y, ClientSize.Width - 2 * border, c.Height);
-            y += c.Height + spacing;
+            CollapsiblePanel panel = c as CollapsiblePanel;
+            if (panel == null) continue;
+            int height = panel.PanelState == PanelState.Collapsed ? panel.Height : Math.Max(free / expanded, 0);
+            panel.SetBounds(border, y, ClientSize.Width - 2 * border, height);
+            y += height + spacing;
         }
     }
 }

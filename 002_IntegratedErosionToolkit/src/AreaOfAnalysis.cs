@@ -620,6 +620,69 @@ namespace IntegratedErosionToolkit
             }
         }
 
+    /// <summary>
+    /// A field of width x length, drawn with its longer side 140 px. Equality is by type name only,
+    /// like the other shapes.
+    /// </summary>
+    [DataContract]
+    class RectangleGraphic : Graphic
+    {
+        public RectangleGraphic()
+        {
+            x = 40;
+            y = 40;
+            max_width = 140;
+            max_height = 140;
+            ratioWidth = 140;
+            ratioHeight = 140;
+            rotation = 0.0f;
+        }
+
+        /// <summary>
+        /// ratio is width over length (reDraw's x_len / y_len). The rectangle is drawn from (x, y)
+        /// and its size is kept in ratioWidth and ratioHeight, where BarrierGraphic puts the
+        /// barriers. Example: ratio 2 gives 140 x 70.
+        /// </summary>
+        public override void draw(PictureBox p, float deg, double ratio)
+        {
+            this.rotation = deg;
+            ratioWidth = ratio >= 1 ? max_width : (int)(max_width * ratio);
+            ratioHeight = ratio >= 1 ? (int)(max_height / ratio) : max_height;
+            Pen p2 = new Pen(Color.Black, 2);
+            Brush bg = new SolidBrush(Color.Green);
+            Rectangle rect = new Rectangle(x, y, ratioWidth, ratioHeight);
+            System.Drawing.Drawing2D.Matrix matrix = new System.Drawing.Drawing2D.Matrix();
+            matrix.RotateAt(deg, new PointF(x + max_width / 2, y + max_height / 2), System.Drawing.Drawing2D.MatrixOrder.Append);
+            Graphics g = Graphics.FromImage(p.Image);
+            g.Clear(Color.White);
+            g.Transform = matrix;
+            g.DrawRectangle(p2, rect);
+            g.FillRectangle(bg, rect);
+
+            p2.Dispose(); bg.Dispose(); g.Dispose();
+        }
+
+        public override string ToString()
+        {
+            return "Rectangle";
+        }
+
+        public override bool Equals(object obj)
+        {
+            RectangleGraphic rectangle = obj as RectangleGraphic;
+
+            if (rectangle == null)
+                return false;
+
+            else return rectangle.ToString() == this.ToString();
+        }
+
+        public override int GetHashCode()
+        {
+            return this.ToString().GetHashCode();
+        }
+    }
+
         public class CreateLayerForm : Form
         {
             public string filePath;

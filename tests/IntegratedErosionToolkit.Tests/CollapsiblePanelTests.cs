@@ -25,11 +25,12 @@ namespace IntegratedErosionToolkit.Tests
             Assert.Equal(1, raised);
             Assert.Equal(PanelState.Collapsed, panels[0].PanelState);
             Assert.Equal(PanelState.Collapsed, panels[1].PanelState);
-            // Collapsed panels shrink to their title bars and the expanded one gets its height back,
-            // stacked under them.
+            // Collapsed panels shrink to their title bars; the expanded one, stacked under them,
+            // fills the rest of the bar.
             Assert.True(panels[0].Height < 50);
-            Assert.Equal(200, panels[2].Height);
+            Assert.Equal(panels[0].Bottom + 2, panels[1].Top);
             Assert.Equal(panels[1].Bottom + 2, panels[2].Top);
+            Assert.Equal(598, panels[2].Bottom);
         }
     }
 }
