@@ -60,7 +60,7 @@ public class CollapsiblePanel : Panel
     /// </summary>
     public override bool AutoScroll
     {
-        get { return autoScroll; }
+        get { return base.AutoScroll; }
         set
         {
             autoScroll = value;
@@ -69,7 +69,8 @@ public class CollapsiblePanel : Panel
     }
 
     /// <summary>
-    /// Collapsing keeps the current height, expanding gives it back.
+    /// Collapsing keeps the current height, expanding gives it back (in a CollapsiblePanelBar the
+    /// bar then sizes the panel).
     /// </summary>
     public PanelState PanelState
     {

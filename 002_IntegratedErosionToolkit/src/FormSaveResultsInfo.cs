@@ -74,9 +74,9 @@ namespace IntegratedErosionToolkit
             // 
             // tb_name
             // 
-            this.tb_name.Location = new Point(111, 12);
+            this.tb_name.Location = new Point(125, 12);
             this.tb_name.Name = "tb_name";
-            this.tb_name.Size = new Size(156, 20);
+            this.tb_name.Size = new Size(142, 20);
             this.tb_name.TabIndex = 1;
             this.tb_name.TextChanged += new EventHandler(this.input_Changed);
             // 
@@ -92,9 +92,9 @@ namespace IntegratedErosionToolkit
             // 
             this.cb_type.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cb_type.Items.AddRange(new object[] { "Benchmark", "Alternative 1", "Alternative 2", "Alternative 3", "Planned" });
-            this.cb_type.Location = new Point(111, 41);
+            this.cb_type.Location = new Point(125, 41);
             this.cb_type.Name = "cb_type";
-            this.cb_type.Size = new Size(156, 21);
+            this.cb_type.Size = new Size(142, 21);
             this.cb_type.TabIndex = 3;
             this.cb_type.SelectedIndexChanged += new EventHandler(this.input_Changed);
             // 
