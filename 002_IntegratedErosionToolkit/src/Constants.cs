@@ -13,6 +13,11 @@ namespace IntegratedErosionToolkit
         }
 
         /// <summary>
+        /// Column order of the slope segment grid.
+        /// </summary>
+        public enum dgv3_cols { Segment, Steepness, Length };
+
+        /// <summary>
         /// Top-level sections of request and response documents.
         /// </summary>
         public static readonly String KEY_PROPERTIES = "properties";

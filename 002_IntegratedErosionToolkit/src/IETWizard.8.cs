@@ -52,6 +52,16 @@ namespace IntegratedErosionToolkit
         private AutoResetEvent selectEvent = new AutoResetEvent(true);
         IETWizardData ietData = new IETWizardData();
         private System.ComponentModel.IContainer components = null;
+        private Logger logger;
+        private string logger_filename;
+        private int progress_amount;
+        public string version;
+        private object av;
+        private IETSaveHandler au;
+        private IDockableWindow dockwin;
+        private IMap oldMap;
+        private IActiveViewEvents_SelectionChangedEventHandler m_ActiveViewEventsSelectionChanged;
+        private IActiveViewEvents_FocusMapChangedEventHandler m_ActiveViewEventsFocusMapChanged;
 
         public IETWizard(object hook)
         {

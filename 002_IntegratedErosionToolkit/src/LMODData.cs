@@ -183,6 +183,7 @@ namespace IntegratedErosionToolkit
                 string harvestUnits = GetStringValue(jo, "harvestUnits");
                 string def_yield = GetStringValue(jo, "defaultYield");
                 LMODCrop c = new LMODCrop(name, path, key, harvestUnits, def_yield);
+                c.cropNotes = GetStringValue(jo, "notes");
                 crops.Add(c);
             }
         }
@@ -960,6 +961,8 @@ namespace IntegratedErosionToolkit
             public string harvest_units;
             [DataMember]
             public string default_yield;
+            [DataMember]
+            public string cropNotes;
 
             public LMODCrop This { get { return this; } }
 

@@ -776,7 +776,7 @@ dataGridView.ColumnHeadersHeight : 0;
         /// Truncates rather than rounds to the given number of significant figures. NaN gives ""
         /// and zero gives "0." padded, for example "0.00" for 3 figures.
         /// </summary>
-        public static string ToSignificantDigitsString(double value, int figures)
+        public static string ToSignificantDigitsString(this double value, int figures)
         {
             if (figures <= 0)
                 throw new ArgumentOutOfRangeException("figures");
