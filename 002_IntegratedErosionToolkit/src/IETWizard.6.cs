@@ -169,9 +169,9 @@ namespace IntegratedErosionToolkit
 
             // The feature class keeps working after the workspace objects are released, because
             // the layer uses pFeatureClass, not the workspace.
-            Marshal.FinalReleaseComObject(workspace);
-            Marshal.FinalReleaseComObject(workspaceFactory);
-            Marshal.FinalReleaseComObject(featureWorkspace);
+            if (Marshal.IsComObject(workspace)) Marshal.FinalReleaseComObject(workspace);
+            if (Marshal.IsComObject(workspaceFactory)) Marshal.FinalReleaseComObject(workspaceFactory);
+            if (Marshal.IsComObject(featureWorkspace)) Marshal.FinalReleaseComObject(featureWorkspace);
 
             // need to set the layer up with the feature class
             newLayer = new FeatureLayerClass();
@@ -697,7 +697,7 @@ namespace IntegratedErosionToolkit
             IFeature temp = cursor.NextFeature();
             if (temp == null)
             {
-                Marshal.ReleaseComObject(cursor);
+                if (Marshal.IsComObject(cursor)) Marshal.ReleaseComObject(cursor);
                 IFeatureBuffer bufer = layer.FeatureClass.CreateFeatureBuffer();
                 ((ESRI.ArcGIS.Geodatabase.IRowBuffer)bufer).set_Value(1, feature.Shape);
                 Utils.addFields(bufer, feature);
@@ -706,8 +706,8 @@ namespace IntegratedErosionToolkit
                 cursor = layer.FeatureClass.Insert(true);
                 featureID = (int)cursor.InsertFeature(bufer);
                 cursor.Flush();
-                Marshal.ReleaseComObject(cursor);
-                Marshal.ReleaseComObject(bufer);
+                if (Marshal.IsComObject(cursor)) Marshal.ReleaseComObject(cursor);
+                if (Marshal.IsComObject(bufer)) Marshal.ReleaseComObject(bufer);
 
                 newFeature = true;
             }
@@ -733,7 +733,7 @@ namespace IntegratedErosionToolkit
             FormSaveAoAs saveDialog = new FormSaveAoAs(ietData.allAoAs);
 
             // change what the user sees for user friendliness
-            ((Button)saveDialog.Controls.Find("btn_selected", false)[0]).Text = "Save To NPAD";
+            ((System.Windows.Forms.Button)saveDialog.Controls.Find("btn_selected", false)[0]).Text = "Save To NPAD";
 
             saveDialog.StartPosition = FormStartPosition.CenterParent;
             saveDialog.ShowDialog(this);
