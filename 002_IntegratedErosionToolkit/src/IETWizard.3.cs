@@ -747,11 +747,11 @@ namespace IntegratedErosionToolkit
 
             dgv_slope_top.ContextMenuStrip.Items[0].Click += new EventHandler(add_segment);
             dgv_slope_top.ContextMenuStrip.Items[1].Click += new EventHandler(remove_segment);
-            dgv_slope_top.CellValueChanged += dgv_slope_top_CellValueChanged;
             string[] row = new string[] { "1", "6", "300" };
             dgv_slope_top.Rows.Add(row);
             slope_grid.addSegment(300, 6);
             tb_total_length.Text = "300";
+            dgv_slope_top.CellValueChanged += dgv_slope_top_CellValueChanged;
 
             // Two handlers: the first filters the key to numeric input, the second handles the
             // total-length change.

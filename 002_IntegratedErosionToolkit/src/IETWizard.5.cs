@@ -111,7 +111,8 @@ namespace IntegratedErosionToolkit
             // Create files with todays date
             logger_filename = settings.DataDirectory + "\\" + "log-" + System.DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
 
-            logfile.FileName = logger_filename;
+            // NLog would resolve a relative name against its own folder; the full path keeps the log where the code reads it
+            logfile.FileName = Path.GetFullPath(logger_filename);
             logfile.Layout = "${date} ${logger} ${level} ${message}";
 
             NLog.Config.LoggingRule rule1 = new NLog.Config.LoggingRule("*", LogLevel.Debug, logfile);
@@ -222,13 +223,13 @@ namespace IntegratedErosionToolkit
             updateSummary();// for count
 
             logger.Debug("About to start data thread");
-            // lmodPoller.Poll runs on its own background thread. Its progress and error reports
+            // ietData.load runs on its own background thread. Its progress and error reports
             // come back through the callbacks registered just above.
             var start = new ThreadStart(delegate
             {
                 var t2 = new  MethodInvoker(delegate
                 {
-                    ietData.lmodPoller.Poll();
+                    ietData.load();
                 });
 
                 t2.Invoke();
@@ -313,6 +314,16 @@ namespace IntegratedErosionToolkit
                 ietData.requestStop();
                 resetStartState(threadresult);
             }
+        }
+
+        /// <summary>
+        /// The location thread's entry: soils, climates, CMZ and state/county for the AoAs that
+        /// have no soils yet, the ones just copied in.
+        /// </summary>
+        private void getCondSlopeFromPoint()
+        {
+            List<AoA> newAoAs = ietData.allAoAs.FindAll(a => a.mapUnits.Count == 0);
+            ietData.loadLocationData(newAoAs, newAoAs.Count > 0 ? newAoAs[0].getLayer() : null);
         }
 
         /// <summary>

@@ -184,6 +184,24 @@ namespace IntegratedErosionToolkit
             return newLayer;
         }
 
+        // The IET layer is drawn as a hollow outline, so the map under it stays visible.
+        private void setLayerOutline(IFeatureLayer layer)
+        {
+            IRgbColor color = new RgbColorClass();
+            color.Red = 0;
+            color.Green = 255;
+            color.Blue = 255;
+            ILineSymbol outline = new SimpleLineSymbolClass();
+            outline.Color = color;
+            outline.Width = 2;
+            ISimpleFillSymbol fill = new SimpleFillSymbolClass();
+            fill.Style = esriSimpleFillStyle.esriSFSHollow;
+            fill.Outline = outline;
+            ISimpleRenderer renderer = new SimpleRendererClass();
+            renderer.Symbol = (ISymbol)fill;
+            ((IGeoFeatureLayer)layer).Renderer = (IFeatureRenderer)renderer;
+        }
+
         /// <summary>
         /// Asks for the new layer's path and checks it against existing files. Problems are
         /// reported through result.error and result.e_message. The path is returned even when

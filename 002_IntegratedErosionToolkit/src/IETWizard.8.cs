@@ -339,6 +339,25 @@ namespace IntegratedErosionToolkit
             avEvents.FocusMapChanged -= m_ActiveViewEventsFocusMapChanged;
         }
 
+        /// <summary>
+        /// Hooks the focus map's events; handlers already hooked there are taken off first, so
+        /// they are never attached twice.
+        /// </summary>
+        private void setEvents()
+        {
+            oldMap = (ArcMap.Application.Document as IMapDocument).ActiveView.FocusMap;
+            IActiveViewEvents_Event avEvents = oldMap as IActiveViewEvents_Event;
+            m_ActiveViewEventsSelectionChanged = new IActiveViewEvents_SelectionChangedEventHandler(onSelectionChanged);
+            m_ActiveViewEventsFocusMapChanged = new IActiveViewEvents_FocusMapChangedEventHandler(onFocusMapChange);
+
+            avEvents.SelectionChanged -= m_ActiveViewEventsSelectionChanged;
+            avEvents.FocusMapChanged -= m_ActiveViewEventsFocusMapChanged;
+            avEvents.ItemDeleted -= onItemDeleted;
+            avEvents.SelectionChanged += m_ActiveViewEventsSelectionChanged;
+            avEvents.FocusMapChanged += m_ActiveViewEventsFocusMapChanged;
+            avEvents.ItemDeleted += onItemDeleted;
+        }
+
         private void onFocusMapChange()
         {
             // Event handlers are moved only while the dock window is visible. They are unhooked

@@ -87,6 +87,18 @@ namespace IntegratedErosionToolkit
             man_check_errors();
         }
 
+        // Crop management: rotation builder, management segments, Strip Builder
+        private void init_mgmt() { }
+        private void man_check_errors() { }
+        private void lnk_createManagement_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+        private void lnk_managementSearch_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+        private void lnk_loadLocal_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+        private void lnk_managementName_Click(object sender, LinkLabelLinkClickedEventArgs e) { }
+        private void tb_KeyPress_Integer_Only(object sender, KeyPressEventArgs e) { }
+        private void length_TextChanged(object sender, EventArgs e) { }
+        private void tb_length_validating(object sender, CancelEventArgs e) { }
+        private void lbl_trashCanIcon_Click(object sender, EventArgs e) { }
+
         private void rb_WEPSManagement_CheckedChanged(object sender, EventArgs e)
         {
             RadioButton rb = sender as RadioButton;

@@ -194,6 +194,14 @@ namespace IntegratedErosionToolkit
                 errorcb(result, newLayer, newAoAs);
         }
 
+        /// <summary>
+        /// The data thread's entry: the LMOD lists, cached in the data directory's lmodData.dat.
+        /// </summary>
+        public void load()
+        {
+            loadDatabaseData(Service.settings.DataDirectory, null, null);
+        }
+
         private void saveLMODData(String path)
         {
             LOGGER.Debug("Saving LMOD data");
@@ -218,7 +226,7 @@ namespace IntegratedErosionToolkit
             FileStream fs = null;
             IETWizardData data2 = new IETWizardData();
             data = new IETWizardData();
-            if (File.Exists(dataDir + "/lmodData.dat"))
+            if (File.Exists(dataDir + "\\lmodData.dat"))
             {
                 try
                 {

@@ -23,15 +23,14 @@ namespace ESRI.ArcGIS.Framework
         readonly Action<DockableWindowClass> shown;
         bool visible;
 
-        internal DockableWindowClass(string id, IntPtr handle, Action<DockableWindowClass> shown)
+        internal DockableWindowClass(string id, Action<DockableWindowClass> shown)
         {
             Id = id;
-            Child = Control.FromHandle(handle);
             this.shown = shown;
         }
 
         public string Id { get; }
-        public Control Child { get; }
+        public Control Child { get; internal set; }
 
         public void Show(bool show) { visible = show; shown(this); }
         public bool IsVisible() => visible;
@@ -76,13 +75,17 @@ namespace ESRI.ArcGIS.ArcMapUI
 
         public void RegisterDockableWindow(string id, Type type) => registered[id] = type;
 
-        /// <summary>On first use, makes the window's add-in object (AddIn.FromID finds it) and its child.</summary>
+        /// <summary>
+        /// On first use, makes the window's add-in object (AddIn.FromID finds it) and its child; while the child is
+        /// being made, the window is already known, so the child may ask for it.
+        /// </summary>
         public IDockableWindow GetDockableWindow(UID id)
         {
             if (!windows.TryGetValue(id.Value, out var window) && registered.TryGetValue(id.Value, out Type type))
             {
                 var addIn = (Desktop.AddIns.DockableWindow)Desktop.AddIns.AddIn.Create(id.Value, type);
-                windows[id.Value] = window = new DockableWindowClass(id.Value, addIn.HostCreateChild(this), w => DockableWindowShown?.Invoke(w));
+                windows[id.Value] = window = new DockableWindowClass(id.Value, w => DockableWindowShown?.Invoke(w));
+                window.Child = Control.FromHandle(addIn.HostCreateChild(this));
             }
             return window;
         }

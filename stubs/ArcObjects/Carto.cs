@@ -55,7 +55,10 @@ namespace ESRI.ArcGIS.Carto
     }
     public interface IAnnotateLayerPropertiesCollection { void Clear(); void Add(IAnnotateLayerProperties item); }
     public class AnnotateLayerPropertiesCollectionClass : List<IAnnotateLayerProperties>, IAnnotateLayerPropertiesCollection { }
-    public interface IGeoFeatureLayer : IFeatureLayer { IAnnotateLayerPropertiesCollection AnnotationProperties { get; } bool DisplayAnnotation { set; } }
+    public interface IGeoFeatureLayer : IFeatureLayer { IAnnotateLayerPropertiesCollection AnnotationProperties { get; } bool DisplayAnnotation { set; } IFeatureRenderer Renderer { get; set; } }
+    public interface IFeatureRenderer { }
+    public interface ISimpleRenderer { ISymbol Symbol { get; set; } }
+    public class SimpleRendererClass : ISimpleRenderer, IFeatureRenderer { public ISymbol Symbol { get; set; } }
 
     /// <summary>A feature layer; a host sets its selection with Select, as a user selecting on the map would.</summary>
     public class FeatureLayerClass : FeatureLayer, IFeatureLayer2, IGeoFeatureLayer, IFeatureSelection, IDataLayer2, ITable
@@ -69,6 +72,7 @@ namespace ESRI.ArcGIS.Carto
         public bool Selectable { get; set; } = true;
         public IAnnotateLayerPropertiesCollection AnnotationProperties { get; } = new AnnotateLayerPropertiesCollectionClass();
         public bool DisplayAnnotation { get; set; }
+        public IFeatureRenderer Renderer { get; set; }
 
         public ISelectionSet SelectionSet => selection;
         public void Clear() => selection.oids.Clear();
@@ -203,6 +207,15 @@ namespace ESRI.ArcGIS.Display
     public interface IScreenDisplay { }
     public interface ITextSymbol { double Size { set; } }
     public class TextSymbolClass : ITextSymbol { public double Size { get; set; } }
+    public interface IColor { }
+    public interface IRgbColor : IColor { int Red { get; set; } int Green { get; set; } int Blue { get; set; } }
+    public class RgbColorClass : IRgbColor { public int Red { get; set; } public int Green { get; set; } public int Blue { get; set; } }
+    public interface ISymbol { }
+    public interface ILineSymbol : ISymbol { IColor Color { get; set; } double Width { get; set; } }
+    public class SimpleLineSymbolClass : ILineSymbol { public IColor Color { get; set; } public double Width { get; set; } }
+    public enum esriSimpleFillStyle { esriSFSSolid = 0, esriSFSHollow = 1 }
+    public interface ISimpleFillSymbol : ISymbol { esriSimpleFillStyle Style { get; set; } ILineSymbol Outline { get; set; } }
+    public class SimpleFillSymbolClass : ISimpleFillSymbol { public esriSimpleFillStyle Style { get; set; } public ILineSymbol Outline { get; set; } }
 
     /// <summary>The display of one map: it draws nothing, flashes are passed on to the map's Flashed.</summary>
     internal sealed class ScreenDisplayClass : IScreenDisplay

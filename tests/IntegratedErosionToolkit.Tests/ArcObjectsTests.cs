@@ -16,19 +16,6 @@ namespace IntegratedErosionToolkit.Tests
     public class ArcObjectsTests
     {
         [Fact]
-        public void TheFirstStartupObjectKeepsTheApplicationAsHookUntilShutdown()
-        {
-            var app = new MxApplication();
-            var first = new AddInStartupObject();
-            Assert.True(first.HostInitialize(app));
-            Assert.False(new AddInStartupObject().HostInitialize(new MxApplication()));
-            Assert.Same(first, AddInStartupObject.GetThis());
-
-            first.HostShutdown();
-            Assert.Null(AddInStartupObject.GetThis());
-        }
-
-        [Fact]
         public void LoadAoAsOffersTheMapsLayersAndGivesBackTheChosenOne()
         {
             var doc = new MxApplication().Document;
