@@ -15,6 +15,11 @@ namespace IntegratedErosionToolkit.Tests
     // Through the add-in's code that runs on the ArcObjects stand-in (stubs/ArcObjects) and is in the build.
     public class ArcObjectsTests
     {
+        public ArcObjectsTests()
+        {
+            WizardHost.EnterScratch();
+        }
+
         [Fact]
         public void LoadAoAsOffersTheMapsLayersAndGivesBackTheChosenOne()
         {

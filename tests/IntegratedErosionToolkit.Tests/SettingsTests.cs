@@ -3,11 +3,11 @@ using Xunit;
 
 namespace IntegratedErosionToolkit.Tests
 {
-    // The code's C:\temp\iet-toolkit paths are relative names under Mono: the tests run in a scratch folder.
     public class SettingsTests
     {
         public SettingsTests()
         {
+            WizardHost.EnterScratch();
             Directory.CreateDirectory("C:\\temp\\iet-toolkit");
         }
 
