@@ -114,8 +114,8 @@ namespace ErosionServices
                         Program.Item("cokey", s.Cokey), Program.Item("compname", s.Name), Program.Item("area_pct", s.Pct),
                         Program.Item("tfact", s.T), Program.Item("slope_r", s.Slope), Program.Item("length_r", s.Length),
                         Program.Item("sandtotal_r", s.Sand),
-                        Program.Item("water horizons", new JArray(new JArray(Program.Item("kffact", s.K), Program.Item("fragvol_r", s.Frag)))),
-                        Program.Item("wind horizons", new JArray(new JArray(Program.Item("hzdept_r", 0), Program.Item("om_r", s.Om))))))))));
+                        Program.Item("water horizons", new JArray((object)new JArray(Program.Item("kffact", s.K), Program.Item("fragvol_r", s.Frag)))),
+                        Program.Item("wind horizons", new JArray((object)new JArray(Program.Item("hzdept_r", 0), Program.Item("om_r", s.Om))))))))));
             }
             return Program.Finished(Program.Item("total_area", Program.Round(area)), Program.Item("map_units", units));
         }

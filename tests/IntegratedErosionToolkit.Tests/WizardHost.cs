@@ -7,10 +7,15 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using ESRI.ArcGIS.ArcMapUI;
+using ESRI.ArcGIS.Carto;
+using ESRI.ArcGIS.DataSourcesFile;
+using ESRI.ArcGIS.Geodatabase;
+using ESRI.ArcGIS.Geometry;
 using ESRI.ArcGIS.Desktop.AddIns;
 using ESRI.ArcGIS.esriSystem;
 using IntegratedErosionToolkit.Internal;
 using Microsoft.Win32;
+using Button = System.Windows.Forms.Button;
 
 namespace IntegratedErosionToolkit.Tests
 {
@@ -48,6 +53,7 @@ namespace IntegratedErosionToolkit.Tests
                     StartServices();
                     // An ArcMap install records its version where Button1 looks for it.
                     Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\ESRI\Desktop10.5", "RealVersion", "10.5.1");
+                    ShapefileWorkspaceFactoryClass.SmallIntegerAsInt32 = true;
                     new AddInStartupObject().HostInitialize(App);
                     App.RegisterDockableWindow(ThisAddIn.IDs.IETWizard, typeof(IETWizard.AddinImpl));
                     App.GetDockableWindow(new UIDClass { Value = ThisAddIn.IDs.IETWizard });
@@ -58,6 +64,90 @@ namespace IntegratedErosionToolkit.Tests
         }
 
         public static T Find<T>(string name) where T : Control => (T)Wizard.Controls.Find(name, true).Single();
+
+        public static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        /// <summary>A land-unit layer of three adjacent fields in Iowa, opened in the map.</summary>
+        public static FeatureLayerClass OpenPlu(string name)
+        {
+            IFieldsEdit fields = new FieldsClass();
+            void add(string field, esriFieldType type, IGeometryDef geometry = null)
+            {
+                IFieldEdit edit = new FieldClass();
+                edit.Name = field;
+                edit.Type = type;
+                edit.GeometryDef = geometry;
+                fields.AddField(edit);
+            }
+            IGeometryDefEdit shape = new GeometryDefClass();
+            shape.GeometryType = esriGeometryType.esriGeometryPolygon;
+            shape.SpatialReference = new SpatialReferenceEnvironmentClass().CreateGeographicCoordinateSystem(4326);
+            add("OBJECTID", esriFieldType.esriFieldTypeOID);
+            add("Shape", esriFieldType.esriFieldTypeGeometry, shape);
+            add("lu_id", esriFieldType.esriFieldTypeInteger);
+            add("tract_num", esriFieldType.esriFieldTypeInteger);
+            add("clu_farm", esriFieldType.esriFieldTypeString);
+            add("lu_status", esriFieldType.esriFieldTypeInteger);
+            var workspace = (IFeatureWorkspace)new ShapefileWorkspaceFactoryClass().OpenFromFile(Environment.CurrentDirectory, 0);
+            IFeatureClass plu = workspace.CreateFeatureClass(name + ".shp", fields, null, null, esriFeatureType.esriFTSimple, "Shape", null);
+            for (int i = 0; i < 3; i++)
+            {
+                IFeature field = plu.CreateFeature();
+                double x = -93.5 + i * 0.005;
+                field.Shape = ESRI.ArcGIS.SOESupport.Conversion.ToGeometry($"{{\"rings\":[[[{x},42],[{x},42.005],[{x + 0.005},42.005],[{x + 0.005},42],[{x},42]]]}}", esriGeometryType.esriGeometryPolygon);
+                field.set_Value(2, 100 + i);
+                field.set_Value(3, 7);
+                field.set_Value(4, "1234");
+                field.set_Value(5, 1);
+                field.Store();
+            }
+            return App.Document.OpenShapefile(Path.Combine(Environment.CurrentDirectory, name + ".shp"));
+        }
+
+        public static FeatureLayerClass Layer(string name) => (FeatureLayerClass)App.Document.FocusMap.Layers.Single(l => l.Name == name);
+
+        /// <summary>IET started once on two fields of a land-unit layer, into the IET layer "fields".</summary>
+        public static FeatureLayerClass Started()
+        {
+            if (!App.Document.FocusMap.Layers.Any(l => l.Name == "fields"))
+            {
+                OpenPlu("plu").Select(new[] { 0, 1 });
+                StartIET("fields");
+            }
+            return Layer("fields");
+        }
+
+        /// <summary>
+        /// The IET button pressed on the selected polygons, as a user starts IET: a new IET layer named
+        /// layerName in the working folder, or the polygons added to an existing IET layer; then the
+        /// start-up threads are waited for.
+        /// </summary>
+        public static void StartIET(string layerName = null, string existingLayer = null)
+        {
+            IETWizard wizard = Wizard;
+            Answer<FormStartIET>(f =>
+            {
+                Find<RadioButton>(f, layerName != null ? "rb_new" : "rb_existing").Checked = true;
+                Find<Button>(f, "btn_ok").PerformClick();
+            });
+            if (layerName != null)
+                Answer<CreateLayerForm>(f =>
+                {
+                    Find<TextBox>(f, "tb_working_dir").Text = ".";
+                    Find<TextBox>(f, "tb_name").Text = layerName;
+                    Find<Button>(f, "btn_create").PerformClick();
+                });
+            else
+                Answer<FormLoadAoA>(f =>
+                {
+                    var layers = Find<ListBox>(f, "lb_layers");
+                    layers.SelectedIndex = layers.Items.IndexOf(existingLayer);
+                    Find<Button>(f, "btn_add").PerformClick();
+                });
+            var button = (Button1)AddIn.Create(ThisAddIn.IDs.Button1, typeof(Button1));
+            button.HostClick();
+            WaitFor(() => !wizard.initializing);
+        }
 
         /// <summary>The erosion services stand-in on a free port; urls.json in the working directory points at it.</summary>
         public static void StartServices()
@@ -76,18 +166,19 @@ namespace IntegratedErosionToolkit.Tests
             if (services != null && !services.HasExited) services.Kill();
         }
 
-        /// <summary>Answers the next dialog of type T as a user would, once the code shows it.</summary>
-        public static void Answer<T>(Action<T> user) where T : Form
+        /// <summary>Answers the next dialog of type T as a user would, once the code shows it (each one while every is set).</summary>
+        public static System.Windows.Forms.Timer Answer<T>(Action<T> user, bool every = false) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
                 if (form == null) return;
-                timer.Dispose();
+                if (!every) timer.Dispose();
                 user(form);
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>Lets the UI thread run (the threads report through it) until the condition holds.</summary>

@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace IntegratedErosionToolkit.Tests
+{
+    public class StartupTests
+    {
+        [Fact]
+        public void IETCopiesTheSelectedFieldsLoadsTheirDataAndKeepsTheListsCached()
+        {
+            WizardHost.Started();
+            var plu = WizardHost.OpenPlu("startup_plu");
+            WizardHost.App.Document.FocusMap.ClearSelection();
+            plu.Select(new[] { 0, 1 });
+            WizardHost.StartIET("startup");
+
+            var layer = WizardHost.Layer("startup");
+            Assert.Equal(2, layer.FeatureClass.FeatureCount(null));
+            Assert.Equal("Multiple AoAs Selected", WizardHost.Find<LinkLabel>("lnk_aoaHeader").Text);
+            Assert.Contains("Diesel", WizardHost.Find<ComboBox>("cb_fuel_type").Items.Cast<object>().Select(f => f.ToString()));
+            Assert.True(WizardHost.Find<ComboBox>("cb_contouring").Items.Count > 1);
+            string cache = "C:\\temp\\iet-toolkit\\lmodData.dat";
+            DateTime cached = File.GetLastWriteTimeUtc(cache);
+
+            WizardHost.App.Document.FocusMap.ClearSelection();
+            plu.Select(new[] { 2 });
+            WizardHost.StartIET(existingLayer: "startup");
+            Assert.Equal(3, layer.FeatureClass.FeatureCount(null));
+            Assert.Equal(cached, File.GetLastWriteTimeUtc(cache));
+        }
+
+        [Fact]
+        public void WithoutTheServicesStartUpShowsTheErrorAndRemovesTheNewLayer()
+        {
+            WizardHost.Started();
+            var plu = WizardHost.OpenPlu("offline_plu");
+            WizardHost.App.Document.FocusMap.ClearSelection();
+            plu.Select(new[] { 0 });
+            var errors = new System.Collections.Generic.List<string>();
+            WizardHost.StopServices();
+            using (WizardHost.Answer<ErrorForm>(f => { errors.Add(WizardHost.Find<RichTextBox>(f, "rtb_stackTrace").Text); f.Close(); }, every: true))
+            {
+                try
+                {
+                    WizardHost.StartIET("offline");
+                    WizardHost.WaitFor(() => errors.Count > 0);
+                }
+                finally
+                {
+                    WizardHost.StartServices();
+                }
+            }
+            Assert.Contains(errors, e => e.Contains("service error"));
+            Assert.DoesNotContain(WizardHost.App.Document.FocusMap.Layers, l => l.Name == "offline");
+        }
+
+        [Fact]
+        public void SelectingAoAsOnTheMapSwitchesTheWizardToThem()
+        {
+            var layer = WizardHost.Started();
+            layer.Select(new[] { 0 });
+            Assert.Equal("fields:AoA 1", WizardHost.Find<LinkLabel>("lnk_aoaHeader").Text);
+            Assert.NotEmpty(WizardHost.Find<ComboBox>("cb_soil_water").Items);
+
+            layer.Select(new[] { 0, 1 });
+            Assert.Equal("Multiple AoAs Selected", WizardHost.Find<LinkLabel>("lnk_aoaHeader").Text);
+        }
+    }
+}
