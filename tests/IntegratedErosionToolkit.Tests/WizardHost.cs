@@ -1,4 +1,6 @@
+using ArcMapStandIn;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -9,7 +11,6 @@ using System.Windows.Forms;
 using ESRI.ArcGIS.ArcMapUI;
 using ESRI.ArcGIS.Desktop.AddIns;
 using ESRI.ArcGIS.esriSystem;
-using IntegratedErosionToolkit.Internal;
 using Microsoft.Win32;
 
 namespace IntegratedErosionToolkit.Tests
@@ -24,6 +25,9 @@ namespace IntegratedErosionToolkit.Tests
         static readonly string Root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(WizardHost).Assembly.Location), "../../../../.."));
         static Process services;
         static IETWizard wizard;
+
+        /// <summary>The manifest's buttons, once Wizard is made.</summary>
+        public static List<(string Caption, ESRI.ArcGIS.Desktop.AddIns.Button Button)> Buttons { get; private set; }
 
         static WizardHost()
         {
@@ -48,8 +52,8 @@ namespace IntegratedErosionToolkit.Tests
                     StartServices();
                     // An ArcMap install records its version where Button1 looks for it.
                     Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\ESRI\Desktop10.5", "RealVersion", "10.5.1");
-                    new AddInStartupObject().HostInitialize(App);
-                    App.RegisterDockableWindow(ThisAddIn.IDs.IETWizard, typeof(IETWizard.AddinImpl));
+                    // The add-in loaded from its manifest as the ArcMap stand-in loads it: startup object, button, window
+                    Buttons = AddInLoader.Load(App, Path.Combine(Path.GetDirectoryName(typeof(WizardHost).Assembly.Location), "Config.esriaddinx"));
                     App.GetDockableWindow(new UIDClass { Value = ThisAddIn.IDs.IETWizard });
                     wizard = AddIn.FromID<IETWizard.AddinImpl>(ThisAddIn.IDs.IETWizard).wizard;
                 }
