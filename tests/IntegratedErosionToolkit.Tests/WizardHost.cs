@@ -1,4 +1,6 @@
+using ArcMapStandIn;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -13,7 +15,6 @@ using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
 using ESRI.ArcGIS.Desktop.AddIns;
 using ESRI.ArcGIS.esriSystem;
-using IntegratedErosionToolkit.Internal;
 using Microsoft.Win32;
 using Button = System.Windows.Forms.Button;
 
@@ -29,6 +30,9 @@ namespace IntegratedErosionToolkit.Tests
         static readonly string Root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(WizardHost).Assembly.Location), "../../../../.."));
         static Process services;
         static IETWizard wizard;
+
+        /// <summary>The manifest's buttons, once Wizard is made.</summary>
+        public static List<(string Caption, ESRI.ArcGIS.Desktop.AddIns.Button Button)> Buttons { get; private set; }
 
         static WizardHost()
         {
@@ -54,8 +58,8 @@ namespace IntegratedErosionToolkit.Tests
                     // An ArcMap install records its version where Button1 looks for it.
                     Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\ESRI\Desktop10.5", "RealVersion", "10.5.1");
                     ShapefileWorkspaceFactoryClass.SmallIntegerAsInt32 = true;
-                    new AddInStartupObject().HostInitialize(App);
-                    App.RegisterDockableWindow(ThisAddIn.IDs.IETWizard, typeof(IETWizard.AddinImpl));
+                    // The add-in loaded from its manifest as the ArcMap stand-in loads it: startup object, button, window
+                    Buttons = AddInLoader.Load(App, Path.Combine(Path.GetDirectoryName(typeof(WizardHost).Assembly.Location), "Config.esriaddinx"));
                     App.GetDockableWindow(new UIDClass { Value = ThisAddIn.IDs.IETWizard });
                     wizard = AddIn.FromID<IETWizard.AddinImpl>(ThisAddIn.IDs.IETWizard).wizard;
                 }
@@ -67,40 +71,11 @@ namespace IntegratedErosionToolkit.Tests
 
         public static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
-        /// <summary>A land-unit layer of three adjacent fields in Iowa, opened in the map.</summary>
+        /// <summary>The README's example land-unit layer (four fields in Iowa), copied under the name and opened in the map.</summary>
         public static FeatureLayerClass OpenPlu(string name)
         {
-            IFieldsEdit fields = new FieldsClass();
-            void add(string field, esriFieldType type, IGeometryDef geometry = null)
-            {
-                IFieldEdit edit = new FieldClass();
-                edit.Name = field;
-                edit.Type = type;
-                edit.GeometryDef = geometry;
-                fields.AddField(edit);
-            }
-            IGeometryDefEdit shape = new GeometryDefClass();
-            shape.GeometryType = esriGeometryType.esriGeometryPolygon;
-            shape.SpatialReference = new SpatialReferenceEnvironmentClass().CreateGeographicCoordinateSystem(4326);
-            add("OBJECTID", esriFieldType.esriFieldTypeOID);
-            add("Shape", esriFieldType.esriFieldTypeGeometry, shape);
-            add("lu_id", esriFieldType.esriFieldTypeInteger);
-            add("tract_num", esriFieldType.esriFieldTypeInteger);
-            add("clu_farm", esriFieldType.esriFieldTypeString);
-            add("lu_status", esriFieldType.esriFieldTypeInteger);
-            var workspace = (IFeatureWorkspace)new ShapefileWorkspaceFactoryClass().OpenFromFile(Environment.CurrentDirectory, 0);
-            IFeatureClass plu = workspace.CreateFeatureClass(name + ".shp", fields, null, null, esriFeatureType.esriFTSimple, "Shape", null);
-            for (int i = 0; i < 3; i++)
-            {
-                IFeature field = plu.CreateFeature();
-                double x = -93.5 + i * 0.005;
-                field.Shape = ESRI.ArcGIS.SOESupport.Conversion.ToGeometry($"{{\"rings\":[[[{x},42],[{x},42.005],[{x + 0.005},42.005],[{x + 0.005},42],[{x},42]]]}}", esriGeometryType.esriGeometryPolygon);
-                field.set_Value(2, 100 + i);
-                field.set_Value(3, 7);
-                field.set_Value(4, "1234");
-                field.set_Value(5, 1);
-                field.Store();
-            }
+            foreach (string file in Directory.GetFiles(Path.Combine(Root, "stubs/ArcMap/example"), "plu.*"))
+                File.Copy(file, name + Path.GetExtension(file), true);
             return App.Document.OpenShapefile(Path.Combine(Environment.CurrentDirectory, name + ".shp"));
         }
 
@@ -144,8 +119,7 @@ namespace IntegratedErosionToolkit.Tests
                     layers.SelectedIndex = layers.Items.IndexOf(existingLayer);
                     Find<Button>(f, "btn_add").PerformClick();
                 });
-            var button = (Button1)AddIn.Create(ThisAddIn.IDs.Button1, typeof(Button1));
-            button.HostClick();
+            Buttons.Single().Button.HostClick();
             WaitFor(() => !wizard.initializing);
         }
 
