@@ -20,6 +20,11 @@ fi
 # The user's data: the example PLU shapefile, copied once into the working folder
 [ -f "$work/plu.shp" ] || cp "$root"/stubs/ArcMap/example/plu.* "$work/"
 
+# The add-in's settings, the first time: the create-layer dialog offers "." (the working folder), since its folder
+# box takes no typing and a folder picked under Mono is joined with "\\" into a name beside that folder
+[ -f "$work/C:\temp\iet-toolkit/settings.json" ] ||
+  { mkdir -p "$work/C:\temp\iet-toolkit"; echo '{"workDir":"."}' > "$work/C:\temp\iet-toolkit/settings.json"; }
+
 port=8083
 while (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; do port=$((port + 1)); done
 cd "$work"
