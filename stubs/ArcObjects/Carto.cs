@@ -76,7 +76,8 @@ namespace ESRI.ArcGIS.Carto
 
         public ISelectionSet SelectionSet => selection;
         public void Clear() => selection.oids.Clear();
-        public void SelectionChanged() => map?.RaiseSelectionChanged();
+        /// <summary>Tells the layer's own selection listeners (none here); the map's SelectionChanged is not raised from here.</summary>
+        public void SelectionChanged() { }
         public void SelectFeatures(IQueryFilter filter, esriSelectionResultEnum method, bool justOne)
         {
             selection.oids.Clear();
@@ -90,7 +91,7 @@ namespace ESRI.ArcGIS.Carto
         {
             selection.oids.Clear();
             selection.oids.UnionWith(oids);
-            SelectionChanged();
+            map?.RaiseSelectionChanged();
         }
 
         public IName DataSourceName => FeatureClass == null ? null : new DatasetNameClass(FeatureClass.AliasName);

@@ -127,6 +127,8 @@ namespace ESRI.ArcGIS.Geodatabase
         public IFeatureClass CreateFeatureClass(string name, IFields fields, UID clsid, UID extClsid, esriFeatureType featureType, string shapeFieldName, string configKeyword)
         {
             var shape = ((FieldsClass)fields).list.OfType<FieldClass>().First(f => f.Type == esriFieldType.esriFieldTypeGeometry);
+            // A shapefile's OID field is FID, whatever name it was given
+            foreach (var oid in ((FieldsClass)fields).list.OfType<FieldClass>().Where(f => f.Type == esriFieldType.esriFieldTypeOID)) oid.Name = "FID";
             var fc = new ShapefileFeatureClass(this, Path.GetFileNameWithoutExtension(name), (FieldsClass)fields,
                 ((GeometryDefClass)shape.GeometryDef).SpatialReference);
             fc.Save();

@@ -19,7 +19,8 @@ namespace IntegratedErosionToolkit.Tests
 
             var layer = WizardHost.Layer("startup");
             Assert.Equal(2, layer.FeatureClass.FeatureCount(null));
-            Assert.Equal("Multiple AoAs Selected", WizardHost.Find<LinkLabel>("lnk_aoaHeader").Text);
+            Assert.Equal(0, layer.FeatureClass.FindField("FID"));   // the AoA labels count from it
+            Assert.Equal("startup:AoA 2", WizardHost.Find<LinkLabel>("lnk_aoaHeader").Text);
             Assert.Contains("Diesel", WizardHost.Find<ComboBox>("cb_fuel_type").Items.Cast<object>().Select(f => f.ToString()));
             Assert.True(WizardHost.Find<ComboBox>("cb_contouring").Items.Count > 1);
             string cache = "C:\\temp\\iet-toolkit\\lmodData.dat";
