@@ -116,9 +116,14 @@ namespace IntegratedErosionToolkit
             for (int row = this.dbl_strips.RowCount - 1; row > 0; row--)
             {
                 MouseTransparentComboBox control = this.dbl_strips.GetAnyControlAt(0, row) as MouseTransparentComboBox;
+                bool creating = control.SelectedIndex == control.Items.Count - 1;
                 control.Items.Insert(control.Items.Count - 1, Utils.jsonClone<IETManagement>(mod_management));
                 if (control.SelectedIndex == control.Items.Count - 1)
                     control.SelectedIndex = control.Items.Count - 2;
+                // A list that keeps the selected index (Mono's) already shows the new management,
+                // with no change event to act on it.
+                else if (creating)
+                    dblp_strips_valueChanged(control, EventArgs.Empty);
             }
         }
 

@@ -87,17 +87,195 @@ namespace IntegratedErosionToolkit
             man_check_errors();
         }
 
-        // Crop management: rotation builder, management segments, Strip Builder
-        private void init_mgmt() { }
-        private void man_check_errors() { }
-        private void lnk_createManagement_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-        private void lnk_managementSearch_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-        private void lnk_loadLocal_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-        private void lnk_managementName_Click(object sender, LinkLabelLinkClickedEventArgs e) { }
-        private void tb_KeyPress_Integer_Only(object sender, KeyPressEventArgs e) { }
-        private void length_TextChanged(object sender, EventArgs e) { }
-        private void tb_length_validating(object sender, CancelEventArgs e) { }
-        private void lbl_trashCanIcon_Click(object sender, EventArgs e) { }
+        private void init_mgmt()
+        {
+            uc_rotationBuilder.ietData = ietData;
+            uc_rotationBuilder.settings = settings;
+            uc_rotationBuilder.urls = urls;
+            uc_rotationBuilder.setCancelDelegate(rot_cancel);
+            uc_rotationBuilder.setSaveDelegate(rot_save);
+        }
+
+        /// <summary>
+        /// The builder takes the place of the segments, open on a management.
+        /// </summary>
+        private void showRotationBuilder(string name, List<LMODData.LMODManagement> rotation, bool search = false)
+        {
+            uc_rotationBuilder.loadManagement(name, rotation, search);
+            pnl_managementSegments.Visible = false;
+            pnl_managementSegments.SendToBack();
+            uc_rotationBuilder.Visible = true;
+            uc_rotationBuilder.BringToFront();
+        }
+
+        /// <summary>
+        /// What was open in the builder stays the selected AoAs' draft, for Create Management.
+        /// </summary>
+        private void rot_cancel()
+        {
+            uc_rotationBuilder.saveRotation();
+            loadCropsOperations();
+        }
+
+        /// <summary>
+        /// The builder's management replaces the segment being edited, or is added as a new one
+        /// that takes the slope length the others leave (and WEPS, when it is the first), in every
+        /// selected AoA. Their draft is then done with.
+        /// </summary>
+        private void rot_save()
+        {
+            foreach (AoA aoa in ietData.selectedAoAs)
+            {
+                IETManagement man = Utils.jsonClone(uc_rotationBuilder.management);
+                if (managementRowEditing > 0)
+                {
+                    man.length = aoa.managements[managementRowEditing - 1].length;
+                    man.weps = aoa.managements[managementRowEditing - 1].weps;
+                    aoa.managements[managementRowEditing - 1] = man;
+                }
+                else
+                {
+                    man.length = Math.Max(0, (int)Math.Round(aoa.total_length) - aoa.managements.Sum(m => m.length));
+                    man.weps = aoa.managements.Count == 0;
+                    aoa.managements.Add(man);
+                }
+                aoa.management_name_draft = "";
+                aoa.rot_mans_draft = new List<LMODData.LMODManagement>();
+            }
+            loadCropsOperations();
+            man_check_errors();
+        }
+
+        /// <summary>
+        /// Checks every selected AoA's segments; the error label's tooltip lists what is wrong.
+        /// </summary>
+        private void man_check_errors()
+        {
+            List<string> errors = new List<string>();
+            string label = "";
+            foreach (AoA aoa in ietData.selectedAoAs)
+            {
+                int lengthSum = 0;
+                bool weps = false;
+                if (aoa.managements.Count == 0)
+                    errors.Add("You must add at least one management segment.");
+                foreach (IETManagement man in aoa.managements)
+                {
+                    if (man.man == null || man.man.man_data.Count == 0)
+                        errors.Add("Management " + man.name + " has no operations.");
+                    if (man.length <= 0)
+                        errors.Add("Management " + man.name + " must have a length greater than 0.");
+                    lengthSum += man.length;
+                    weps = weps || man.weps;
+                }
+                if (aoa.managements.Count > 0 && lengthSum != Math.Round(aoa.total_length))
+                    errors.Add("The management segment lengths add up to " + lengthSum + "ft., not to the total slope length of " + aoa.total_length + "ft.");
+                if (aoa.managements.Count > 0 && !weps)
+                    errors.Add("You must mark one management segment for use with WEPS.");
+            }
+            man_errors.Clear();
+            man_errors.AddRange(errors.Distinct());
+            if (man_errors.Count > 0)
+            {
+                label += man_errors.Count.ToString() + " Error(s)" + Environment.NewLine;
+                for (int i = 0; i < man_errors.Count - 1; i++)
+                {
+                    label += man_errors[i] + Environment.NewLine;
+                }
+                label += man_errors[man_errors.Count - 1];
+                man_error.SetToolTip(lbl_man_error, label);
+                lbl_man_error.Visible = true;
+                logger.Debug("management errors " + label);
+            }
+            else
+            {
+                lbl_man_error.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Opens the builder on the first selected AoA's draft, or on a new default management.
+        /// </summary>
+        private void lnk_createManagement_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            AoA aoa = ietData.selectedAoAs[0];
+            if (aoa.rot_mans_draft != null && aoa.rot_mans_draft.Count > 0)
+                showRotationBuilder(aoa.management_name_draft, aoa.rot_mans_draft);
+            else
+                showRotationBuilder("", new List<LMODData.LMODManagement> { Utils.getDefaultManagement() });
+        }
+
+        private void lnk_managementSearch_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            showRotationBuilder("", new List<LMODData.LMODManagement>(), true);
+        }
+
+        /// <summary>
+        /// Opens a management from a file as LMODManagement.toJsonString writes it.
+        /// </summary>
+        private void lnk_loadLocal_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "Management (*.json)|*.json|All files (*.*)|*.*";
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                try
+                {
+                    LMODData.LMODManagement man = Utils.jsonToObject<LMODData.LMODManagement>(System.IO.File.ReadAllText(dialog.FileName));
+                    showRotationBuilder(man.name, new List<LMODData.LMODManagement> { man });
+                }
+                catch (Exception ex)
+                {
+                    logger.Error(ex.ToString());
+                    ErrorForm.show(this, "The file " + dialog.FileName + " does not hold a management.");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the segment in the builder; saving replaces it.
+        /// </summary>
+        private void lnk_managementName_Click(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            managementRowEditing = dblp_managementSegments.GetCellPosition((Control)sender).Row;
+            IETManagement man = ietData.selectedAoAs[0].managements[managementRowEditing - 1];
+            showRotationBuilder(man.name, man.rot_mans);
+        }
+
+        private void tb_KeyPress_Integer_Only(object sender, KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar)
+                && !char.IsDigit(e.KeyChar))
+            {
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// Stores the length in the segment of every selected AoA; an empty box is 0.
+        /// </summary>
+        private void length_TextChanged(object sender, EventArgs e)
+        {
+            int length;
+            int row = dblp_managementSegments.GetCellPosition((Control)sender).Row;
+            int.TryParse(((Control)sender).Text, out length);
+            foreach (AoA aoa in ietData.selectedAoAs)
+                aoa.managements[row - 1].length = length;
+        }
+
+        private void tb_length_validating(object sender, CancelEventArgs e)
+        {
+            man_check_errors();
+        }
+
+        private void lbl_trashCanIcon_Click(object sender, EventArgs e)
+        {
+            int row = dblp_managementSegments.GetCellPosition((Control)sender).Row;
+            foreach (AoA aoa in ietData.selectedAoAs)
+                aoa.managements.RemoveAt(row - 1);
+            loadCropsOperations();
+            man_check_errors();
+        }
 
         private void rb_WEPSManagement_CheckedChanged(object sender, EventArgs e)
         {

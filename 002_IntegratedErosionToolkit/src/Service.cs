@@ -636,6 +636,52 @@ namespace IntegratedErosionToolkit
         }
 
         /// <summary>
+        /// Management search: the managements whose name holds the keywords, sorted by path and
+        /// then name. Each one carries its preview rows as its management data. No match is not an
+        /// error; managements is then empty.
+        /// </summary>
+        internal static IETResult LoadManagements(string keywords, out List<LMODData.LMODManagement> managements)
+        {
+            IETResult rslt = new IETResult();
+            managements = new List<LMODData.LMODManagement>();
+            LOGGER.Info("Begin management search");
+            try
+            {
+                JSONObject gateway = new JSONObject();
+                JSONArray paramsArray = new JSONArray();
+                JSONObject words = new JSONObject();
+                JSONObject arg = new JSONObject();
+                words.Add(Constants.KEY_NAME, Constants.KEY_KEYWORDS);
+                words.Add(Constants.KEY_VALUE, keywords);
+                arg.Add("name", "limit");
+                arg.Add("value", "all");
+                paramsArray.Add(words);
+                paramsArray.Add(arg);
+                gateway.Add("metainfo", new JSONObject());
+                gateway.Add("parameter", paramsArray);
+                LOGGER.Debug("MANAGEMENT REQUEST: \n\n" + gateway.ToJSONString());
+
+                MyRestClient client = new MyRestClient();
+                rslt = client.restcall(urls.management_url, gateway.ToJSONString());
+                if (!rslt.error)
+                {
+                    LMODData ld = new LMODData(client.response());
+                    LOGGER.Debug("MANAGEMENT RESPONSE: \n\n" + client.response().ToString());
+                    managements = ld.managements.OrderBy(x => x.path).ThenBy(x => x.name).ToList();
+                    LOGGER.Debug("Number of managements Retrieved: " + ld.managements.Count);
+                }
+            }
+            catch (Exception ex)
+            {
+                LOGGER.Error("Failed to search managements:\n\n" + ex.ToString());
+                rslt.error = true;
+                rslt.e_message = "Management search failed";
+            }
+
+            return rslt;
+        }
+
+        /// <summary>
         /// Appends to the caller's list, adds a manual "(none)" entry, and sorts in place. An empty
         /// response is thrown so that the catch below reports it.
         /// </summary>
