@@ -97,11 +97,12 @@ namespace IntegratedErosionToolkit
         }
 
         /// <summary>
-        /// The builder takes the place of the segments, open on a management.
+        /// The builder takes the place of the segments, open on a management: a new one, the
+        /// selected AoAs' draft, or else a segment's.
         /// </summary>
-        private void showRotationBuilder(string name, List<LMODData.LMODManagement> rotation, bool search = false)
+        private void showRotationBuilder(string name, List<LMODData.LMODManagement> rotation, bool draft, bool search = false)
         {
-            uc_rotationBuilder.loadManagement(name, rotation, search);
+            uc_rotationBuilder.loadManagement(name, rotation, draft, search);
             pnl_managementSegments.Visible = false;
             pnl_managementSegments.SendToBack();
             uc_rotationBuilder.Visible = true;
@@ -109,7 +110,8 @@ namespace IntegratedErosionToolkit
         }
 
         /// <summary>
-        /// What was open in the builder stays the selected AoAs' draft, for Create Management.
+        /// A new management left in the builder stays the selected AoAs' draft, for Create
+        /// Management.
         /// </summary>
         private void rot_cancel()
         {
@@ -120,7 +122,7 @@ namespace IntegratedErosionToolkit
         /// <summary>
         /// The builder's management replaces the segment being edited, or is added as a new one
         /// that takes the slope length the others leave (and WEPS, when it is the first), in every
-        /// selected AoA. Their draft is then done with.
+        /// selected AoA; their draft is then done with.
         /// </summary>
         private void rot_save()
         {
@@ -138,9 +140,9 @@ namespace IntegratedErosionToolkit
                     man.length = Math.Max(0, (int)Math.Round(aoa.total_length) - aoa.managements.Sum(m => m.length));
                     man.weps = aoa.managements.Count == 0;
                     aoa.managements.Add(man);
+                    aoa.management_name_draft = "";
+                    aoa.rot_mans_draft = new List<LMODData.LMODManagement>();
                 }
-                aoa.management_name_draft = "";
-                aoa.rot_mans_draft = new List<LMODData.LMODManagement>();
             }
             loadCropsOperations();
             man_check_errors();
@@ -200,14 +202,14 @@ namespace IntegratedErosionToolkit
         {
             AoA aoa = ietData.selectedAoAs[0];
             if (aoa.rot_mans_draft != null && aoa.rot_mans_draft.Count > 0)
-                showRotationBuilder(aoa.management_name_draft, aoa.rot_mans_draft);
+                showRotationBuilder(aoa.management_name_draft, aoa.rot_mans_draft, true);
             else
-                showRotationBuilder("", new List<LMODData.LMODManagement> { Utils.getDefaultManagement() });
+                showRotationBuilder("", new List<LMODData.LMODManagement> { Utils.getDefaultManagement() }, true);
         }
 
         private void lnk_managementSearch_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            showRotationBuilder("", new List<LMODData.LMODManagement>(), true);
+            showRotationBuilder("", new List<LMODData.LMODManagement>(), true, true);
         }
 
         /// <summary>
@@ -222,7 +224,7 @@ namespace IntegratedErosionToolkit
                 try
                 {
                     LMODData.LMODManagement man = Utils.jsonToObject<LMODData.LMODManagement>(System.IO.File.ReadAllText(dialog.FileName));
-                    showRotationBuilder(man.name, new List<LMODData.LMODManagement> { man });
+                    showRotationBuilder(man.name, new List<LMODData.LMODManagement> { man }, true);
                 }
                 catch (Exception ex)
                 {
@@ -239,7 +241,7 @@ namespace IntegratedErosionToolkit
         {
             managementRowEditing = dblp_managementSegments.GetCellPosition((Control)sender).Row;
             IETManagement man = ietData.selectedAoAs[0].managements[managementRowEditing - 1];
-            showRotationBuilder(man.name, man.rot_mans);
+            showRotationBuilder(man.name, man.rot_mans, false);
         }
 
         private void tb_KeyPress_Integer_Only(object sender, KeyPressEventArgs e)

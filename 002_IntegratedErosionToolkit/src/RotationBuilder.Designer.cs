@@ -134,15 +134,15 @@ namespace IntegratedErosionToolkit
             // 
             // tb_manName
             // 
-            this.tb_manName.Location = new System.Drawing.Point(113, 7);
+            this.tb_manName.Location = new System.Drawing.Point(120, 7);
             this.tb_manName.Name = "tb_manName";
-            this.tb_manName.Size = new System.Drawing.Size(200, 20);
+            this.tb_manName.Size = new System.Drawing.Size(175, 20);
             this.tb_manName.TabIndex = 1;
             // 
             // lnk_addOperation
             // 
             this.lnk_addOperation.AutoSize = true;
-            this.lnk_addOperation.Location = new System.Drawing.Point(322, 10);
+            this.lnk_addOperation.Location = new System.Drawing.Point(305, 10);
             this.lnk_addOperation.Name = "lnk_addOperation";
             this.lnk_addOperation.Size = new System.Drawing.Size(74, 13);
             this.lnk_addOperation.TabIndex = 2;
@@ -222,8 +222,8 @@ namespace IntegratedErosionToolkit
             this.dblp_rotation.Location = new System.Drawing.Point(12, 3);
             this.dblp_rotation.Name = "dblp_rotation";
             this.dblp_rotation.RowCount = 1;
-            this.dblp_rotation.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 25F));
-            this.dblp_rotation.Size = new System.Drawing.Size(628, 27);
+            this.dblp_rotation.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 38F));
+            this.dblp_rotation.Size = new System.Drawing.Size(628, 40);
             this.dblp_rotation.TabIndex = 0;
             // 
             // lbl_date_header

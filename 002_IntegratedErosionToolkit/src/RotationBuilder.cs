@@ -20,8 +20,8 @@ namespace IntegratedErosionToolkit
         private simpleGUIDelegate cancelDelegate;
         private simpleGUIDelegate saveDelegate;
         /// <summary>
-        /// The AoAs the open work belongs to (the selection when it was opened), whose draft it is.
-        /// Empty when nothing is open for them, so after a Save.
+        /// The AoAs whose draft the open work is (the selection when it was opened). Empty when it
+        /// is no draft: a segment's management, or nothing after a Save.
         /// </summary>
         private List<AoA> draftAoAs = new List<AoA>();
         /// <summary>
@@ -61,16 +61,17 @@ namespace IntegratedErosionToolkit
         }
 
         /// <summary>
-        /// Opens a management for the selected AoAs; with search, the management search is shown
-        /// above it and a management found replaces it.
+        /// Opens a management for the selected AoAs: as their draft (a new management) or not (a
+        /// segment's). With search, the management search is shown above it and a management found
+        /// replaces it.
         /// </summary>
-        public void loadManagement(string name, List<LMODManagement> rotation, bool search = false)
+        public void loadManagement(string name, List<LMODManagement> rotation, bool draft, bool search = false)
         {
             pnl_search.Visible = search;
             tb_search.Text = "";
             cb_searchResults.Items.Clear();
             setRows(name, rotation);
-            draftAoAs = new List<AoA>(ietData.selectedAoAs);
+            draftAoAs = draft ? new List<AoA>(ietData.selectedAoAs) : new List<AoA>();
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -34,6 +33,7 @@ namespace IntegratedErosionToolkit.Tests
                 return data;
             }
         }
+
         /// <summary>
         /// A new AoA with these segments, alone in the selection, its panel loaded.
         /// </summary>
