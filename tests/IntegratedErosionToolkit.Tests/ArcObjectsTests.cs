@@ -21,6 +21,27 @@ namespace IntegratedErosionToolkit.Tests
         }
 
         [Fact]
+        public void AFieldsAreaSizeCentroidAndGeoJSONComeFromItsPolygon()
+        {
+            const string box = "{\"type\":\"Polygon\",\"coordinates\":[[[-98,38.5],[-98,38.51],[-97.99,38.51],[-97.99,38.5],[-98,38.5]]]}";
+            var field = (IPolygon)Utils.geoJSONTOPolygon(box);
+            field.SpatialReference = new SpatialReferenceEnvironmentClass().CreateGeographicCoordinateSystem(4326);
+
+            Assert.Equal(239.26, Calculation.getESRIArea(field), 2);
+            var widthLength = Calculation.get_length_width(0, field, "Rectangle");
+            Assert.Equal(2834.2, widthLength.Item1, 1);
+            Assert.Equal(3677.4, widthLength.Item2, 1);
+            Assert.Equal(239.26, Calculation.getBoundingArea(field, "Rectangle"), 2);
+            GeoCoordinate centroid = Utils.getCentroid(field);
+            Assert.Equal(38.505, centroid.Latitude, 6);
+            Assert.Equal(-97.995, centroid.Longitude, 6);
+
+            string json = Utils.polygonToGeoJSON(field).ToJSONString(null);
+            Assert.True(Utils.polygonsEqual((IPolygon2)Utils.geoJSONTOPolygon(json), (IPolygon2)field));
+            Assert.Contains("\"aoa_geometry\"", new RequestBuilder().soilRequest(field).ToJSONString(null));
+        }
+
+        [Fact]
         public void LoadAoAsOffersTheMapsLayersAndGivesBackTheChosenOne()
         {
             var doc = new MxApplication().Document;
