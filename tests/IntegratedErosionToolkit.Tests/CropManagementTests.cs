@@ -8,124 +8,120 @@ using Xunit;
 
 namespace IntegratedErosionToolkit.Tests
 {
-    // The Crops / Operations panel of the hosted wizard: its segments and the rotation builder.
+    // The Crops / Operations panel of the hosted wizard on AoA 1 of the start-up layer: its segments,
+    // the rotation builder and the Strip Builder. Each test starts from the AoA with no segment and
+    // leaves it with valid ones.
     public class CropManagementTests
     {
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-        static IETWizard W => WizardHost.Wizard;
         static DBLayoutPanel Segments => WizardHost.Find<DBLayoutPanel>("dblp_managementSegments");
         static DBLayoutPanel Rows => WizardHost.Find<DBLayoutPanel>("dblp_rotation");
+        static Label Error => WizardHost.Find<Label>("lbl_man_error");
 
-        /// <summary>
-        /// The wizard's data, with the LMOD lists start-up loads from the services.
-        /// </summary>
-        static IETWizardData Data
+        /// <summary>The segment rows as "name length weps".</summary>
+        static IEnumerable<string> SegmentRows => Enumerable.Range(1, Segments.RowCount - 2).Select(row =>
+            Segments.GetAnyControlAt(0, row).Text + " " + Segments.GetAnyControlAt(1, row).Text + " " + ((RadioButton)Segments.GetAnyControlAt(2, row)).Checked);
+
+        /// <summary>AoA 1 selected alone: the wizard shows it anew.</summary>
+        static void ShowAoA()
         {
-            get
-            {
-                var data = (IETWizardData)typeof(IETWizard).GetField("ietData", Private).GetValue(W);
-                if (data.allOps.Count == 0)
-                {
-                    Service.LoadOps(new List<LMODData.LMODOperation>(), out data.allOps);
-                    Service.LoadCrops(new List<LMODData.LMODCrop>(), out data.allCrops);
-                    Service.LoadResidues(new List<LMODData.LMODResidue>(), out data.allResidues);
-                }
-                return data;
-            }
+            var layer = WizardHost.Started();
+            WizardHost.App.Document.FocusMap.ClearSelection();
+            layer.Select(new[] { 0 });
         }
 
-        /// <summary>
-        /// A new AoA with these segments, alone in the selection, its panel loaded.
-        /// </summary>
-        static AoA SelectNewAoA(params IETManagement[] segments)
+        /// <summary>AoA 1 shown with its segments removed; its total slope length.</summary>
+        static int SelectAoA()
         {
-            IETWizardData data = Data;
-            var aoa = new AoA("AoA " + (data.allAoAs.Count + 1), Guid.NewGuid().ToString());
-            aoa.rot_mans_draft.Add(Utils.getDefaultManagement());
-            aoa.managements.AddRange(segments);
-            data.allAoAs.Add(aoa);
-            data.selectedAoAs.Clear();
-            data.selectedAoAs.Add(aoa);
-            typeof(IETWizard).GetMethod("loadCropsOperations", Private).Invoke(W, null);
-            return aoa;
+            ShowAoA();
+            while (Segments.RowCount > 2) Click(Segments.GetAnyControlAt(3, 1));
+            return (int)Math.Round(double.Parse(WizardHost.Find<TextBox>("tb_total_length").Text));
         }
 
-        static LMODData.LMODOperation Op(string name) => Data.allOps.Single(o => o.name.StartsWith(name));
-
-        static LMODData.ManagementDatum Datum(int month, string op, LMODData.LMODCrop crop = null, string yield = "") =>
-            new LMODData.ManagementDatum(new DateTime(2030, month, 1), false, Op(op), crop ?? new LMODData.LMODCrop(), new LMODData.LMODResidue(), "", yield, crop == null ? "" : crop.harvest_units, "");
-
-        static IETManagement Segment(string name, int length, bool weps, params LMODData.ManagementDatum[] data)
+        static void Click(Control label)
         {
-            var man = new LMODData.LMODManagement(name, "managements");
-            foreach (var datum in data) man.addManDatum(datum);
-            return new IETManagement { name = name, rot_mans = new List<LMODData.LMODManagement> { man }, length = length, weps = weps };
+            if (label is LinkLabel link)
+                typeof(LinkLabel).GetMethod("OnLinkClicked", Private).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            else
+                typeof(Control).GetMethod("OnClick", Private).Invoke(label, new object[] { EventArgs.Empty });
         }
-
-        static void Click(LinkLabel link) =>
-            typeof(LinkLabel).GetMethod("OnLinkClicked", Private).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
 
         static void Click(string link) => Click(WizardHost.Find<LinkLabel>(link));
 
-        static void ChooseOperation(DBLayoutPanel rows, int row, string op) => ((ComboBox)rows.GetAnyControlAt(1, row)).SelectedItem = Op(op);
-
-        static void Save(string name)
+        /// <summary>Picks the operation (column 1) or crop (column 2) of a builder row by its name.</summary>
+        static void Choose(DBLayoutPanel rows, int column, int row, string name)
         {
-            WizardHost.Find<TextBox>("tb_manName").Text = name;
+            var list = (ComboBox)rows.GetAnyControlAt(column, row);
+            list.SelectedItem = list.Items.Cast<object>().First(item => item.ToString().Contains("\\" + name));
+        }
+
+        static IEnumerable<string> Operations => Enumerable.Range(1, Rows.RowCount - 1).Select(row => Rows.GetAnyControlAt(1, row).Text);
+
+        static void Save(string name = null)
+        {
+            if (name != null) WizardHost.Find<TextBox>("tb_manName").Text = name;
             WizardHost.Find<Button>("btn_saveManagement").PerformClick();
+        }
+
+        /// <summary>Create Management with an operation in each of the new management's three rows.</summary>
+        static void Create(string name, params string[] operations)
+        {
+            Click("lnk_createManagement");
+            for (int row = 1; row <= 3; row++) Choose(Rows, 1, row, operations[row - 1]);
+            Save(name);
         }
 
         [Fact]
         public void CreateManagementSavesThreeOperationsAsASegment()
         {
-            AoA aoa = SelectNewAoA();
+            int total = SelectAoA();
             Click("lnk_createManagement");
-            Assert.Equal(4, Rows.RowCount);
-            ChooseOperation(Rows, 1, "Chisel");
-            ChooseOperation(Rows, 2, "Planter");
-            ((ComboBox)Rows.GetAnyControlAt(2, 2)).SelectedItem = Data.allCrops.Single(c => c.name == "Corn, grain");
-            ChooseOperation(Rows, 3, "Harvest, killing");
+            Choose(Rows, 1, 1, "Chisel");
+            Choose(Rows, 1, 2, "Planter");
+            Choose(Rows, 2, 2, "Corn, grain");
+            Choose(Rows, 1, 3, "Harvest, killing");
+            Assert.Equal("bu", Rows.GetAnyControlAt(6, 2).Text);
             Save("Corn, chisel");
 
-            IETManagement man = aoa.managements.Single();
-            Assert.Equal("Corn, chisel", man.name);
-            Assert.Equal(new[] { "Chisel, st. pt.", "Planter, double disk opnr", "Harvest, killing crop 50pct standing stubble" }, man.man.man_data.Select(d => d.op.name));
-            Assert.Equal("bu", man.man.man_data[1].yield_unit);
-            Assert.True(man.man.man_data[2].interval);
-            Assert.Equal(300, man.length);
-            Assert.True(man.weps);
-            Assert.Equal("Corn, chisel", Segments.GetAnyControlAt(0, 1).Text);
-            Assert.Empty(aoa.rot_mans_draft);
+            Assert.Equal(new[] { "Corn, chisel " + total + " True" }, SegmentRows);
+            Assert.False(Error.Visible);
+            Click(Segments.GetAnyControlAt(0, 1));
+            Assert.Equal(new[] { @"operations\Tillage\Chisel, st. pt.", @"operations\Planting\Planter, double disk opnr",
+                @"operations\Harvest\Harvest, killing crop 50pct standing stubble" }, Operations);
+            Assert.Equal(@"crops\Corn\Corn, grain", Rows.GetAnyControlAt(2, 2).Text);
+            Save();
         }
 
         [Fact]
         public void ManagementSearchFindsOneAndAddsIt()
         {
-            AoA aoa = SelectNewAoA();
+            int total = SelectAoA();
             Click("lnk_managementSearch");
             WizardHost.Find<TextBox>("tb_search").Text = "corn soybean";
             WizardHost.Find<Button>("btn_search").PerformClick();
             var found = WizardHost.Find<ComboBox>("cb_searchResults");
             Assert.Equal(new[] { @"managements\Rotations\Corn; Soybean, conventional tillage" }, found.Items.Cast<string>());
             found.SelectedIndex = 0;
-            WizardHost.Find<Button>("btn_saveManagement").PerformClick();
+            Assert.Equal(6, Operations.Count());
+            // The STIR of the LMOD lists' operations, which the search's preview rows do not carry
+            Assert.Equal("STIR: 38.4", WizardHost.Find<LinkLabel>("lnk_stir").Text);
+            Save();
 
-            IETManagement man = aoa.managements.Single();
-            Assert.Equal("Corn; Soybean, conventional tillage", man.name);
-            Assert.Equal(6, man.man.man_data.Count);
-            // The operations of the LMOD lists, with their STIR, not the preview's
-            Assert.Equal(42.5, man.man.man_data[0].op.stir);
-            Assert.Equal("Soybean, mw 30in rows", man.man.man_data[4].crop.name);
+            Assert.Equal(new[] { "Corn; Soybean, conventional tillage " + total + " True" }, SegmentRows);
         }
 
         [Fact]
         public void LoadLocalManagementOpensAFileAndAddsIt()
         {
-            AoA aoa = SelectNewAoA();
-            LMODData.LMODCrop soybean = Data.allCrops.Single(c => c.name.StartsWith("Soybean"));
-            LMODData.LMODManagement local = Segment("Soybean, disked", 0, false, Datum(4, "Disk"), Datum(5, "Planter", soybean, "45")).rot_mans[0];
+            int total = SelectAoA();
+            var local = new LMODData.LMODManagement("Soybean, disked", "managements");
+            local.addManDatum(new LMODData.ManagementDatum(new DateTime(2030, 4, 20), false, new LMODData.LMODOperation("Disk, tandem secondary op.", @"operations\Tillage", "", false, false, 0),
+                new LMODData.LMODCrop(), new LMODData.LMODResidue(), "", "", "", ""));
             string file = Path.GetFullPath("soybean.json");
             File.WriteAllText(file, local.toJsonString());
+            // Mono's file dialog opens on the folder it last showed, or else on the desktop folder,
+            // which must exist for Open: the scratch folder
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Environment.CurrentDirectory);
             WizardHost.Answer<Form>(dialog =>
             {
                 dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
@@ -133,84 +129,94 @@ namespace IntegratedErosionToolkit.Tests
             });
             Click("lnk_loadLocal");
             WizardHost.WaitFor(() => WizardHost.Find<TextBox>("tb_manName").Text != "");
-            WizardHost.Find<Button>("btn_saveManagement").PerformClick();
+            Assert.Equal(new[] { @"operations\Tillage\Disk, tandem secondary op." }, Operations);
+            Save();
 
-            IETManagement man = aoa.managements.Single();
-            Assert.Equal("Soybean, disked", man.name);
-            Assert.Equal(new[] { "Disk, tandem secondary op.", "Planter, double disk opnr" }, man.man.man_data.Select(d => d.op.name));
-            Assert.Equal("45", man.man.man_data[1].yield);
+            Assert.Equal(new[] { "Soybean, disked " + total + " True" }, SegmentRows);
         }
 
         [Fact]
-        public void ANameLinkEditsItsSegmentAndTheTrashIconRemovesOne()
+        public void ANameLinkEditsItsSegmentTheTrashIconRemovesOneAndTheRowsKeepLengthAndWEPS()
         {
-            AoA aoa = SelectNewAoA(Segment("First", 150, true, Datum(4, "Chisel")), Segment("Second", 150, false, Datum(4, "Chisel")));
-            Click((LinkLabel)Segments.GetAnyControlAt(0, 2));
+            int total = SelectAoA();
+            Create("First", "Chisel", "Planter", "Harvest, killing");
+            Create("Second", "Disk", "Drill", "Harvest, killing");
+            Assert.Equal(new[] { "First " + total + " True", "Second 0 False" }, SegmentRows);
+
+            Click(Segments.GetAnyControlAt(0, 2));
             Assert.Equal("Second", WizardHost.Find<TextBox>("tb_manName").Text);
-            ChooseOperation(Rows, 1, "Disk");
-            Save("Second, disked");
+            Choose(Rows, 1, 1, "Chisel");
+            Save("Second, chiseled");
+            Assert.Equal(new[] { "First " + total + " True", "Second, chiseled 0 False" }, SegmentRows);
+            Click(Segments.GetAnyControlAt(0, 2));
+            Assert.Equal(@"operations\Tillage\Chisel, st. pt.", Operations.First());
+            Save();
 
-            Assert.Equal(new[] { "First", "Second, disked" }, aoa.managements.Select(m => m.name));
-            Assert.Equal("Disk, tandem secondary op.", aoa.managements[1].man.man_data.Single().op.name);
-            Assert.Equal(150, aoa.managements[1].length);
-            Assert.Equal("Second, disked", Segments.GetAnyControlAt(0, 2).Text);
-
-            typeof(Control).GetMethod("OnClick", Private).Invoke(Segments.GetAnyControlAt(3, 1), new object[] { EventArgs.Empty });
-            Assert.Equal(new[] { "Second, disked" }, aoa.managements.Select(m => m.name));
-            Assert.Equal("Second, disked", Segments.GetAnyControlAt(0, 1).Text);
-            Assert.Equal(3, Segments.RowCount);
+            Click(Segments.GetAnyControlAt(3, 1));
+            Segments.GetAnyControlAt(1, 1).Text = total.ToString();
+            ((RadioButton)Segments.GetAnyControlAt(2, 1)).Checked = true;
+            Assert.False(Error.Visible);
+            ShowAoA();
+            Assert.Equal(new[] { "Second, chiseled " + total + " True" }, SegmentRows);
         }
 
         [Fact]
         public void StripBuilderWritesAStripSystemOfTwoManagements()
         {
-            AoA aoa = SelectNewAoA(Segment("Corn, chisel", 300, true, Datum(4, "Chisel")));
+            int total = SelectAoA();
+            Create("Corn, chisel", "Chisel", "Planter", "Harvest, killing");
             WizardHost.Answer<FormStripCropping>(form =>
             {
-                Func<string, Control> find = name => form.Controls.Find(name, true).Single();
-                var strips = (DBLayoutPanel)find("dbl_strips");
+                var strips = WizardHost.Find<DBLayoutPanel>(form, "dbl_strips");
                 ((ComboBox)strips.GetAnyControlAt(0, 1)).SelectedIndex = 0;
-                strips.GetAnyControlAt(1, 1).Text = "100";
+                strips.GetAnyControlAt(1, 1).Text = (total - 50).ToString();
                 var second = (ComboBox)strips.GetAnyControlAt(0, 2);
                 second.SelectedIndex = second.Items.Count - 1;
                 // "Create new management..." opens the builder
-                var rows = (DBLayoutPanel)find("dblp_rotation");
-                ChooseOperation(rows, 1, "Disk");
-                ChooseOperation(rows, 2, "Drill");
-                ChooseOperation(rows, 3, "Harvest, killing");
-                find("tb_manName").Text = "Wheat";
-                ((Button)find("btn_saveManagement")).PerformClick();
+                var rows = WizardHost.Find<DBLayoutPanel>(form, "dblp_rotation");
+                Choose(rows, 1, 1, "Disk");
+                Choose(rows, 1, 2, "Drill");
+                Choose(rows, 1, 3, "Harvest, killing");
+                WizardHost.Find<TextBox>(form, "tb_manName").Text = "Wheat";
+                WizardHost.Find<Button>(form, "btn_saveManagement").PerformClick();
                 strips.GetAnyControlAt(1, 2).Text = "50";
-                ((Button)find("btn_createSystem")).PerformClick();
+                WizardHost.Find<Button>(form, "btn_createSystem").PerformClick();
             });
             WizardHost.Find<Button>("btn_builder").PerformClick();
 
-            Assert.Equal(new[] { "Corn, chisel", "Wheat", "Corn, chisel", "Wheat" }, aoa.managements.Select(m => m.name));
-            Assert.Equal(new[] { 100, 50, 100, 50 }, aoa.managements.Select(m => m.length));
-            Assert.Equal(new[] { true, false, false, false }, aoa.managements.Select(m => m.weps));
-            Assert.Equal("Wheat", Segments.GetAnyControlAt(0, 4).Text);
+            Assert.Equal(new[] { "Corn, chisel " + (total - 50) + " True", "Wheat 50 False" }, SegmentRows);
+            Assert.False(Error.Visible);
         }
 
         [Fact]
-        public void ManagementErrorsListWhatTheSegmentsLack()
+        public void TheErrorLabelShowsForNoSegmentOneWithNoOperationsAndLengthsOffTheSlope()
         {
-            AoA aoa = SelectNewAoA();
-            Func<List<string>> errors = () =>
-            {
-                typeof(IETWizard).GetMethod("man_check_errors", Private).Invoke(W, null);
-                return (List<string>)typeof(IETWizard).GetField("man_errors", Private).GetValue(W);
-            };
-            Assert.Equal(new[] { "You must add at least one management segment." }, errors());
+            int total = SelectAoA();
+            Assert.True(Error.Visible);
 
-            aoa.managements.Add(Segment("Empty", 300, true));
-            Assert.Equal(new[] { "Management Empty has no operations." }, errors());
+            Click("lnk_createManagement");
+            for (int row = 3; row > 0; row--) Click(Rows.GetAnyControlAt(8, row));
+            Save("Empty");
+            Assert.Equal(new[] { "Empty " + total + " True" }, SegmentRows);
+            Assert.True(Error.Visible);
+            Click(Segments.GetAnyControlAt(0, 1));
+            Click("lnk_addOperation");
+            Choose(Rows, 1, 1, "Chisel");
+            Save("Chisel");
+            Assert.False(Error.Visible);
 
-            aoa.managements[0] = Segment("Corn", 200, false, Datum(4, "Chisel"));
-            Assert.Equal(new[] { "The management segment lengths add up to 200ft., not to the total slope length of 300ft.",
-                "You must mark one management segment for use with WEPS." }, errors());
-
-            aoa.managements.Add(Segment("Wheat", 100, true, Datum(4, "Drill")));
-            Assert.Empty(errors());
+            // Lengths are checked as the AoA is shown again
+            Segments.GetAnyControlAt(1, 1).Text = (total - 1).ToString();
+            ShowAoA();
+            Assert.True(Error.Visible);
+            Segments.GetAnyControlAt(1, 1).Text = total.ToString();
+            ShowAoA();
+            Assert.False(Error.Visible);
+            // A new segment gets what length is left: none
+            Create("Second", "Disk", "Drill", "Harvest, killing");
+            Assert.True(Error.Visible);
+            Click(Segments.GetAnyControlAt(3, 2));
+            Assert.False(Error.Visible);
         }
     }
 }
