@@ -157,6 +157,7 @@ namespace IntegratedErosionToolkit
             foreach (AoA aoa in ietData.selectedAoAs)
             {
                 int lengthSum = 0;
+                bool weps = false;
                 if (aoa.managements.Count == 0)
                     errors.Add("You must add at least one management segment.");
                 foreach (IETManagement man in aoa.managements)
@@ -166,9 +167,12 @@ namespace IntegratedErosionToolkit
                     if (man.length <= 0)
                         errors.Add("Management " + man.name + " must have a length greater than 0.");
                     lengthSum += man.length;
+                    weps = weps || man.weps;
                 }
                 if (aoa.managements.Count > 0 && lengthSum != Math.Round(aoa.total_length))
                     errors.Add("The management segment lengths add up to " + lengthSum + "ft., not to the total slope length of " + aoa.total_length + "ft.");
+                if (aoa.managements.Count > 0 && !weps)
+                    errors.Add("You must mark one management segment for use with WEPS.");
             }
             man_errors.Clear();
             man_errors.AddRange(errors.Distinct());

@@ -189,7 +189,7 @@ namespace IntegratedErosionToolkit.Tests
         }
 
         [Fact]
-        public void TheErrorLabelShowsForNoSegmentOneWithNoOperationsAndLengthsOffTheSlope()
+        public void TheErrorLabelShowsForNoSegmentOneWithNoOperationsLengthsOffTheSlopeAndNoWEPSSegment()
         {
             int total = SelectAoA();
             Assert.True(Error.Visible);
@@ -215,7 +215,12 @@ namespace IntegratedErosionToolkit.Tests
             // A new segment gets what length is left: none
             Create("Second", "Disk", "Drill", "Harvest, killing");
             Assert.True(Error.Visible);
-            Click(Segments.GetAnyControlAt(3, 2));
+            Segments.GetAnyControlAt(1, 2).Text = total.ToString();
+            // the segment marked for WEPS removed
+            Click(Segments.GetAnyControlAt(3, 1));
+            Assert.Equal(new[] { "Second " + total + " False" }, SegmentRows);
+            Assert.True(Error.Visible);
+            ((RadioButton)Segments.GetAnyControlAt(2, 1)).Checked = true;
             Assert.False(Error.Visible);
         }
     }
