@@ -28,6 +28,8 @@ fi
 port=8083
 while (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; do port=$((port + 1)); done
 cd "$work"
+# Mono's file dialogs open on the desktop folder, which a server may not have
+export XDG_DESKTOP_DIR="$work"
 mono "$services" "$port" --urls "$work" > "$work/services.log" 2>&1 &
 services_pid=$!
 trap 'kill $services_pid 2>/dev/null || true' EXIT
