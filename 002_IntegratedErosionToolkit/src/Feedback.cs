@@ -54,7 +54,7 @@ namespace IntegratedErosionToolkit
 
 
             String path = "C:\\temp\\iet-toolkit\\feedback";
-            String zip = "C:/temp/iet-toolkit/files.zip_";
+            String zip = "C:\\temp\\iet-toolkit\\files.zip_";
             // Remove the previous files if they exist
             if (Directory.Exists(path))
             {
@@ -66,11 +66,10 @@ namespace IntegratedErosionToolkit
             // Put the files in it
             for (int i = 0; i < filenames.Count; i++)
             {
-                // Each file keeps its own name because the substring from the last backslash
-                // includes that backslash. For example, "C:\data\a.shp" becomes
-                // "C:\temp\iet-toolkit\feedback\a.shp". Files that share a name overwrite each
-                // other.
-                File.Copy(filenames[i], path + filenames[i].Substring(filenames[i].LastIndexOf('\\')), true);
+                // Each file keeps its own name, the part after the last backslash. For example,
+                // "C:\data\a.shp" becomes "C:\temp\iet-toolkit\feedback\a.shp". Files that share a
+                // name overwrite each other.
+                File.Copy(filenames[i], Path.Combine(path, filenames[i].Substring(filenames[i].LastIndexOf('\\') + 1)), true);
             }
             // Remove any previous zip file
             if (File.Exists(zip))

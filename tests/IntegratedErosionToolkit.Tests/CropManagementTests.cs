@@ -31,11 +31,18 @@ namespace IntegratedErosionToolkit.Tests
         }
 
         /// <summary>AoA 1 shown with its segments removed; its total slope length.</summary>
-        static int SelectAoA()
+        internal static int SelectAoA()
         {
             ShowAoA();
             while (Segments.RowCount > 2) Click(Segments.GetAnyControlAt(3, 1));
             return (int)Math.Round(double.Parse(WizardHost.Find<TextBox>("tb_total_length").Text));
+        }
+
+        /// <summary>AoA 1 shown with one management, Corn, along its whole slope.</summary>
+        internal static void WithManagement()
+        {
+            SelectAoA();
+            Create("Corn", "Chisel", "Planter", "Harvest, killing");
         }
 
         static void Click(Control label)
@@ -64,7 +71,7 @@ namespace IntegratedErosionToolkit.Tests
         }
 
         /// <summary>Create Management with an operation in each of the new management's three rows.</summary>
-        static void Create(string name, params string[] operations)
+        internal static void Create(string name, params string[] operations)
         {
             Click("lnk_createManagement");
             for (int row = 1; row <= 3; row++) Choose(Rows, 1, row, operations[row - 1]);

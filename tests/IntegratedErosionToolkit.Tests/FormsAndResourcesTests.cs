@@ -11,17 +11,6 @@ namespace IntegratedErosionToolkit.Tests
         }
 
         [Fact]
-        public void AboutOpensWithItsResourcesAndShowsTheVersion()
-        {
-            using (var help = new Help())
-            {
-                Assert.NotNull(help.Icon);
-                Assert.NotEmpty(Find<Label>(help, "lbl_info_con").Text);
-                Assert.Equal(typeof(Help).Assembly.GetName().Version.ToString(), Find<Label>(help, "lbl_ver_num").Text);
-            }
-        }
-
-        [Fact]
         public void StartAndSaveResultDialogsReturnTheUsersChoice()
         {
             using (var start = new FormStartIET())

@@ -47,14 +47,13 @@ namespace IntegratedErosionToolkit.Tests
                 try
                 {
                     WizardHost.StartIET("offline");
-                    WizardHost.WaitFor(() => errors.Count > 0);
+                    WizardHost.WaitFor(() => errors.Any(e => e.Contains("service error")));
                 }
                 finally
                 {
                     WizardHost.StartServices();
                 }
             }
-            Assert.Contains(errors, e => e.Contains("service error"));
             Assert.DoesNotContain(WizardHost.App.Document.FocusMap.Layers, l => l.Name == "offline");
         }
 

@@ -71,12 +71,34 @@ namespace IntegratedErosionToolkit.Tests
 
         public static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
+        /// <summary>Clicks the wizard's menu item of that name, as a user picks it from the menu.</summary>
+        public static void Menu(string item, IETWizard on = null) => ((on ?? Wizard).Controls.Find("ms_menu", true).Cast<MenuStrip>().Single().Items
+            .Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Name == item)).PerformClick();
+
+        /// <summary>
+        /// Types the total slope length in the Slope / Practice panel and goes back to the Crops / Operations
+        /// panel, as a user does; the slope panel is checked as it closes.
+        /// </summary>
+        public static void TypeSlopeLength(string length)
+        {
+            Find<CollapsiblePanel>("cp_SlopePractice").PanelState = PanelState.Expanded;
+            Find<TextBox>("tb_total_length").Text = length;
+            Find<CollapsiblePanel>("cp_CropsOperations").PanelState = PanelState.Expanded;
+        }
+
         /// <summary>The README's example land-unit layer (four fields in Iowa), copied under the name and opened in the map.</summary>
         public static FeatureLayerClass OpenPlu(string name)
         {
             foreach (string file in Directory.GetFiles(Path.Combine(Root, "stubs/ArcMap/example"), "plu.*"))
                 File.Copy(file, name + Path.GetExtension(file), true);
             return App.Document.OpenShapefile(Path.Combine(Environment.CurrentDirectory, name + ".shp"));
+        }
+
+        /// <summary>The map's selection becomes these features of the layer, as a click on the map makes it.</summary>
+        public static void SelectOnly(FeatureLayerClass layer, params int[] oids)
+        {
+            App.Document.FocusMap.ClearSelection();
+            layer.Select(oids);
         }
 
         public static FeatureLayerClass Layer(string name) => (FeatureLayerClass)App.Document.FocusMap.Layers.Single(l => l.Name == name);
