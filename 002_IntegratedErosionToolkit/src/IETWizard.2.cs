@@ -36,7 +36,7 @@ namespace IntegratedErosionToolkit
                 if (one < two)
                     c = -1;
                 if(one == two)
-                    c = -1;
+                    c = 0;
 
                 e.SortResult = c;
             }
@@ -47,6 +47,27 @@ namespace IntegratedErosionToolkit
 
             // Handled must be set, or the grid ignores SortResult and uses its default comparison.
             e.Handled = true;
+        }
+
+        /// <summary>
+        /// Mono's grid sorts a header click by its own rules and never raises SortCompare, so the
+        /// rows are put again in the order dgv_summaries_sortCompare gives, in the direction the
+        /// click chose.
+        /// </summary>
+        private void dgv_summaries_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            DataGridViewRow[] rows = new DataGridViewRow[dgv_summaries.Rows.Count];
+            int direction = dgv_summaries.SortOrder == SortOrder.Descending ? -1 : 1;
+
+            dgv_summaries.Rows.CopyTo(rows, 0);
+            Array.Sort(rows, (r1, r2) =>
+            {
+                DataGridViewSortCompareEventArgs args = new DataGridViewSortCompareEventArgs(dgv_summaries.Columns[e.ColumnIndex], r1.Cells[e.ColumnIndex].Value, r2.Cells[e.ColumnIndex].Value, r1.Index, r2.Index);
+                dgv_summaries_sortCompare(dgv_summaries, args);
+                return args.SortResult * direction;
+            });
+            dgv_summaries.Rows.Clear();
+            dgv_summaries.Rows.AddRange(rows);
         }
 
         private void buildIntervalData(AoA runningAoA)

@@ -948,6 +948,7 @@ namespace IntegratedErosionToolkit
             chbl_r2_graphs.CheckOnClick = true;
             chbl_weps_graphs.CheckOnClick = true;
             dgv_summaries.SortCompare += new DataGridViewSortCompareEventHandler(dgv_summaries_sortCompare);
+            dgv_summaries.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(dgv_summaries_ColumnHeaderMouseClick);
         }
         private void check_status()
         {

@@ -433,7 +433,7 @@ namespace IntegratedErosionToolkit
                     }
                 }
 
-                img.Save(saveFileDialog1.FileName);
+                img.Save(saveFileDialog1.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
             }
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -145,7 +144,7 @@ namespace IntegratedErosionToolkit.Tests
             string file = Directory.GetFiles(".", ".\\Assessments\\toload\\AoAs\\*.iet").Single();
 
             string refused = null;
-            OpenFile(file);
+            WizardHost.ChooseFile(Path.GetFileName(file));
             WizardHost.Answer<FormLoadAoA>(f => WizardHost.Find<Button>(f, "btn_newLayer").PerformClick());
             WizardHost.Answer<CreateLayerForm>(f =>
             {
@@ -161,7 +160,7 @@ namespace IntegratedErosionToolkit.Tests
 
             // once its layer is gone from the map, the saved AoA loads into a new layer
             WizardHost.App.Document.FocusMap.DeleteLayer(toload);
-            OpenFile(file);
+            WizardHost.ChooseFile(Path.GetFileName(file));
             WizardHost.Answer<FormLoadAoA>(f => WizardHost.Find<Button>(f, "btn_newLayer").PerformClick());
             WizardHost.Answer<CreateLayerForm>(f =>
             {
@@ -177,19 +176,5 @@ namespace IntegratedErosionToolkit.Tests
             Assert.Equal("loaded:AoA 1", WizardHost.Find<LinkLabel>("lnk_aoaHeader").Text);
             Assert.NotEmpty(WizardHost.Find<ComboBox>("cb_soil_water").Items);
         }
-
-        /// <summary>
-        /// Picks the file of the working folder in the open-file dialog as a user does in Mono's: goes to the
-        /// folder, types the name, presses Open.
-        /// </summary>
-        static void OpenFile(string file) => WizardHost.Answer<Form>(f =>
-        {
-            object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-            object Field(string name) => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-            object view = Field("mwfFileView");
-            view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Environment.CurrentDirectory });
-            ((ComboBox)Field("fileNameComboBox")).Text = Path.GetFileName(file);
-            ((Button)Field("openSaveButton")).PerformClick();
-        });
     }
 }

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ESRI.ArcGIS.ArcMapUI;
@@ -176,6 +177,24 @@ namespace IntegratedErosionToolkit.Tests
             timer.Start();
             return timer;
         }
+
+        /// <summary>
+        /// Answers the next open or save file dialog with that file of the working folder as a user does in
+        /// Mono's: goes to the folder, types the name, presses Open / Save.
+        /// </summary>
+        public static void ChooseFile(string name) => Answer<Form>(f =>
+        {
+            if (!(f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) is FileDialog dialog))
+            {
+                ChooseFile(name);
+                return;
+            }
+            object Field(string field) => typeof(FileDialog).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+            object view = Field("mwfFileView");
+            view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Environment.CurrentDirectory });
+            ((ComboBox)Field("fileNameComboBox")).Text = name;
+            ((Button)Field("openSaveButton")).PerformClick();
+        });
 
         /// <summary>Lets the UI thread run (the threads report through it) until the condition holds.</summary>
         public static void WaitFor(Func<bool> condition, int seconds = 60)
