@@ -52,10 +52,10 @@ namespace IntegratedErosionToolkit
                 {
                     lengthCheck = false;
                 }
-                // If the grid already has errors and this row is complete, the edit is refused and
-                // reverted. This keeps one bad cell from spreading through the redistribution
-                // logic.
-                if (slope_check_errors() && hasText)
+                // If the grid has errors other than this row's own and this row is complete, the
+                // edit is refused and reverted. This keeps one bad cell from spreading through the
+                // redistribution logic.
+                if (slope_check_errors() && hasText && slope_errors.Count > (steepnessCheck ? 0 : 1) + (lengthCheck ? 0 : 1))
                 {
                     LocationMessageBox.show(this, "Please correct other errors before changing another cell");
                     // Detach this handler first, so the Undo and CommitEdit below do not raise

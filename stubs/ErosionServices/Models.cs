@@ -368,6 +368,7 @@ namespace ErosionServices
             if (double.IsNaN(lat) || double.IsNaN(lon)) return "latitude and longitude are required";
             double length = Program.Num(Program.Value(prm, "field_length")), width = Program.Num(Program.Value(prm, "field_width"));
             double orientation = Program.Num(Program.Value(prm, "field_orientation"));
+            if (orientation < 0 || orientation > 360) return "field_orientation must be from 0 to 360 degrees";
             double len = length > 0 ? length : 660, wid = width > 0 ? width : len;
 
             // Fetch: the longest run of the prevailing wind across the field (length runs north-south before rotation).
