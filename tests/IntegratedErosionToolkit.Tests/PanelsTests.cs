@@ -8,12 +8,15 @@ namespace IntegratedErosionToolkit.Tests
 {
     // The Soil / Climate, Slope / Practice and Region / Barriers panels of the hosted wizard on AoA 1
     // of the start-up layer, which has a valid management. Each test leaves the AoA free of errors.
-    public class PanelsTests
+    public class PanelsTests : IDisposable
     {
         static DataGridView Slope => WizardHost.Find<DataGridView>("dgv_slope_top");
         static bool CanRun => WizardHost.Find<Button>("btn_run_sim").Enabled;
 
         static void Expand(string panel) => WizardHost.Find<CollapsiblePanel>(panel).PanelState = PanelState.Expanded;
+
+        /// <summary>The wizard's opening panel shown again.</summary>
+        public void Dispose() => Expand("cp_CropsOperations");
 
         /// <summary>AoA 2 shown, then AoA 1 again, as a user selects them on the map.</summary>
         static void AoA2AndBack()
@@ -71,6 +74,8 @@ namespace IntegratedErosionToolkit.Tests
 
             Assert.Equal(new[] { water, wind, "15", "20" }, new[] { waterSoil.Text, windSoil.Text,
                 WizardHost.Find<TextBox>("tb_rock_water").Text, WizardHost.Find<TextBox>("tb_rock_wind").Text });
+            waterUnit.SelectedIndex = windSoil.SelectedIndex = 0;
+            WizardHost.Find<TextBox>("tb_rock_water").Text = WizardHost.Find<TextBox>("tb_rock_wind").Text = "0";
         }
 
         [Fact]
@@ -88,6 +93,7 @@ namespace IntegratedErosionToolkit.Tests
             Type("cp_SoilClimate", "tb_rock_wind", "0");
             Assert.Equal("", Errors("soil_error", "lbl_soil_error"));
             Assert.True(CanRun);
+            Type("cp_SoilClimate", "tb_rock_water", "0");
         }
 
         [Fact]
@@ -95,22 +101,23 @@ namespace IntegratedErosionToolkit.Tests
         {
             CropManagementTests.WithManagement();
             Expand("cp_SlopePractice");
-            string total = WizardHost.Find<TextBox>("tb_total_length").Text;
-            Assert.Equal(1, Slope.Rows.Count);
-            Assert.Equal(total, Slope.Rows[0].Cells[2].Value);
+            int last = Slope.Rows.Count - 1;
+            Assert.Equal(RunTests.AoA.slope_segment_rows.Select(r => r.length.ToString()), Slope.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
+            string steepness = (string)Slope.Rows[last].Cells[1].Value, half = (float.Parse((string)Slope.Rows[last].Cells[2].Value) / 2).ToString();
 
             // Add Segment, the total slope length kept: the last segment's length is shared
             using (WizardHost.Answer<LocationMessageBox>(m => WizardHost.Find<Button>(m, "btn_no").PerformClick()))
                 Slope.ContextMenuStrip.Items[0].PerformClick();
-            Edit(1, 1, "4");
+            Edit(last + 1, 1, "4");
             WizardHost.Find<ComboBox>("cb_contouring").SelectedIndex = 3;
             AoA2AndBack();
 
-            string half = (float.Parse(total) / 2).ToString();
-            Assert.Equal(new[] { "2", "4", half }, Slope.Rows[1].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
-            Assert.Equal(half, Slope.Rows[0].Cells[2].Value);
-            Assert.Equal(total, WizardHost.Find<TextBox>("tb_total_length").Text);
+            Assert.Equal(new[] { (last + 2).ToString(), "4", half }, Slope.Rows[last + 1].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+            Assert.Equal(new[] { steepness, half }, new[] { Slope.Rows[last].Cells[1].Value, Slope.Rows[last].Cells[2].Value });
             Assert.Equal("Rows at 2 percent grade", WizardHost.Find<ComboBox>("cb_contouring").Text);
+            Slope.ContextMenuStrip.Items[1].PerformClick();
+            Assert.Equal(last + 1, Slope.Rows.Count);
+            WizardHost.Find<ComboBox>("cb_contouring").SelectedIndex = 0;
         }
 
         [Fact]
@@ -164,7 +171,8 @@ namespace IntegratedErosionToolkit.Tests
 
             Assert.Equal(new[] { "Circle", radius, "45", "Conifer, single row" }, new[] { WizardHost.Find<ComboBox>("cb_shape").Text,
                 WizardHost.Find<TextBox>("tb_radius").Text, WizardHost.Find<TextBox>("tb_orientation").Text, north.Text });
-            WizardHost.Find<ComboBox>("cb_shape").SelectedIndex = 0;
+            WizardHost.Find<ComboBox>("cb_shape").SelectedIndex = north.SelectedIndex = 0;
+            WizardHost.Find<TextBox>("tb_orientation").Text = "0";
         }
 
         [Fact]

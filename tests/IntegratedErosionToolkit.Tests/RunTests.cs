@@ -7,12 +7,15 @@ using Xunit;
 namespace IntegratedErosionToolkit.Tests
 {
     // The Run Simulation and Analyze Results panels of the hosted wizard on AoA 1 of the start-up layer.
-    public class RunTests
+    public class RunTests : IDisposable
     {
         static DataGridView Runs => WizardHost.Find<DataGridView>("dgv_runs");
         static string Status => Runs.Rows[0].Cells[0].Value as string ?? "";
         static Button RunButton => WizardHost.Find<Button>("btn_run_sim");
-        static AoA AoA => ((IETWizardData)typeof(IETWizard).GetField("ietData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(WizardHost.Wizard)).selectedAoAs[0];
+        internal static AoA AoA => ((IETWizardData)typeof(IETWizard).GetField("ietData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(WizardHost.Wizard)).selectedAoAs[0];
+
+        /// <summary>The wizard's opening panel shown again.</summary>
+        public void Dispose() => WizardHost.Find<CollapsiblePanel>("cp_CropsOperations").PanelState = PanelState.Expanded;
 
         /// <summary>AoA 1 with one management along its slope, run through RUSLE2 and WEPS until the run ends.</summary>
         internal static void Run()
