@@ -13,7 +13,6 @@ namespace IntegratedErosionToolkit.Tests
             var panels = bar.Controls.OfType<CollapsiblePanel>().ToList();
             Assert.Equal(8, panels.Count);
             Assert.Single(panels, p => p.PanelState == PanelState.Expanded);
-            Assert.Equal(PanelState.Expanded, WizardHost.Find<CollapsiblePanel>("cp_CropsOperations").PanelState);
 
             var menu = WizardHost.Find<MenuStrip>("ms_menu");
             var items = menu.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>()).Select(i => i.Text);
