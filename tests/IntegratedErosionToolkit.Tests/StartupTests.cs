@@ -47,7 +47,8 @@ namespace IntegratedErosionToolkit.Tests
                 try
                 {
                     WizardHost.StartIET("offline");
-                    WizardHost.WaitFor(() => errors.Any(e => e.Contains("service error")));
+                    // the start-up shows the add-in's error (the data version's or a list's, whichever comes first) and resets
+                    WizardHost.WaitFor(() => errors.Count > 0 && !WizardHost.Wizard.initializing);
                 }
                 finally
                 {
