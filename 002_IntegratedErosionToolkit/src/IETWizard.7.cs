@@ -232,11 +232,11 @@ namespace IntegratedErosionToolkit
 
                                 result = rc.restcall_getFile(link, file_name);
                                 // The report is opened only for a single report, not in batch
-                                // runs.
+                                // runs; with no PDF viewer installed it stays saved, unopened.
                                 if (!result.error && !many)
                                 {
                                     logger.Debug("Opening report");
-                                    Process.Start(file_name);
+                                    try { Process.Start(file_name); } catch (System.ComponentModel.Win32Exception e) { logger.Debug(e.ToString()); }
                                 }
                             }
 

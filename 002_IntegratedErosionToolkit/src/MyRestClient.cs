@@ -245,6 +245,7 @@ namespace IntegratedErosionToolkit
 					var stream = File.Create(filename);
 					response.GetResponseStream().CopyTo(stream);
 					stream.Close();
+					response.Close();
 				}
 				else
 				{

@@ -179,16 +179,16 @@ namespace IntegratedErosionToolkit.Tests
         }
 
         /// <summary>
-        /// Picks the file of the working folder in the open-file dialog as a user does in Mono's: goes to the
-        /// folder, types the name, presses Open.
+        /// Picks the file of the working folder in Mono's open-file (or save-file) dialog as a user does: goes to the
+        /// folder, types the name (or keeps the one offered), presses Open (Save).
         /// </summary>
-        static void OpenFile(string file) => WizardHost.Answer<Form>(f =>
+        internal static void OpenFile(string file = null) => WizardHost.Answer<Form>(f =>
         {
             object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
             object Field(string name) => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
             object view = Field("mwfFileView");
             view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Environment.CurrentDirectory });
-            ((ComboBox)Field("fileNameComboBox")).Text = Path.GetFileName(file);
+            if (file != null) ((ComboBox)Field("fileNameComboBox")).Text = Path.GetFileName(file);
             ((Button)Field("openSaveButton")).PerformClick();
         });
     }

@@ -159,7 +159,7 @@ namespace IntegratedErosionToolkit.Tests
 
         public static void StopServices()
         {
-            if (services != null && !services.HasExited) services.Kill();
+            if (services != null && !services.HasExited) { services.Kill(); services.WaitForExit(); }
         }
 
         /// <summary>Answers the next dialog of type T as a user would, once the code shows it (each one while every is set).</summary>
