@@ -160,7 +160,7 @@ namespace IntegratedErosionToolkit.Tests
 
         public static void StopServices()
         {
-            if (services != null && !services.HasExited) services.Kill();
+            if (services != null && !services.HasExited) { services.Kill(); services.WaitForExit(); }
         }
 
         /// <summary>Answers the next dialog of type T as a user would, once the code shows it (each one while every is set).</summary>
@@ -170,7 +170,9 @@ namespace IntegratedErosionToolkit.Tests
             timer.Tick += (s, e) =>
             {
                 T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
-                if (form == null) return;
+                var open = Application.OpenForms.Cast<Form>().ToList();
+                // a dialog under another one that opened over it (an error shown by a thread) waits for that one to close
+                if (form == null || form.Modal && open.Skip(open.IndexOf(form) + 1).Any(f => f.Visible && f.Modal)) return;
                 if (!every) timer.Dispose();
                 user(form);
             };
@@ -179,10 +181,10 @@ namespace IntegratedErosionToolkit.Tests
         }
 
         /// <summary>
-        /// Answers the next open or save file dialog with that file of the working folder as a user does in
-        /// Mono's: goes to the folder, types the name, presses Open / Save.
+        /// Answers the next open or save file dialog with that file of the working folder (or the name it offers) as a
+        /// user does in Mono's: goes to the folder, types the name, presses Open / Save.
         /// </summary>
-        public static void ChooseFile(string name) => Answer<Form>(f =>
+        public static void ChooseFile(string name = null) => Answer<Form>(f =>
         {
             if (!(f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) is FileDialog dialog))
             {
@@ -192,7 +194,7 @@ namespace IntegratedErosionToolkit.Tests
             object Field(string field) => typeof(FileDialog).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
             object view = Field("mwfFileView");
             view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Environment.CurrentDirectory });
-            ((ComboBox)Field("fileNameComboBox")).Text = name;
+            if (name != null) ((ComboBox)Field("fileNameComboBox")).Text = name;
             ((Button)Field("openSaveButton")).PerformClick();
         });
 
