@@ -146,12 +146,7 @@ namespace IntegratedErosionToolkit.Tests
             string refused = null;
             WizardHost.ChooseFile(Path.GetFileName(file));
             WizardHost.Answer<FormLoadAoA>(f => WizardHost.Find<Button>(f, "btn_newLayer").PerformClick());
-            WizardHost.Answer<CreateLayerForm>(f =>
-            {
-                WizardHost.Find<TextBox>(f, "tb_working_dir").Text = ".";
-                WizardHost.Find<TextBox>(f, "tb_name").Text = "refused";
-                WizardHost.Find<Button>(f, "btn_create").PerformClick();
-            });
+            WizardHost.CreateLayer("refused");
             WizardHost.Answer<ErrorForm>(f => { refused = WizardHost.Find<RichTextBox>(f, "rtb_stackTrace").Text; f.Close(); });
             WizardHost.Menu("ts_load");
             WizardHost.WaitFor(() => !WizardHost.Wizard.initializing);
@@ -162,12 +157,7 @@ namespace IntegratedErosionToolkit.Tests
             WizardHost.App.Document.FocusMap.DeleteLayer(toload);
             WizardHost.ChooseFile(Path.GetFileName(file));
             WizardHost.Answer<FormLoadAoA>(f => WizardHost.Find<Button>(f, "btn_newLayer").PerformClick());
-            WizardHost.Answer<CreateLayerForm>(f =>
-            {
-                WizardHost.Find<TextBox>(f, "tb_working_dir").Text = ".";
-                WizardHost.Find<TextBox>(f, "tb_name").Text = "loaded";
-                WizardHost.Find<Button>(f, "btn_create").PerformClick();
-            });
+            WizardHost.CreateLayer("loaded");
             WizardHost.Menu("ts_load");
             WizardHost.WaitFor(() => !WizardHost.Wizard.initializing);
             var loaded = WizardHost.Layer("loaded");

@@ -129,12 +129,7 @@ namespace IntegratedErosionToolkit.Tests
                 Find<Button>(f, "btn_ok").PerformClick();
             });
             if (layerName != null)
-                Answer<CreateLayerForm>(f =>
-                {
-                    Find<TextBox>(f, "tb_working_dir").Text = ".";
-                    Find<TextBox>(f, "tb_name").Text = layerName;
-                    Find<Button>(f, "btn_create").PerformClick();
-                });
+                CreateLayer(layerName);
             else
                 Answer<FormLoadAoA>(f =>
                 {
@@ -145,6 +140,14 @@ namespace IntegratedErosionToolkit.Tests
             Buttons.Single().Button.HostClick();
             WaitFor(() => !wizard.initializing);
         }
+
+        /// <summary>Answers the create-layer dialog: a new IET layer of that name in the working folder.</summary>
+        public static void CreateLayer(string name) => Answer<CreateLayerForm>(f =>
+        {
+            Find<TextBox>(f, "tb_working_dir").Text = ".";
+            Find<TextBox>(f, "tb_name").Text = name;
+            Find<Button>(f, "btn_create").PerformClick();
+        });
 
         /// <summary>The erosion services stand-in on a free port; urls.json in the working directory points at it.</summary>
         public static void StartServices()
