@@ -483,8 +483,8 @@ namespace IntegratedErosionToolkit
         /// <summary>
         /// Copies the chosen groups of settings from the first selected AoA to each destination.
         /// Crop/operation drafts come from the rotation builder, not from the source AoA.
-        /// Managements pass through Utils.jsonClone, while the slope and region values are assigned
-        /// as they are.
+        /// Managements and slope segments pass through Utils.jsonClone, so each target has its own; a target
+        /// given the slope is marked slopeEdited, and the other slope and region values are assigned as they are.
         /// </summary>
         private void copyTo(List<AoA> dest_AoAs, bool op, bool slope, bool region)
         {
@@ -502,7 +502,8 @@ namespace IntegratedErosionToolkit
                 {
                     logger.Debug("Copying Slope from " + ietData.selectedAoAs[0].getName() + " to " + aoa.getName());
                     aoa.total_length = ietData.selectedAoAs[0].total_length;
-                    aoa.slope_segment_rows = ietData.selectedAoAs[0].slope_segment_rows;
+                    aoa.slope_segment_rows = Utils.jsonClone(ietData.selectedAoAs[0].slope_segment_rows);
+                    aoa.slopeEdited = true;
                     aoa.contour = ietData.selectedAoAs[0].contour;
                     aoa.strip = ietData.selectedAoAs[0].strip;
                     aoa.hydro = ietData.selectedAoAs[0].hydro;

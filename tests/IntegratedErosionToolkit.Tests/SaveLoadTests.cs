@@ -13,9 +13,15 @@ namespace IntegratedErosionToolkit.Tests
         public void CopyToCopiesTheTickedPanelsToTheTickedAoAsAndIsRefusedWhileAPanelHasErrors()
         {
             var layer = WizardHost.Started();
+            // a layer whose AoA 1 is not shown before the copy (IET opens on AoA 2)
+            WizardHost.SelectOnly(WizardHost.OpenPlu("copies_plu"), 1, 2);
+            WizardHost.StartIET("copies");
             // AoA 1 with one management along its slope
             CropManagementTests.WithManagement();
             string total = WizardHost.Find<TextBox>("tb_total_length").Text;
+            var slope = WizardHost.Find<DataGridView>("dgv_slope_top");
+            string[] Segments() => slope.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + "% " + r.Cells[2].Value).ToArray();
+            string[] segments = Segments();
             var contouring = WizardHost.Find<ComboBox>("cb_contouring");
             var orientation = WizardHost.Find<TextBox>("tb_orientation");
             contouring.SelectedIndex = 1;
@@ -36,6 +42,7 @@ namespace IntegratedErosionToolkit.Tests
                 var aoas = WizardHost.Find<ListView>(f, "lv_aoas");
                 offered = aoas.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
                 aoas.Items.Cast<ListViewItem>().Single(i => i.Text == "fields:AoA 2").Checked = true;
+                aoas.Items.Cast<ListViewItem>().Single(i => i.Text == "copies:AoA 1").Checked = true;
                 copyOffered = WizardHost.Find<Button>(f, "btn_copy").Enabled;
                 WizardHost.Find<CheckBox>(f, "chb_slope").Checked = true;
                 WizardHost.Find<CheckBox>(f, "chb_region").Checked = true;
@@ -51,6 +58,13 @@ namespace IntegratedErosionToolkit.Tests
             Assert.Equal("fields:AoA 2", WizardHost.Find<LinkLabel>("lnk_aoaHeader").Text);
             Assert.Equal(copied, contouring.SelectedItem);
             Assert.Equal("45", orientation.Text);
+            // the slope copied as it is, also where the target is first shown, not replaced by its soil's; the source keeps its own
+            Assert.Equal(total, WizardHost.Find<TextBox>("tb_total_length").Text);
+            Assert.Equal(segments, Segments());
+            WizardHost.SelectOnly(WizardHost.Layer("copies"), 0);
+            Assert.Equal(new[] { total }.Concat(segments), new[] { WizardHost.Find<TextBox>("tb_total_length").Text }.Concat(Segments()));
+            WizardHost.SelectOnly(layer, 0);
+            Assert.Equal(segments, Segments());
         }
 
         [Fact]
