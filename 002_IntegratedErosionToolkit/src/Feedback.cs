@@ -66,10 +66,10 @@ namespace IntegratedErosionToolkit
             // Put the files in it
             for (int i = 0; i < filenames.Count; i++)
             {
-                // Each file keeps its own name, the part after the last backslash. For example,
+                // Each file keeps its own name, the part after the last backslash or slash. For example,
                 // "C:\data\a.shp" becomes "C:\temp\iet-toolkit\feedback\a.shp". Files that share a
                 // name overwrite each other.
-                File.Copy(filenames[i], Path.Combine(path, filenames[i].Substring(filenames[i].LastIndexOf('\\') + 1)), true);
+                File.Copy(filenames[i], Path.Combine(path, filenames[i].Substring(filenames[i].LastIndexOfAny(new[] { '\\', '/' }) + 1)), true);
             }
             // Remove any previous zip file
             if (File.Exists(zip))

@@ -47,7 +47,7 @@ namespace IntegratedErosionToolkit
         private bool guiFilled = false;
         private volatile bool errorStop=false;
         public volatile bool initializing = false;
-        private string settings_filename = @"C:\temp\iet-toolkit\settings";
+        private string settings_filename = @"C:\temp\iet-toolkit/settings.json";
         private ToolTip toolTip = new ToolTip();
         private AutoResetEvent selectEvent = new AutoResetEvent(true);
         IETWizardData ietData = new IETWizardData();

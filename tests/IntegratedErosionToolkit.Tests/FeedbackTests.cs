@@ -51,6 +51,7 @@ namespace IntegratedErosionToolkit.Tests
             Assert.Contains("fields_AoA 1.iet", files);
             Assert.Contains("fields_AoA 2.iet", files);
             Assert.Contains(files, f => f.StartsWith("log-"));
+            Assert.Contains("settings.json", files);
         }
 
         [Fact]
