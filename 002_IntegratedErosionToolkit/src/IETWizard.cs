@@ -223,6 +223,8 @@ namespace IntegratedErosionToolkit
                 try
                 {
                     LMODData.LMODManagement man = Utils.jsonToObject<LMODData.LMODManagement>(System.IO.File.ReadAllText(dialog.FileName));
+                    if (man.man_data == null || man.man_data.Count == 0)
+                        throw new System.IO.InvalidDataException(dialog.FileName + " holds no management rows.");
                     showRotationBuilder(man.name, new List<LMODData.LMODManagement> { man }, true);
                 }
                 catch (Exception ex)
