@@ -899,6 +899,8 @@ float length_final, steepness;
                 float.TryParse(dgv_slope_top.Rows[row_index].Cells[2].Value.ToString(), out length);
                 length_final += length;
 
+                // No cell stays current, so the grid opens no edit whose old text would overwrite the merged length.
+                dgv_slope_top.CurrentCell = null;
                 dgv_slope_top.Rows.RemoveAt(row_index);
                 // slope_grid drops its last segment to match the grid row removed just before, and
                 // the new last segment then gets the merged length.

@@ -103,7 +103,7 @@ namespace IntegratedErosionToolkit.Tests
             Expand("cp_SlopePractice");
             int last = Slope.Rows.Count - 1;
             Assert.Equal(RunTests.AoA.slope_segment_rows.Select(r => r.length.ToString()), Slope.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
-            string steepness = (string)Slope.Rows[last].Cells[1].Value, half = (float.Parse((string)Slope.Rows[last].Cells[2].Value) / 2).ToString();
+            string steepness = (string)Slope.Rows[last].Cells[1].Value, full = (string)Slope.Rows[last].Cells[2].Value, half = (float.Parse(full) / 2).ToString();
 
             // Add Segment, the total slope length kept: the last segment's length is shared
             using (WizardHost.Answer<LocationMessageBox>(m => WizardHost.Find<Button>(m, "btn_no").PerformClick()))
@@ -115,8 +115,14 @@ namespace IntegratedErosionToolkit.Tests
             Assert.Equal(new[] { (last + 2).ToString(), "4", half }, Slope.Rows[last + 1].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
             Assert.Equal(new[] { steepness, half }, new[] { Slope.Rows[last].Cells[1].Value, Slope.Rows[last].Cells[2].Value });
             Assert.Equal("Rows at 2 percent grade", WizardHost.Find<ComboBox>("cb_contouring").Text);
+            // Remove Segment while the new last length cell is edited: its length joins the one before
+            Slope.CurrentCell = Slope.Rows[last + 1].Cells[2];
+            Slope.BeginEdit(true);
             Slope.ContextMenuStrip.Items[1].PerformClick();
+            Slope.EndEdit();
+            AoA2AndBack();
             Assert.Equal(last + 1, Slope.Rows.Count);
+            Assert.Equal(full, Slope.Rows[last].Cells[2].Value);
             WizardHost.Find<ComboBox>("cb_contouring").SelectedIndex = 0;
         }
 
