@@ -168,6 +168,24 @@ namespace IntegratedErosionToolkit
 
             pnl.Dock = DockStyle.Fill;
 
+            // The designer already supplies one row style, so the first chart reuses it and each
+            // later chart adds a 300-pixel row.
+            if (tblp_graphs.Controls.Count > 0)
+            {
+                RowStyle rs = new RowStyle();
+                rs.SizeType = SizeType.Absolute;
+                rs.Height = 300;
+                tblp_graphs.RowStyles.Add(rs);
+                tblp_graphs.RowCount += 1;
+            }
+            else
+            {
+                tblp_graphs.RowStyles[0].Height = 300;
+            }
+
+            // The panel is placed in the table first: a chart added to a panel not yet shown is not drawn.
+            tblp_graphs.Controls.Add(pnl);
+
             pnl.Controls.Add(graphz);
 
             graphz.Dock = DockStyle.Fill;
@@ -193,23 +211,6 @@ namespace IntegratedErosionToolkit
             lbl_error.AutoSize = true;
             lbl_error.Padding = new Padding(3);
             pnl.Controls.Add(lbl_error);
-
-            // The designer already supplies one row style, so the first chart reuses it and each
-            // later chart adds a 300-pixel row.
-            if (tblp_graphs.Controls.Count > 0)
-            {
-                RowStyle rs = new RowStyle();
-                rs.SizeType = SizeType.Absolute;
-                rs.Height = 300;
-                tblp_graphs.RowStyles.Add(rs);
-                tblp_graphs.RowCount += 1;
-            }
-            else
-            {
-                tblp_graphs.RowStyles[0].Height = 300;
-            }
-
-            tblp_graphs.Controls.Add(pnl);
 
             pbar.Visible = true;
             pbar.Value = 10;
