@@ -144,20 +144,12 @@ namespace IntegratedErosionToolkit.Tests
             // a file with no management rows is refused before the builder opens, which then lays out its next rows
             File.WriteAllText("notes.json", "{\"notes\": \"x\"}");
             string refused = null;
-            WizardHost.Answer<Form>(dialog =>
-            {
-                dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = Path.GetFullPath("notes.json");
-                WizardHost.Answer<ErrorForm>(f => { refused = WizardHost.Find<RichTextBox>(f, "rtb_stackTrace").Text; f.Close(); });
-                dialog.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
-            });
+            WizardHost.ChooseFile("notes.json");
+            WizardHost.Answer<ErrorForm>(f => { refused = WizardHost.Find<RichTextBox>(f, "rtb_stackTrace").Text; f.Close(); });
             Click("lnk_loadLocal");
             Assert.Equal("The file " + Path.GetFullPath("notes.json") + " does not hold a management.", refused);
-            Click("lnk_createManagement");
+            Create("Chiseled", "Chisel", "Planter", "Harvest, killing");
             Assert.NotEqual(0, Rows.GetAnyControlAt(1, 1).Top);
-            Choose(Rows, 1, 1, "Chisel");
-            Choose(Rows, 1, 2, "Planter");
-            Choose(Rows, 1, 3, "Harvest, killing");
-            Save("Chiseled");
             Assert.Equal(new[] { "Soybean, disked " + total + " True", "Chiseled 0 False" }, SegmentRows);
         }
 

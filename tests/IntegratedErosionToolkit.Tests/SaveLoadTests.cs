@@ -20,8 +20,10 @@ namespace IntegratedErosionToolkit.Tests
             CropManagementTests.WithManagement();
             string total = WizardHost.Find<TextBox>("tb_total_length").Text;
             var slope = WizardHost.Find<DataGridView>("dgv_slope_top");
-            string[] Segments() => slope.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + "% " + r.Cells[2].Value).ToArray();
-            string[] segments = Segments();
+            // the total slope length, then each segment's steepness and length
+            string[] Slope() => new[] { WizardHost.Find<TextBox>("tb_total_length").Text }
+                .Concat(slope.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + "% " + r.Cells[2].Value)).ToArray();
+            string[] copiedSlope = Slope();
             var contouring = WizardHost.Find<ComboBox>("cb_contouring");
             var orientation = WizardHost.Find<TextBox>("tb_orientation");
             contouring.SelectedIndex = 1;
@@ -59,12 +61,11 @@ namespace IntegratedErosionToolkit.Tests
             Assert.Equal(copied, contouring.SelectedItem);
             Assert.Equal("45", orientation.Text);
             // the slope copied as it is, also where the target is first shown, not replaced by its soil's; the source keeps its own
-            Assert.Equal(total, WizardHost.Find<TextBox>("tb_total_length").Text);
-            Assert.Equal(segments, Segments());
+            Assert.Equal(copiedSlope, Slope());
             WizardHost.SelectOnly(WizardHost.Layer("copies"), 0);
-            Assert.Equal(new[] { total }.Concat(segments), new[] { WizardHost.Find<TextBox>("tb_total_length").Text }.Concat(Segments()));
+            Assert.Equal(copiedSlope, Slope());
             WizardHost.SelectOnly(layer, 0);
-            Assert.Equal(segments, Segments());
+            Assert.Equal(copiedSlope, Slope());
         }
 
         [Fact]
