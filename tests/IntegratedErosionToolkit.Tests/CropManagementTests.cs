@@ -129,11 +129,7 @@ namespace IntegratedErosionToolkit.Tests
             // Mono's file dialog opens on the folder it last showed, or else on the desktop folder,
             // which must exist for Open: the scratch folder
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Environment.CurrentDirectory);
-            WizardHost.Answer<Form>(dialog =>
-            {
-                dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                dialog.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
-            });
+            WizardHost.ChooseFile("soybean.json");
             Click("lnk_loadLocal");
             WizardHost.WaitFor(() => WizardHost.Find<TextBox>("tb_manName").Text != "");
             Assert.Equal(new[] { @"operations\Tillage\Disk, tandem secondary op." }, Operations);

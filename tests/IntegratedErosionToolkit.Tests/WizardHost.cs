@@ -195,8 +195,12 @@ namespace IntegratedErosionToolkit.Tests
                 return;
             }
             object Field(string field) => typeof(FileDialog).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-            object view = Field("mwfFileView");
+            object view = Field("mwfFileView"), vfs = Field("vfs");
+            // the dialog lists a folder on a thread that fails once the dialog is closed: each listing ends first
+            void Listed() => ((Thread)vfs.GetType().GetField("worker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(vfs))?.Join();
+            Listed();
             view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Environment.CurrentDirectory });
+            Listed();
             if (name != null) ((ComboBox)Field("fileNameComboBox")).Text = name;
             ((Button)Field("openSaveButton")).PerformClick();
         });
