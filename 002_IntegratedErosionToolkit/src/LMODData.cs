@@ -648,9 +648,7 @@ namespace IntegratedErosionToolkit
                 // Entries are compared up to the first difference. The result is "not equal"
                 // unless every entry matched and the names and counts agree.
                 int i = 0;
-                // The loop indexes m2 with m1's count, so an m2 with fewer entries throws before
-                // the count check below runs.
-                for (; i < m1.man_data.Count; i++)
+                for (; i < m1.man_data.Count && i < m2.man_data.Count; i++)
                 {
                     if (m1.man_data[i] != m2.man_data[i])
                     {
@@ -771,8 +769,6 @@ namespace IntegratedErosionToolkit
                 {
                     return true;
                 }
-                // Unlike ==, this operator does not compare yield, so two entries differing only
-                // in yield are neither == nor !=.
                 if (d1.date.Day != d2.date.Day || d1.date.Month != d2.date.Month || d1.date.Year != d2.date.Year)
                     return true;
                 if (d1.op != d2.op)
@@ -782,6 +778,8 @@ namespace IntegratedErosionToolkit
                 if (d1.residue != d2.residue)
                     return true;
                 if (d1.res_added != d2.res_added)
+                    return true;
+                if (d1.yield != d2.yield)
                     return true;
                 if (d1.yield_unit != d2.yield_unit)
                     return true;

@@ -94,5 +94,25 @@ namespace IntegratedErosionToolkit.Tests
             Assert.Equal(new[] { 0.5, 0.4, 0.3 }, weps.flatResidueCover);
             Assert.Equal("fraction", weps.flatResidueCoverUnits);
         }
+
+        [Fact]
+        public void TheWaterRunSendsEachManagementOfTheSlopeThatDiffersInItsOperationsOrYieldsThoughNamedAlike()
+        {
+            var shorter = CornSoybeans();
+            shorter.rot_mans[0].man_data.RemoveAt(6);
+            shorter.rot_mans = shorter.rot_mans;
+            var otherYield = CornSoybeans();
+            otherYield.rot_mans[0].man_data[1].yield = "180";
+            var aoa = new AoA("AoA 1", "") { climateLocation = new GeoCoordinate(42.5, -93.5),
+                soil_water = new Soil("Clarion", "soil-1", 60, 0.28, 5, 40, 150, 3, 0, 0) };
+            aoa.managements.AddRange(new[] { CornSoybeans(), shorter, otherYield, CornSoybeans() });
+
+            var request = Newtonsoft.Json.Linq.JObject.Parse(new RequestBuilder(aoa).rusle2Request().ToJSONString());
+            var param = request["parameter"].ToDictionary(p => (string)p["name"], p => p["value"]);
+            // the same name with one operation fewer or another yield is another management, renamed; the same one is sent once
+            Assert.Equal(new[] { 0, 1, 2, 0 }, param["man_index"].Values<int>());
+            Assert.Equal(3, param["managements"].Count());
+            Assert.Equal(new[] { "Corn; Soybeans", "Corn; Soybeans1", "Corn; Soybeans2", "Corn; Soybeans" }, aoa.managements.Select(m => m.name));
+        }
     }
 }
