@@ -1219,10 +1219,9 @@ namespace IntegratedErosionToolkit
                 {
                     return true;
                 }
-                // This operator returns "not equal" whenever the file_keys differ, even when ==
-                // would call the pair equal by name, so for some pairs == and != are both true.
-                if (c1.file_key != c2.file_key)
-                    return true;
+                // The negation of ==: a matching file_key or path-and-name makes the pair equal.
+                if (c1.file_key == c2.file_key)
+                    return false;
                 if (c1.fullName().Equals(c2.fullName()))
                     return false;
                 return true;
@@ -1304,10 +1303,9 @@ namespace IntegratedErosionToolkit
                 {
                     return true;
                 }
-                // As with contours, differing keys alone make this operator return true, even when
-                // == also returns true.
-                if (s1.file_key != s2.file_key)
-                    return true;
+                // As with contours, this is the negation of ==.
+                if (s1.file_key == s2.file_key)
+                    return false;
                 if (s1.fullName().Equals(s2.fullName()))
                     return false;
                 return true;
@@ -1388,9 +1386,10 @@ namespace IntegratedErosionToolkit
                 {
                     return true;
                 }
-                // Both the key and the path-and-name must match for this operator to return false.
-                if (s1.file_key != s2.file_key)
-                    return true;
+                // As with contours, this is the negation of ==: a matching key or path-and-name
+                // makes it return false.
+                if (s1.file_key == s2.file_key)
+                    return false;
                 if (!s1.fullName().Equals(s2.fullName()))
                     return true;
                 return false;

@@ -127,6 +127,38 @@ namespace IntegratedErosionToolkit.Tests
         }
 
         [Fact]
+        public void SeveralAoAsShowTheirSharedPracticesWhenTheirPathAndNameMatchThoughTheirKeysDiffer()
+        {
+            CropManagementTests.WithManagement();
+            Expand("cp_SlopePractice");
+            var selected = ((IETWizardData)typeof(IETWizard).GetField("ietData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(WizardHost.Wizard)).selectedAoAs;
+            Action load = () => typeof(IETWizard).GetMethod("loadSlopePractice", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(WizardHost.Wizard, null);
+            ComboBox contours = WizardHost.Find<ComboBox>("cb_contouring"), strips = WizardHost.Find<ComboBox>("cb_strips"), hydros = WizardHost.Find<ComboBox>("cb_diversion");
+            var aoa = selected[0];
+            var kept = (aoa.contour, aoa.strip, aoa.hydro);
+            aoa.contour = contours.Items.Cast<LMODData.LMODContour>().Single(c => c.name == "Rows at 2 percent grade");
+            aoa.strip = strips.Items.Cast<LMODData.LMODStrip>().Single(c => c.name == "Grass strip 15 ft wide");
+            aoa.hydro = hydros.Items.Cast<LMODData.LMODHydraulicElementSystem>().Single(c => c.name == "Grassed waterway");
+            // a second AoA shown with it, its practices of the same path and name kept under other keys
+            var twin = new AoA("AoA 2", "") { slope_segment_rows = aoa.slope_segment_rows, total_length = aoa.total_length,
+                contour = new LMODData.LMODContour(aoa.contour.name, aoa.contour.path, "old-key"),
+                strip = new LMODData.LMODStrip(aoa.strip.name, aoa.strip.path, "old-key"),
+                hydro = new LMODData.LMODHydraulicElementSystem(aoa.hydro.name, aoa.hydro.path, "old-key") };
+            selected.Add(twin);
+            load();
+            var shown = new[] { contours.Text, strips.Text, hydros.Text };
+            twin.contour = contours.Items.Cast<LMODData.LMODContour>().Single(c => c.name == "default");
+            load();
+            string otherContour = contours.Text;
+            selected.Remove(twin);
+            (aoa.contour, aoa.strip, aoa.hydro) = kept;
+            load();
+
+            Assert.Equal(new[] { "Rows at 2 percent grade", "Grass strip 15 ft wide", "Grassed waterway" }, shown);
+            Assert.Equal("(none)", otherContour);
+        }
+
+        [Fact]
         public void SteepnessSegmentLengthAndTotalLengthErrorsBlockRun()
         {
             CropManagementTests.WithManagement();
