@@ -473,6 +473,7 @@ namespace IntegratedErosionToolkit
         [DataContract]
         public class LMODError
         {
+            [DataMember]
             public string errorText;
             public LMODError(string errorString)
             {
