@@ -436,7 +436,7 @@ namespace IntegratedErosionToolkit
 
         /// <summary>
         /// Orders map units so the governing water soil comes first. A unit whose first component
-        /// covers under 10 percent goes after the others. Among the rest, higher K value comes
+        /// covers under 10 percent goes after the others. Within each group, higher K value comes
         /// first, and ties go to the larger area percent. Each map unit needs at least one
         /// component, because only soilComponents[0] is compared.
         /// </summary>
@@ -444,14 +444,14 @@ namespace IntegratedErosionToolkit
         {
             this.mapUnits.Sort(delegate (MapUnit x, MapUnit y)
             {
-                if (x.soilComponents[0].area_percent < 10.0) return 1;
-                else if (y.soilComponents[0].area_percent < 10.0) return -1;
+                if (x.soilComponents[0].area_percent < 10.0 && y.soilComponents[0].area_percent >= 10.0) return 1;
+                else if (y.soilComponents[0].area_percent < 10.0 && x.soilComponents[0].area_percent >= 10.0) return -1;
                 else if (x.soilComponents[0].getKval() > y.soilComponents[0].getKval()) return -1;
                 else if (y.soilComponents[0].getKval() > x.soilComponents[0].getKval()) return 1;
                 else if (x.soilComponents[0].getKval() == y.soilComponents[0].getKval())
                 {
                     if (x.soilComponents[0].area_percent > y.soilComponents[0].area_percent) return -1;
-                    else return 1;
+                    else return y.soilComponents[0].area_percent > x.soilComponents[0].area_percent ? 1 : 0;
                 }
                     
                 else return 0;
@@ -465,15 +465,15 @@ namespace IntegratedErosionToolkit
         {
             this.mapUnits.Sort(delegate (MapUnit x, MapUnit y)
             {
-                if (x.soilComponents[0].area_percent < 10.0) return 1;
-                else if (y.soilComponents[0].area_percent < 10.0) return -1;
+                if (x.soilComponents[0].area_percent < 10.0 && y.soilComponents[0].area_percent >= 10.0) return 1;
+                else if (y.soilComponents[0].area_percent < 10.0 && x.soilComponents[0].area_percent >= 10.0) return -1;
                 else if (x.soilComponents[0].sand_percent > y.soilComponents[0].sand_percent) return -1;
                 else if (y.soilComponents[0].sand_percent > x.soilComponents[0].sand_percent) return 1;
 
                 else if (x.soilComponents[0].sand_percent == y.soilComponents[0].sand_percent)
                 {
                     if (x.soilComponents[0].area_percent > y.soilComponents[0].area_percent) return -1;
-                    else return 1;
+                    else return y.soilComponents[0].area_percent > x.soilComponents[0].area_percent ? 1 : 0;
                 }
 
                 else return 0;

@@ -31,22 +31,20 @@ namespace IntegratedErosionToolkit
         }
 
         /// <summary>
-        /// Orders soils for water erosion: those of 10% area or more come first, sorted by highest
-        /// K value and then by largest area.
+        /// Orders soils for water erosion: those of 10% area or more come first, and each group is
+        /// sorted by highest K value and then by largest area.
         /// </summary>
         public void sortSoilsWater()
         {
-            // When both soils are under 10% the comparer returns 1 for either order, which is
-            // inconsistent. List.Sort may then give an unstable order or throw.
             soilComponents.Sort(delegate(Soil x, Soil y)
             {
                 //percentage under 10% is meaningless to modeling... push it to the bottom of the list
-                if (x.area_percent < 10.0)
+                if (x.area_percent < 10.0 && y.area_percent >= 10.0)
                     return 1;
-                else if (y.area_percent < 10.0)
+                else if (y.area_percent < 10.0 && x.area_percent >= 10.0)
                     return -1;
                 else
-                    //now that we know that neither soils are < 10%, we can check qualities
+                    //both soils are on the same side of 10%, so we can check qualities
                     //and find the highest kval first
                     if (x.getKval() > y.getKval())
                         return -1;
@@ -56,8 +54,7 @@ namespace IntegratedErosionToolkit
                     {
                         if (x.area_percent > y.area_percent)
                             return -1;
-                        // Equal areas also return 1, so the comparer is not symmetric.
-                        return 1;
+                        return y.area_percent > x.area_percent ? 1 : 0;
                     }
                     else return 0;
             });
@@ -72,12 +69,12 @@ namespace IntegratedErosionToolkit
             soilComponents.Sort(delegate(Soil x, Soil y)
             {
                 //percentage under 10% is meaningless to modeling... push it to the bottom of the list
-                if (x.area_percent < 10.0)
+                if (x.area_percent < 10.0 && y.area_percent >= 10.0)
                     return 1;
-                else if (y.area_percent < 10.0)
+                else if (y.area_percent < 10.0 && x.area_percent >= 10.0)
                     return -1;
                 else
-                    //now that we know that neither soils are < 10%, we can check qualities
+                    //both soils are on the same side of 10%, so we can check qualities
                     //and find the highest sand
                     if (x.sand_percent > y.sand_percent)
                         return -1;
@@ -87,7 +84,7 @@ namespace IntegratedErosionToolkit
                     {
                         if (x.area_percent > y.area_percent)
                             return -1;
-                        return 1;
+                        return y.area_percent > x.area_percent ? 1 : 0;
                     }
                     else return 0;
             });

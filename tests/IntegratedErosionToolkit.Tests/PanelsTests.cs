@@ -79,6 +79,26 @@ namespace IntegratedErosionToolkit.Tests
         }
 
         [Fact]
+        public void SoilsAndMapUnitsUnder10PercentGoLastAndEachGroupIsRankedByKValueOrSandThenArea()
+        {
+            // e covers 40%, the others under 10%: c has the highest K value, b the most sand; a and f tie but for their area
+            var soils = new[] { ("a", 5, 0.24, 30), ("b", 8, 0.20, 50), ("c", 6, 0.37, 20), ("d", 9, 0.10, 10), ("e", 40, 0.15, 5), ("f", 7, 0.24, 30) }
+                .Select(s => new Soil(s.Item1, s.Item1, s.Item2, s.Item3, 5, s.Item4, 150, 3, 0, 0)).ToList();
+            var unit = new MapUnit("mu", "Unit", "U", 1);
+            unit.soilComponents.AddRange(soils);
+            var aoa = new AoA("AoA", "");
+            aoa.mapUnits.AddRange(soils.Select(s => new MapUnit(s.name, s.name, s.name, 0.1) { soilComponents = { s } }));
+            Func<string> order = () => string.Concat(unit.soilComponents.Select(s => s.name)) + " " + string.Concat(aoa.mapUnits.Select(m => m.name));
+
+            unit.sortSoilsWater();
+            aoa.sortMapUnitsWater();
+            Assert.Equal("ecfabd ecfabd", order());
+            unit.sortSoilsWind();
+            aoa.sortMapUnitsWind();
+            Assert.Equal("ebfacd ebfacd", order());
+        }
+
+        [Fact]
         public void RockFragmentsOutOf0To100OrBlankAreErrorsThatBlockRun()
         {
             CropManagementTests.WithManagement();
