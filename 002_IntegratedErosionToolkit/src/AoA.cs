@@ -541,7 +541,7 @@ namespace IntegratedErosionToolkit
 
         public override int GetHashCode()
         {
-            return this.name.GetHashCode();
+            return this.guid == null ? 0 : this.guid.GetHashCode();
         }
 
         /// <summary>

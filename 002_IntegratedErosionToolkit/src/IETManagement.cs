@@ -334,12 +334,11 @@ namespace IntegratedErosionToolkit
         }
 
         /// <summary>
-        /// Hashes by identity, so equal instances can hash differently; hashed collections will not
-        /// treat them as equal.
+        /// Hashes the name, which equal instances share.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return name == null ? 0 : name.GetHashCode();
         }
 
         public static bool operator ==(IETManagement m1, IETManagement m2)

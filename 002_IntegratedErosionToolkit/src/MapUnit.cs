@@ -101,13 +101,13 @@ namespace IntegratedErosionToolkit
             if (ms == null)
                 return false;
 
-            // Equality is by key only, while GetHashCode hashes by identity.
+            // Equality is by key only, and GetHashCode hashes the key.
             return key == ms.key;
         }
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return key == null ? 0 : key.GetHashCode();
         }
     }
 }
