@@ -269,7 +269,7 @@ namespace IntegratedErosionToolkit
             else
             {
                 // One element, or an empty list where end is -1, needs no work.
-                if (start == end)
+                if (start >= end)
                     return;
 
                 DateTime dateStart = man_data[start].date;
