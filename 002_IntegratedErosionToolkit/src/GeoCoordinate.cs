@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Runtime.Serialization;
 
 namespace IntegratedErosionToolkit
@@ -48,9 +49,9 @@ namespace IntegratedErosionToolkit
 
         public override string ToString()
         {
-            // Uses the current culture, so in some locales the decimal separator is a comma, which
-            // makes the output ambiguous.
-            return string.Format("{0},{1}", this.Latitude, this.Longitude);
+            // Uses the invariant culture, so the decimal separator is always a point and the comma
+            // only separates latitude from longitude.
+            return string.Format(CultureInfo.InvariantCulture, "{0},{1}", this.Latitude, this.Longitude);
         }
     }
 }
