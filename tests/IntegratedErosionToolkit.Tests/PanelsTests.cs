@@ -170,7 +170,7 @@ namespace IntegratedErosionToolkit.Tests
             twin.contour = contours.Items.Cast<LMODData.LMODContour>().Single(c => c.name == "default");
             load();
             string otherContour = contours.Text;
-            selected.Remove(twin);
+            selected.RemoveAt(1);
             (aoa.contour, aoa.strip, aoa.hydro) = kept;
             load();
 
