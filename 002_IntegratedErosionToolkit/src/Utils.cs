@@ -807,9 +807,9 @@ dataGridView.ColumnHeadersHeight : 0;
                     }
                     else
                     {
-                        // Values in this range keep one figure fewer. For example, 0.05 with 2
-                        // figures gives "0.05".
-                        if (value < 0.1 && value > 0.01)
+                        // Values in this range keep one figure fewer, but never fewer than one.
+                        // For example, 0.05 with 2 figures, or with 1, gives "0.05".
+                        if (value < 0.1 && value > 0.01 && figures > 1)
                         {
                             figures -= 1;
                         }

@@ -94,5 +94,15 @@ namespace IntegratedErosionToolkit.Tests
             Assert.Equal(new[] { 0.5, 0.4, 0.3 }, weps.flatResidueCover);
             Assert.Equal("fraction", weps.flatResidueCoverUnits);
         }
+
+        [Fact]
+        public void AFigureBetweenOneHundredthAndOneTenthKeepsAtLeastOneSignificantDigit()
+        {
+            // with one figure asked, the range's one figure fewer would leave none and the scaling loop would not end
+            var figure = System.Threading.Tasks.Task.Run(() => Utils.ToSignificantDigitsString(0.05, 1));
+            Assert.True(figure.Wait(TimeSpan.FromSeconds(10)), "the formatter did not return");
+            Assert.Equal("0.05", figure.Result);
+            Assert.Equal("0.05", Utils.ToSignificantDigitsString(0.05, 2));
+        }
     }
 }
