@@ -153,8 +153,8 @@ namespace IntegratedErosionToolkit
                         //This is a hack until the services can be updated to resolve the issue
                         if (curDate.Date < wepsMan.man_data[0].date.Date) //IF before start date
                         {
-                            //make it the end date
-                            curDate = new DateTime(wepsMan.man_data[wepsMan.man_data.Count - 1].date.Year, curDate.Month, curDate.Day);
+                            //make it the end date; 29 February becomes the 28th when that year is not a leap year
+                            curDate = curDate.AddYears(wepsMan.man_data[wepsMan.man_data.Count - 1].date.Year - curDate.Year);
                         }
 
 

@@ -96,6 +96,28 @@ namespace IntegratedErosionToolkit.Tests
         }
 
         [Fact]
+        public void WepsReportLeapDayBeforeAManagementStartingInALeapYearMovesToTheTwentyEighthOfItsNonLeapLastYear()
+        {
+            var man = new LMODData.LMODManagement("Corn", "managements");
+            foreach (var datum in new[] { Op("2028-04-15", 10), Op("2028-05-01", 5, crop: "Corn"), Op("2029-10-15", 2, true) })
+                man.addManDatum(datum);
+            var weps = new WepsReportData();
+            weps.parseData(Report("{\"name\":\"output.startdate\",\"value\":[\"1-02-28\",\"1-02-29\",\"1-04-15\"]}," +
+                "{\"name\":\"output.operation\",\"value\":[\"\",\"\",\"Chisel\"]}," +
+                "{\"name\":\"output.tot_loss\",\"value\":[0.1,0.2,0.3],\"units\":\"t/ac\"}," +
+                "{\"name\":\"output.crp_salt\",\"value\":[0,0,0],\"units\":\"t/ac\"}," +
+                "{\"name\":\"output.suspen\",\"value\":[0,0,0],\"units\":\"t/ac\"}," +
+                "{\"name\":\"output.pm10\",\"value\":[0,0,0],\"units\":\"t/ac\"}," +
+                "{\"name\":\"output.d_fl_cov\",\"value\":[0.5,0.4,0.3],\"units\":\"fraction\"}," +
+                "{\"name\":\"stir_energy.date\",\"value\":[\"1-04-15\"]}," +
+                "{\"name\":\"stir_energy.energy\",\"value\":[0.9],\"units\":\"gal/ac\"}"), man);
+
+            // 2029 has no 29 February: that day goes to the 28th with the day before it
+            Assert.Equal(new[] { "2028-04-15 0.3", "2029-02-28 0.1", "2029-02-28 0.2" },
+                weps.data.Select(d => $"{d.endDate:yyyy-MM-dd} {d.windErosion}").OrderBy(d => d));
+        }
+
+        [Fact]
         public void AFigureBetweenOneHundredthAndOneTenthKeepsAtLeastOneSignificantDigit()
         {
             // with one figure asked, the range's one figure fewer would leave none and the scaling loop would not end
