@@ -661,10 +661,9 @@ namespace IntegratedErosionToolkit
 
                     // Each operation year is shifted so the first operation falls in year 1.
                     // Example: with a first date in 2015, an operation dated 2017-04-10 becomes
-                    // 0003-04-10. Month and day are kept unchanged, so a 29 February in a source
-                    // year whose shifted year is not a leap year throws inside the DateTime
-                    // constructor.
-                    DateTime dr = new DateTime(man_datum.date.Year - (ietMan.man.man_data[0].date.Year - 1), man_datum.date.Month, man_datum.date.Day);
+                    // 0003-04-10. Month and day are kept unchanged, except that a 29 February
+                    // whose shifted year is not a leap year becomes the 28th.
+                    DateTime dr = man_datum.date.AddYears(1 - ietMan.man.man_data[0].date.Year);
                     // Any other model name, including "weps", keeps the one-based year produced
                     // above.
                     if (model == "r2" || model == "stir")

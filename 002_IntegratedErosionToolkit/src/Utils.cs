@@ -754,9 +754,9 @@ dataGridView.ColumnHeadersHeight : 0;
         public static string dateToZeroBasedString(DateTime date, DateTime minDate)
         {
             string returnString;
-            // February 29 throws here when the shifted year is not a leap year, for example
+            // February 29 becomes the 28th when the shifted year is not a leap year, for example
             // 2004-02-29 with a minDate in 2003.
-            var dateTempString = new DateTime(date.Year - (minDate.Year - 1), date.Month, date.Day);
+            var dateTempString = date.AddYears(1 - minDate.Year);
             var dateString = dateTempString.ToString("MM-dd-yyyy").Split('-');
             // After the split, index 2 holds the year, so the year is what is decremented here, to
             // make it zero-based.
