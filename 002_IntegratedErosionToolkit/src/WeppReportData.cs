@@ -213,8 +213,8 @@ namespace IntegratedErosionToolkit {
             int startYear;
             int day, month, year;
 
-            // Two-week dates count from the earliest start year across all managements.
-            startYear = runningAoA.managements.Min(management => management.man.events[0].date.Year);
+            // Two-week dates count from the first management's start year, as the daily dates do.
+            startYear = runningAoA.managements[0].man.events[0].date.Year;
 
             GraphData GraphData_Tres = new GraphData("Total surf res (WEPP)", fresUnit);
             GraphData GraphData_Ic = new GraphData("Net surf. cover (WEPP)", icUnit);
