@@ -112,9 +112,9 @@ namespace IntegratedErosionToolkit
                             break;
                         }
                     }
-                    // Reaching ten passes reports no soil within 10 miles, matching ten one-mile
-                    // expansions.
-                    if (attempt == 10)
+                    // Ten passes that end without map units and without a transport error report
+                    // no soil within 10 miles, matching ten one-mile expansions.
+                    if (attempt == 10 && aoa.mapUnits.Count == 0 && !rslt.error)
                     {
                         rslt.error = true;
                         rslt.e_message = "Unable to find a valid soil within 10 miles.";
@@ -268,8 +268,8 @@ namespace IntegratedErosionToolkit
                     }
                 }
                 while (rslt.error && attempt < 50); //attempt 50 miles out
-                // Hitting 50 overrides the result and reports failure.
-                if (attempt == 50)
+                // Fifty attempts without a climate override the result and report failure.
+                if (attempt == 50 && rslt.error)
                 {
                     rslt.error = true;
                     rslt.e_message = "Unable to find valid climate within 50 miles of your location.";
@@ -1049,9 +1049,8 @@ namespace IntegratedErosionToolkit
                 loop_count++;
             }
             while (loop_count < 10 && (status == null || !status.Contains("canceled")));
-            // A count below 10 means "canceled" was seen before the tenth call. A confirmation
-            // arriving on the tenth call is still reported as failure.
-            if (loop_count < 10)
+            // The last response decides, so a confirmation arriving on the tenth call counts.
+            if (status != null && status.Contains("canceled"))
             {
                 rslt.error = false;
                 rslt.e_message = " service was canceled. ";
