@@ -126,8 +126,9 @@ namespace IntegratedErosionToolkit
                         datum.residue = residue;
 
                         // enumerator is never reset, so the energy dates must be ordered like the
-                        // report dates. Each datum consumes only the run of energy entries
-                        // matching its own date and stops at the first mismatch.
+                        // report dates. Each datum consumes the run of energy entries matching its
+                        // own date, passes over earlier ones that matched no datum, and stops at the
+                        // first later one.
                         while (enumerator < jEnergyDate.Count) //get all the fuel for this datum date
                         {
                             jEnergyDate.TryGetValueAsString(enumerator, out type);
@@ -143,7 +144,7 @@ namespace IntegratedErosionToolkit
                                 jEnergy.TryGetValueAsDouble(enumerator, out stirTotal);
                                 datum.fuel += stirTotal;
                             }
-                            else
+                            else if (stirDate.Date > curDate.Date)
                             {
                                 break;
                             }
