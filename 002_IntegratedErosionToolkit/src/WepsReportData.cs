@@ -126,8 +126,9 @@ namespace IntegratedErosionToolkit
                         datum.residue = residue;
 
                         // enumerator is never reset, so the energy dates must be ordered like the
-                        // report dates. Each datum consumes only the run of energy entries
-                        // matching its own date and stops at the first mismatch.
+                        // report dates. Each datum consumes the run of energy entries matching its
+                        // own date, passes over earlier ones that matched no datum, and stops at the
+                        // first later one.
                         while (enumerator < jEnergyDate.Count) //get all the fuel for this datum date
                         {
                             jEnergyDate.TryGetValueAsString(enumerator, out type);
@@ -143,7 +144,7 @@ namespace IntegratedErosionToolkit
                                 jEnergy.TryGetValueAsDouble(enumerator, out stirTotal);
                                 datum.fuel += stirTotal;
                             }
-                            else
+                            else if (stirDate.Date > curDate.Date)
                             {
                                 break;
                             }
@@ -153,8 +154,8 @@ namespace IntegratedErosionToolkit
                         //This is a hack until the services can be updated to resolve the issue
                         if (curDate.Date < wepsMan.man_data[0].date.Date) //IF before start date
                         {
-                            //make it the end date
-                            curDate = new DateTime(wepsMan.man_data[wepsMan.man_data.Count - 1].date.Year, curDate.Month, curDate.Day);
+                            //make it the end date; 29 February becomes the 28th when that year is not a leap year
+                            curDate = curDate.AddYears(wepsMan.man_data[wepsMan.man_data.Count - 1].date.Year - curDate.Year);
                         }
 
 
