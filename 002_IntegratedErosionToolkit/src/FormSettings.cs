@@ -13,6 +13,10 @@ namespace IntegratedErosionToolkit
         ToolTip tTip = new ToolTip();
         private Settings settings;
         private URLs urls;
+        /// <summary>
+        /// Set by Reset, so that Ok resets the shared settings before saving the form's values.
+        /// </summary>
+        private bool resetClicked;
 
         public FormSettings(Settings settings, URLs urls)
         {
@@ -25,13 +29,13 @@ namespace IntegratedErosionToolkit
             // conversion gets numeric text.
             tb_timeout.KeyPress += tb_KeyPress_Integer_Only;
 
-            setSettingsvalues();
+            setSettingsvalues(settings, urls);
         }
 
         /// <summary>
-        /// sets the setting of the form from the inherited settings
+        /// sets the setting of the form from the given settings and urls
         /// </summary>
-        private void setSettingsvalues()
+        private void setSettingsvalues(Settings settings, URLs urls)
         {
             chb_name_labels.Checked = settings.l_aoa_name;
             chb_tract_labels.Checked = settings.l_tract;
@@ -80,7 +84,9 @@ namespace IntegratedErosionToolkit
         {
             LOGGER.Debug("Ok button clicked");
 
-            saveChanges();
+            if (resetClicked)
+                settings.resetSettings();
+            saveChanges(settings, urls);
 
             settings.saveSettingsToFile();
             urls.saveURLsToFile();
@@ -92,9 +98,9 @@ namespace IntegratedErosionToolkit
         }
 
         /// <summary>
-        /// add changes to the settings from the form controls
+        /// add changes to the given settings and urls from the form controls
         /// </summary>
-        private void saveChanges()
+        private void saveChanges(Settings settings, URLs urls)
         {
             settings.l_aoa_name = chb_name_labels.Checked;
             settings.l_tract = chb_tract_labels.Checked;
@@ -152,11 +158,12 @@ namespace IntegratedErosionToolkit
         private void btn_reset_Click(object sender, EventArgs e)
         {
             LOGGER.Debug("setting reset clicked");
-            // Resets both objects in memory and then reloads the controls from them. Nothing is
-            // written to file until Ok is pressed.
-            settings.resetSettings();
-            urls.resetURLs();
-            setSettingsvalues();
+            // The controls are reloaded with the default URLs of a new object; the shared settings
+            // and urls are reset only when Ok is pressed, so Cancel leaves them as they were.
+            resetClicked = true;
+            URLs defaults = new URLs();
+            defaults.resetURLs();
+            setSettingsvalues(settings, defaults);
         }
 
         private void btn_testURLs_Click(object sender, EventArgs e)
@@ -192,10 +199,10 @@ namespace IntegratedErosionToolkit
             // orange colors would stay visible until all the calls finish on the UI thread.
             Application.DoEvents();
 
-            // The test reads from urls rather than the text boxes, so edits are copied into urls
-            // first. This changes the urls object in memory even if the dialog is later cancelled,
-            // though nothing is written to file.
-            saveChanges();
+            // The test reads from urls rather than the text boxes, so edits are copied into new
+            // objects first; the shared settings and urls change only when Ok is pressed.
+            URLs urls = new URLs();
+            saveChanges(new Settings(), urls);
             // Clears tooltips from the previous run so a label whose test now passes does not keep
             // an old error message.
             tTip.RemoveAll();

@@ -65,10 +65,12 @@ namespace IntegratedErosionToolkit.Tests
             bool hidden = false;
             Color soil = Color.Empty, weps = Color.Empty;
             string reset = null;
+            (bool, string) before = default, after = default;
             try
             {
                 using (var next = new IETWizard(null))
                 {
+                    before = (Service.settings.l_aoa_name, Service.urls.soil_url);
                     WizardHost.Answer<FormSettings>(f =>
                     {
                         hidden = f.Controls.Find("tb_soil_url", true).Length == 0;
@@ -76,6 +78,8 @@ namespace IntegratedErosionToolkit.Tests
                         typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { new KeyEventArgs(Keys.Control | Keys.Alt | Keys.U) });
                         WizardHost.Find<TabControl>(f, "tc_settings").SelectedIndex = 1;
                         WizardHost.Find<TextBox>(f, "tb_soil_url").Text = "127.0.0.1/soils";
+                        var names = WizardHost.Find<CheckBox>(f, "chb_name_labels");
+                        names.Checked = !names.Checked;
                         WizardHost.Find<Button>(f, "btn_testURLs").PerformClick();
                         soil = WizardHost.Find<Label>(f, "lbl_soil_url").ForeColor;
                         weps = WizardHost.Find<Label>(f, "lbl_weps_url").ForeColor;
@@ -84,12 +88,15 @@ namespace IntegratedErosionToolkit.Tests
                         WizardHost.Find<Button>(f, "btn_cancel").PerformClick();
                     });
                     WizardHost.Menu("settingsToolStripMenuItem", next);
+                    after = (Service.settings.l_aoa_name, Service.urls.soil_url);
                 }
             }
             finally
             {
                 (Service.settings, Service.urls) = kept;
             }
+            // Cancel leaves the settings and URLs as they were before Test URLs and Reset
+            Assert.Equal(before, after);
             Assert.True(hidden);
             Assert.Equal(Color.Red, soil);
             Assert.Equal(Color.Green, weps);
