@@ -66,15 +66,15 @@ namespace IntegratedErosionToolkit
                     this.tb_amount.Enabled = true;
 
                 // An empty amount would send checkErrors down its "please enter" path, so each
-                // option gets a starting value. "Times" starts at 0 and "Feet" starts at the whole
-                // slope length.
+                // option gets a starting value. "Times" starts at 0 and "Feet" starts at the slope
+                // length in whole feet, as the box holds a whole number.
                 if (current == this.rb_times)
                     if (this.tb_amount.Text == "")
                         this.tb_amount.Text = "0";
 
                 if (current == this.rb_ft)
                     if (this.tb_amount.Text == "")
-                        this.tb_amount.Text = this.totalLength.ToString();
+                        this.tb_amount.Text = ((int)this.totalLength).ToString();
 
                 this.checkErrors();
             }
@@ -275,8 +275,8 @@ namespace IntegratedErosionToolkit
 
         /// <summary>
         /// tb_offset is placed in column 1, under the "Length (ft)" header, so it is the cell read
-        /// as the strip length and the one given the slope length on the first row. tb_length is
-        /// placed in column 2, the offset column, and starts at "0".
+        /// as the strip length and the one given the slope length in whole feet on the first row.
+        /// tb_length is placed in column 2, the offset column, and starts at "0".
         /// </summary>
         private void addRow(bool defaultSlopeLength = false)
         {
@@ -290,7 +290,7 @@ namespace IntegratedErosionToolkit
             tb_length.Text = "0";
 
             if (defaultSlopeLength)
-                tb_offset.Text = this.totalLength + "";
+                tb_offset.Text = (int)this.totalLength + "";
 
             tb_length.KeyUp += rtb_length_KeyUp;
             tb_offset.KeyUp += rtb_offset_KeyUp;
@@ -427,9 +427,8 @@ namespace IntegratedErosionToolkit
                     {
                         double.TryParse(((RichTextBox)control).Text, out thisLength);
                         stripLengths += thisLength;
-                        // A value such as "00" parses to 0 but passes this text test. The later
-                        // length sum still treats it as 0.
-                        if (string.IsNullOrEmpty(((RichTextBox)control).Text) || ((RichTextBox)control).Text.Equals("0"))
+                        // The parsed value is tested, so a zero written as "00" is refused too.
+                        if (string.IsNullOrEmpty(((RichTextBox)control).Text) || thisLength == 0)
                         {
                             errors.Add("Length in row " + this.dbl_strips.GetRow(control) + " must have a value greater than 0");
                             System.Drawing.Point pos = new System.Drawing.Point(this.dbl_strips.GetRow(control), this.dbl_strips.GetColumn(control));
@@ -487,7 +486,7 @@ namespace IntegratedErosionToolkit
                 if (this.rb_times.Checked)
                 {
                     if (!string.IsNullOrEmpty(this.tb_amount.Text))
-                        repeatAmt = int.Parse(this.tb_amount.Text);
+                        int.TryParse(this.tb_amount.Text, out repeatAmt);
                     else
                         errors.Add("Please enter the number of times for which you'd like to repeat this strip cropping system.");
                 }
@@ -501,7 +500,11 @@ namespace IntegratedErosionToolkit
                 else if (this.rb_ft.Checked)
                 {
                     if (!string.IsNullOrEmpty(this.tb_amount.Text))
-                        repeatAmt = int.Parse(this.tb_amount.Text) / this.getLengthSum();
+                    {
+                        // Text that is not a whole number counts as 0, as when the system is created.
+                        int.TryParse(this.tb_amount.Text, out repeatAmt);
+                        repeatAmt /= this.getLengthSum();
+                    }
                     else
                         errors.Add("Please enter the number of feet for which you'd like to repeat this strip cropping system.");
                 }
@@ -557,9 +560,6 @@ namespace IntegratedErosionToolkit
 
                 foreach (AoA aoa in this.ietData.selectedAoAs)
                 {
-                    // The area's managements are replaced, not appended. Cancel on a later prompt
-                    // leaves this area, and any earlier ones, already cleared.
-                    aoa.managements.Clear();
                     repeatAmt = 0;
 
                     if (this.rb_times.Checked)
@@ -604,6 +604,10 @@ namespace IntegratedErosionToolkit
                         if (result == DialogResult.Cancel)
                             return;
                     }
+
+                    // The area's managements are replaced, not appended, once the prompts above are
+                    // passed, so Cancel on a prompt leaves this area as it was.
+                    aoa.managements.Clear();
 
                     // Only the first strip written to each area, the top strip of the first pass,
                     // has weps set to true. All the others get false.

@@ -179,10 +179,17 @@ namespace IntegratedErosionToolkit.Tests
         {
             int total = SelectAoA();
             Create("Corn, chisel", "Chisel", "Planter", "Harvest, killing");
+            bool zeroRefused = false;
+            Exception pasted = null;
+            string[] cancelled = null;
             WizardHost.Answer<FormStripCropping>(form =>
             {
                 var strips = WizardHost.Find<DBLayoutPanel>(form, "dbl_strips");
+                var create = WizardHost.Find<Button>(form, "btn_createSystem");
                 ((ComboBox)strips.GetAnyControlAt(0, 1)).SelectedIndex = 0;
+                // a length of 0 written as "00" is refused
+                strips.GetAnyControlAt(1, 1).Text = "00";
+                zeroRefused = !create.Enabled;
                 strips.GetAnyControlAt(1, 1).Text = (total - 50).ToString();
                 var second = (ComboBox)strips.GetAnyControlAt(0, 2);
                 second.SelectedIndex = second.Items.Count - 1;
@@ -193,13 +200,51 @@ namespace IntegratedErosionToolkit.Tests
                 Choose(rows, 1, 3, "Harvest, killing");
                 WizardHost.Find<TextBox>(form, "tb_manName").Text = "Wheat";
                 WizardHost.Find<Button>(form, "btn_saveManagement").PerformClick();
+                // text pasted into the Times amount
+                WizardHost.Find<RadioButton>(form, "rb_times").Checked = true;
+                pasted = Record.Exception(() => WizardHost.Find<RichTextBox>(form, "tb_amount").Text = "2x");
+                WizardHost.Find<RadioButton>(form, "rb_lengthOfSlope").Checked = true;
+                // Cancel on the unmanaged-length prompt keeps the AoA's management to edit the lengths
+                strips.GetAnyControlAt(1, 2).Text = "40";
+                WizardHost.Answer<LocationMessageBox>(m => WizardHost.Find<Button>(m, "btn_cancel_ok").PerformClick());
+                create.PerformClick();
+                var aoa = ((IETWizardData)typeof(FormStripCropping).GetField("ietData", Private).GetValue(form)).selectedAoAs[0];
+                cancelled = aoa.managements.Select(m => m.name).ToArray();
                 strips.GetAnyControlAt(1, 2).Text = "50";
-                WizardHost.Find<Button>(form, "btn_createSystem").PerformClick();
+                create.PerformClick();
             });
             WizardHost.Find<Button>("btn_builder").PerformClick();
 
+            Assert.True(zeroRefused);
+            Assert.Null(pasted);
+            Assert.Equal(new[] { "Corn, chisel" }, cancelled);
             Assert.Equal(new[] { "Corn, chisel " + (total - 50) + " True", "Wheat 50 False" }, SegmentRows);
             Assert.False(Error.Visible);
+
+            // A slope of a fractional length: the first strip and the Feet amount start at its whole feet
+            string first = null, feet = null, system = null;
+            WizardHost.TypeSlopeLength((total - 0.5).ToString());
+            try
+            {
+                WizardHost.Answer<FormStripCropping>(form =>
+                {
+                    var strips = WizardHost.Find<DBLayoutPanel>(form, "dbl_strips");
+                    ((ComboBox)strips.GetAnyControlAt(0, 1)).SelectedIndex = 0;
+                    first = strips.GetAnyControlAt(1, 1).Text;
+                    WizardHost.Find<RadioButton>(form, "rb_ft").Checked = true;
+                    feet = WizardHost.Find<RichTextBox>(form, "tb_amount").Text;
+                    system = WizardHost.Find<Label>(form, "lbl_stripSystemLengthValue").Text;
+                    Click(WizardHost.Find<LinkLabel>(form, "lnk_Cancel"));
+                });
+                WizardHost.Find<Button>("btn_builder").PerformClick();
+            }
+            finally
+            {
+                WizardHost.TypeSlopeLength(total.ToString());
+            }
+            Assert.Equal((total - 1).ToString(), first);
+            Assert.Equal((total - 1).ToString(), feet);
+            Assert.Equal((total - 1).ToString(), system);
         }
 
         [Fact]
