@@ -97,10 +97,9 @@ namespace IntegratedErosionToolkit {
 
             //are we hovering over a handle? and which handle were we on?
             if (isOverColumnHandle(translatePoint) && isOverRowHandle(translatePoint)) {
-                // The raw e.Location is stored, not the translated point, while sizeRow and
-                // sizeCol compare it against panel coordinates, so a drag that starts over a child
-                // starts from the child's offset.
-                mouseDownLocation = e.Location;
+                // The translated point is stored, as sizeRow and sizeCol compare it against panel
+                // coordinates.
+                mouseDownLocation = translatePoint;
                 isColumnResizing = AllowColumnResizing;
                 sizingCol = currentCol;
                 // The column's percent width at the start of the drag.
@@ -111,12 +110,12 @@ namespace IntegratedErosionToolkit {
                 oldHeight = Convert.ToInt32(RowStyles[sizingRow].Height);
             //check if row or column but not both and set accordingly
             }else if (isOverColumnHandle(translatePoint)) {
-                mouseDownLocation = e.Location;
+                mouseDownLocation = translatePoint;
                 isColumnResizing = AllowColumnResizing;
                 sizingCol = currentCol;
                 oldWidth = ColumnStyles[sizingCol].Width;
             } else if (isOverRowHandle(translatePoint)) {
-                mouseDownLocation = e.Location;
+                mouseDownLocation = translatePoint;
                 isRowResizing = AllowRowResizing;
                 sizingRow = currentRow;
                 oldHeight = Convert.ToInt32(RowStyles[sizingRow].Height);
@@ -216,9 +215,9 @@ namespace IntegratedErosionToolkit {
             //Move handles one a time and move to the right and possibly beyond into other columns if neccesary
             if (mouseDiffPercentX > 0) {
 
-                // Dragging right takes the width from the rightmost column that can still stay
-                // above minWidth, not always the next column.
-                for (int i = this.ColumnCount - 1; i > sizingCol; i--) {
+                // Dragging right takes the width from the column just right of the divider, or the
+                // nearest column to its right that can stay above minWidth.
+                for (int i = sizingCol + 1; i < this.ColumnCount; i++) {
                     if (ColumnStyles[i].Width - mouseDiffPercentX > minWidth && !done) {
                         ColumnStyles[i].Width -= mouseDiffPercentX;
                         ColumnStyles[sizingCol].Width += mouseDiffPercentX;
@@ -438,16 +437,21 @@ namespace IntegratedErosionToolkit {
         /// </summary>
         /// <returns></returns>
         public int GetRowHeightSum() {
-            // The value returned is the style heights plus 2 per row; the measured heights are
-            // computed but not used in the result.
+            // The value returned is the style height of each Absolute row and the measured height of
+            // each Percent or AutoSize row, whose style number is no height, plus 2 per row.
             int height = 0;
             int[] rowHeights = GetRowHeights();
             foreach (int rowHeight in rowHeights)
                 height += rowHeight;
 
             int height2 = 0;
+            int row = 0;
             foreach (RowStyle style in RowStyles) {
-                height2 += (int)style.Height + 2;
+                if (style.SizeType != SizeType.Absolute && row < rowHeights.Length)
+                    height2 += rowHeights[row] + 2;
+                else
+                    height2 += (int)style.Height + 2;
+                row++;
             }
             if (height2 == height)
                 return height2;
@@ -490,6 +494,8 @@ namespace IntegratedErosionToolkit {
                 G.FillRectangle(headerColor, cell);
                 headerColor.Dispose();
             }
+            // Raises CellPaint, so handlers subscribed to it paint over these fills.
+            base.OnCellPaint(e);
         }
     }
 }

@@ -88,6 +88,28 @@ namespace IntegratedErosionToolkit.Tests
             Choose(Rows, 2, 2, "Corn, grain");
             Choose(Rows, 1, 3, "Harvest, killing");
             Assert.Equal("bu", Rows.GetAnyControlAt(6, 2).Text);
+            // The crop years' STIR table: a drag from the header cell left of the divider after
+            // column 1 moves that divider only, by as far as the pointer went
+            double[] widths = null, dragged = null;
+            WizardHost.Answer<CropYearSTIRForm>(form =>
+            {
+                var table = WizardHost.Find<DBTableLayoutPanel>(form, "dblp_cropYears");
+                var header = table.GetControlFromPosition(1, 0);
+                double[] Widths() => table.ColumnStyles.Cast<ColumnStyle>().Select(c => Math.Round(c.Width, 2)).ToArray();
+                void Mouse(string raise, int x) => typeof(Control).GetMethod(raise, Private).Invoke(header, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0) });
+                widths = Widths();
+                int x0 = table.GetColumnWidths().Take(2).Sum() - header.Left;
+                Mouse("OnMouseDown", x0);
+                Mouse("OnMouseMove", x0 + 10);
+                Mouse("OnMouseUp", x0 + 10);
+                dragged = Widths();
+                double moved = Math.Round(10.0 / table.Width * 100, 2);
+                widths[1] += moved;
+                widths[2] -= moved;
+                form.Close();
+            });
+            Click("lnk_stir");
+            Assert.Equal(widths, dragged);
             Save("Corn, chisel");
 
             Assert.Equal(new[] { "Corn, chisel " + total + " True" }, SegmentRows);
