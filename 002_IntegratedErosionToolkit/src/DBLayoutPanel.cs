@@ -146,7 +146,9 @@ namespace IntegratedErosionToolkit
             // already in destinationRow stay there too.
             for (int Column = 0; Column < this.GetColumnWidths().Length; Column++)
             {
-                this.SetRow(this.GetAnyControlAt(Column, rowNumber), destinationRow);
+                // An empty cell has no control to move.
+                if (this.GetAnyControlAt(Column, rowNumber) != null)
+                    this.SetRow(this.GetAnyControlAt(Column, rowNumber), destinationRow);
             }
         }
         #region Row Changers
@@ -230,18 +232,23 @@ namespace IntegratedErosionToolkit
         /// <returns></returns>
         public int GetRowHeightSum()
         {
-            // Both branches return the style-based total: each row's style height truncated to int
-            // plus 2. For Percent styles the percentage number itself is added. Example: three
-            // rows of 25 give 81.
+            // Both branches return the style-based total: each Absolute row's style height
+            // truncated to int plus 2, and each laid-out Percent or AutoSize row's height plus 2,
+            // as their style number is no height. Example: three Absolute rows of 25 give 81.
             int totalHeight = 0;
             int[] rowHeights = GetRowHeights();
             foreach (int i in rowHeights)
                 totalHeight += i;
 
             int totalPct = 0;
+            int row = 0;
             foreach (RowStyle RowStyle in this.RowStyles)
             {
-                    totalPct += (int)RowStyle.Height + 2; // for stupid extra padding
+                    if (RowStyle.SizeType != SizeType.Absolute && row < rowHeights.Length)
+                        totalPct += rowHeights[row] + 2;
+                    else
+                        totalPct += (int)RowStyle.Height + 2; // for stupid extra padding
+                    row++;
             }
             if (totalPct != totalHeight)
                 return totalPct;
@@ -304,7 +311,9 @@ namespace IntegratedErosionToolkit
                 g.FillRectangle(b, r);
                 b.Dispose();
             }
-            
+
+            // Raises CellPaint, so handlers subscribed to it paint over these fills.
+            base.OnCellPaint(e);
         }
         #endregion
     }
