@@ -62,11 +62,12 @@ namespace IntegratedErosionToolkit
             // Length.
             frm.StartPosition = FormStartPosition.CenterParent;
 
-            //show this as a child of frm.
-            if (message.Length > 0)
-                return frm.ShowDialog(parent);
-            else
-                return DialogResult.Cancel;
+            //show this as a child of frm, disposed once it closes.
+            using (frm)
+                if (message.Length > 0)
+                    return frm.ShowDialog(parent);
+                else
+                    return DialogResult.Cancel;
         }
 
         /// <summary>
@@ -78,8 +79,9 @@ namespace IntegratedErosionToolkit
             //Create new child instance of frm
             ErrorForm frm = new ErrorForm(message);
 
-            //show this as a child of frm.            
-            return frm.ShowDialog();
+            //show this as a child of frm, disposed once it closes.
+            using (frm)
+                return frm.ShowDialog();
         }
 
         /// <summary>
@@ -101,8 +103,9 @@ namespace IntegratedErosionToolkit
             frm.Controls.RemoveByKey("lbl_error");
             frm.Text = "Information";
 
-            //show this as a child of frm.            
-            return frm.ShowDialog();
+            //show this as a child of frm, disposed once it closes.
+            using (frm)
+                return frm.ShowDialog();
         }
 
         private void btn_ok_Click(object sender, EventArgs e)

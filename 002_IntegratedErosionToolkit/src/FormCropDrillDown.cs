@@ -23,7 +23,7 @@ namespace IntegratedErosionToolkit
         }
 
         /// <summary>
-        /// Returns the dialog result; the form is not disposed after ShowDialog.
+        /// Returns the dialog result; the form is disposed after ShowDialog.
         /// </summary>
         public static DialogResult show(Control parent, LMODData.LMODCrop crop)
         {
@@ -35,6 +35,7 @@ namespace IntegratedErosionToolkit
             // The notes box is editable, but edits are never copied back to the crop.
             form.rtb_Notes.Text = crop.cropNotes;
             result = form.ShowDialog(parent);
+            form.Dispose();
 
             return result;
         }

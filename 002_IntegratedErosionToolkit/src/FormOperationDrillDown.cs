@@ -25,8 +25,8 @@ namespace IntegratedErosionToolkit
 
         /// <summary>
         /// Fills the STIR box and one tree node per process, each with its property strings as
-        /// children, then shows modally over parent. The result is the dialog's own, since the OK
-        /// handler only closes.
+        /// children, then shows modally over parent and disposes it once closed. The result is the
+        /// dialog's own, since the OK handler only closes.
         /// </summary>
         public static DialogResult show(Control parent, LMODOperation op)
         {
@@ -47,6 +47,7 @@ namespace IntegratedErosionToolkit
 
             // An operation with no processes shows an empty tree.
             result = form.ShowDialog(parent);
+            form.Dispose();
             return result;
         }
 

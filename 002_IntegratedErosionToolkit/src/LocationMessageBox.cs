@@ -71,6 +71,7 @@ namespace IntegratedErosionToolkit
             // Centers the dialog on the parent rather than on the screen.
             lmb.StartPosition = FormStartPosition.CenterParent;
             dr = lmb.ShowDialog(parent);
+            lmb.Dispose();
             return dr;
         }
 
