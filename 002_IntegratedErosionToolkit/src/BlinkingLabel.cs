@@ -41,6 +41,10 @@ namespace IntegratedErosionToolkit
         }
 
         private System.ComponentModel.IContainer components = null;
+        /// <summary>
+        /// The timer of the last Blink, so that a new one replaces it instead of running beside it.
+        /// </summary>
+        private System.Windows.Forms.Timer timer;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="BlinkingLabel"/> class.
@@ -51,13 +55,13 @@ namespace IntegratedErosionToolkit
             InitializeComponent();
             // Default blink interval in milliseconds, matching the DefaultValue attribute above.
             this._blinkRate = 500;
-            // Captured at construction, so an Image assigned later by the designer is not what the
-            // blink returns to.
+            // Taken again each time blinking starts, so an Image assigned later by the designer is
+            // what the blink returns to.
             this._first = this.Image;
             this._second = IntegratedErosionToolkit.Properties.Resources.warning_red;
 
             // Blinking is driven only by visibility changes; setting Visible true starts a new
-            // timer each time.
+            // timer each time, in place of the last one.
             VisibleChanged += BlinkingLabel_VisibleChanged;
         }
 
@@ -85,8 +89,10 @@ namespace IntegratedErosionToolkit
         // this function begins the blinking
         private void Blink()
         {
-            // set up the timer
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            // set up the timer, stopping the one of an earlier show
+            if (timer != null)
+                timer.Dispose();
+            timer = new System.Windows.Forms.Timer();
             // Timer.Interval must be greater than zero or setting it throws.
             timer.Interval = _blinkRate;
 
@@ -94,7 +100,9 @@ namespace IntegratedErosionToolkit
             if(this.Visible)
             {
                 // A timer is only wired up when visible; a hide event creates a timer that is
-                // never started.
+                // never started. The image shown now is the one the blink returns to.
+                if (this.Image != this._second)
+                    this._first = this.Image;
                 timer.Tick += new EventHandler(timer_Tick);
                 timer.Start();
             }
