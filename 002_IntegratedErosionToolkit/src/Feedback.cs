@@ -32,7 +32,7 @@ namespace IntegratedErosionToolkit
             this.url = url;
             tb_comments.Text = message;
             if (message.Length > 0)
-                tb_comments.Text += "\n";
+                tb_comments.Text += Environment.NewLine;
 
         }
 
