@@ -138,11 +138,12 @@ namespace IntegratedErosionToolkit
                                                             LocationMessageBox.show(this, "Please enter a smaller value");
                                                             ((TextBox)((DataGridView)sender).EditingControl).Undo();
                                                             ((DataGridView)sender).CommitEdit(DataGridViewDataErrorContexts.Commit);
-                                                            // Setting Retry again after a refusal keeps the
-                                                            // later "No" branch from running and redistributing
-                                                            // a second time.
+                                                            // The refusal has undone the edit and committed the
+                                                            // old value, so the handler ends here: neither the
+                                                            // lengths changed so far in this pass nor the later
+                                                            // "No" branch are applied.
                                                             diff = DialogResult.Retry;
-                                                            break;
+                                                            return;
                                                         }
                                                         if (diff == DialogResult.Yes)
                                                         {
@@ -161,8 +162,9 @@ namespace IntegratedErosionToolkit
                                             if (diffValue >= 0)
                                             {
                                                 // A gain in length goes entirely onto the last
-                                                // segment.
-                                                lengths[lengths.Count - 1] += diffValue;
+                                                // segment, or onto the one before it when the last
+                                                // is the edited one.
+                                                lengths[e.RowIndex == lengths.Count - 1 ? lengths.Count - 2 : lengths.Count - 1] += diffValue;
                                                 save = true;
                                             }
                                             else

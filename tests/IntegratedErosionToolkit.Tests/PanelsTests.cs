@@ -126,6 +126,56 @@ namespace IntegratedErosionToolkit.Tests
             WizardHost.Find<ComboBox>("cb_contouring").SelectedIndex = 0;
         }
 
+        /// <summary>Types over a grid cell's text as a user does (the typing can be undone) and ends the edit.</summary>
+        static void TypeOver(int row, int column, string text)
+        {
+            Slope.CurrentCell = Slope.Rows[row].Cells[column];
+            Slope.BeginEdit(true);
+            ((TextBox)Slope.EditingControl).SelectedText = text;
+            Slope.EndEdit();
+        }
+
+        /// <summary>Answers each message box while it is in use: the button paired with the start of its message.</summary>
+        static IDisposable Answers(params (string Message, string Button)[] answers) => WizardHost.Answer<LocationMessageBox>(m =>
+        {
+            string message = WizardHost.Find<RichTextBox>(m, "rb_message").Text.Trim();
+            WizardHost.Find<Button>(m, answers.First(a => message.StartsWith(a.Message)).Button).PerformClick();
+        }, true);
+
+        [Fact]
+        public void ASegmentLengthEditIsSharedAsTheUserAnswersAndARefusalKeepsEveryLength()
+        {
+            CropManagementTests.WithManagement();
+            Expand("cp_SlopePractice");
+            var total = WizardHost.Find<TextBox>("tb_total_length");
+            string[] Lengths() => Slope.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[2].Value).Append(total.Text).ToArray();
+            Assert.Equal(1, Slope.Rows.Count);
+            string full = (string)Slope.Rows[0].Cells[2].Value;
+            using (Answers(("Would you like", "btn_no"), ("Do you want the overall", "btn_yes")))
+            {
+                Slope.ContextMenuStrip.Items[0].PerformClick();
+                Slope.ContextMenuStrip.Items[0].PerformClick();
+                Edit(0, 2, "100");
+                Edit(1, 2, "100");
+                Edit(2, 2, "10");
+            }
+            Assert.Equal(new[] { "100", "100", "10", "210" }, Lengths());
+
+            // the first segment longer, the total kept and shared equally: the last would drop below 0, the user refuses
+            using (Answers(("Do you want the overall", "btn_no"), ("Do you want IET", "btn_yes"), ("Requested change", "btn_no"), ("Please enter", "btn_ok_single")))
+                TypeOver(0, 2, "150");
+            Assert.Equal(new[] { "100", "100", "10", "210" }, Lengths());
+            // the last segment shorter, the total kept but not shared equally: the segment before it takes the difference
+            using (Answers(("Do you want the overall", "btn_no"), ("Do you want IET", "btn_no")))
+                Edit(2, 2, "5");
+            Assert.Equal(new[] { "100", "105", "5", "210" }, Lengths());
+
+            Slope.ContextMenuStrip.Items[1].PerformClick();
+            Slope.ContextMenuStrip.Items[1].PerformClick();
+            Edit(0, 2, full);
+            Assert.Equal(new[] { full, full }, Lengths());
+        }
+
         [Fact]
         public void SteepnessSegmentLengthAndTotalLengthErrorsBlockRun()
         {
