@@ -46,11 +46,12 @@ namespace IntegratedErosionToolkit
                     {
                         tb_area.Text = Math.Round((t_x_len * t_y_len) / 43560, 2).ToString();
                     }
-                    else if (sender == tb_area)
+                    else if (sender == tb_area && t_x_len > 0 && t_y_len > 0)
                     {
                         // The aspect ratio of the current sides is kept while they are rescaled to
                         // the new area. For 200 x 100 ft and an area of 1 acre (43560 sq ft):
-                        // ratio 2, Y = sqrt(21780) = 147.58, X = 295.16.
+                        // ratio 2, Y = sqrt(21780) = 147.58, X = 295.16. Sides of 0 have no ratio
+                        // and stay as they are.
                         double shp_ratio = (t_x_len / t_y_len);
                         double lenY = Math.Round(Math.Sqrt(t_area_sqft / shp_ratio), 2);
                         double lenX = shp_ratio * lenY;
@@ -80,7 +81,7 @@ namespace IntegratedErosionToolkit
                 tb_x_len.Text = Math.Round(t_x_len, 2).ToString();
                 tb_y_len.Text = Math.Round(t_y_len, 2).ToString();
             }
-            else if (String.IsNullOrEmpty(tb_area.Text) && !String.IsNullOrEmpty(tb_x_len.Text) && !String.IsNullOrEmpty(tb_y_len.Text))
+            else if (String.IsNullOrEmpty(tb_area.Text) && Utils.IsNumeric(tb_x_len.Text) && Utils.IsNumeric(tb_y_len.Text))
             {
                 t_x_len = Double.Parse(tb_x_len.Text);
                 t_y_len = Double.Parse(tb_y_len.Text);

@@ -250,6 +250,23 @@ namespace IntegratedErosionToolkit.Tests
             Type("cp_RegionBarriers", "tb_x_len", x);
             Assert.Equal("", Errors("region_error", "lbl_region_error"));
             Assert.True(CanRun);
+
+            // the sides and the area cleared, then an area typed key by key: sides without a ratio stay 0
+            TextBox xBox = WizardHost.Find<TextBox>("tb_x_len"), yBox = WizardHost.Find<TextBox>("tb_y_len"), area = WizardHost.Find<TextBox>("tb_area");
+            string y = yBox.Text;
+            foreach (string box in new[] { "tb_x_len", "tb_y_len", "tb_area" })
+                Type("cp_RegionBarriers", box, "");
+            Type("cp_RegionBarriers", "tb_area", "1");
+            Type("cp_RegionBarriers", "tb_area", "12");
+            Assert.Equal(new[] { "0", "0" }, new[] { xBox.Text, yBox.Text });
+            Assert.Equal("2 Error(s)\nMust be positive\nMust be positive", Errors("region_error", "lbl_region_error"));
+            // with the area cleared, a side holding only the decimal point gives nothing; the side typed then gives the area
+            Type("cp_RegionBarriers", "tb_y_len", y);
+            Type("cp_RegionBarriers", "tb_area", "");
+            Type("cp_RegionBarriers", "tb_x_len", ".");
+            Type("cp_RegionBarriers", "tb_x_len", x);
+            Assert.Equal(Math.Round(double.Parse(x) * double.Parse(y) / 43560, 2).ToString(), area.Text);
+            Assert.True(CanRun);
         }
     }
 }
