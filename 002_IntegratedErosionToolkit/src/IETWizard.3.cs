@@ -220,8 +220,8 @@ namespace IntegratedErosionToolkit
         /// <summary>
         /// Asks R2 for report data, once per second, for up to 10 tries, and stops early when the
         /// response has no error key. Thread.Sleep runs on the UI thread, so the panel does not
-        /// respond for up to about 10 seconds. A counter of 10 is treated as "report not ready" and
-        /// turned into an error result.
+        /// respond for up to about 10 seconds. An error key still there after the 10th try is
+        /// treated as "report not ready" and turned into an error result.
         /// </summary>
         private IETResult fillR2reportData(AoA runningAoA, IETResult result)
         {
@@ -243,7 +243,7 @@ namespace IntegratedErosionToolkit
 
 			if (!result.error)
 			{
-			  if (counter < 10)
+			  if (err == null)
 			  {
                                 // The report parsers need the WEPS management, which must already
                                 // be set when R2 finishes.
@@ -286,7 +286,7 @@ namespace IntegratedErosionToolkit
      
             if (!result.error)
             {
-                if (counter < 10)
+                if (err == null)
                 {
                     runningAoA.wepsReportData.parseData(res, runningAoA.r_wepsMan.man);
                     runningAoA.wepsReportData.parseGraphData(res, runningAoA.r_wepsMan.man);
