@@ -164,6 +164,12 @@ namespace IntegratedErosionToolkit.Tests
             // a second click reverses it
             Mouse("OnColumnHeaderMouseClick", 3, null, MouseButtons.Left);
             Assert.Equal(new[] { "10", "9", "0.5", "x" }, Column3());
+            // equal values compare equal: a summary of twenty rows holding two values sorts too
+            Summaries.Rows.Clear();
+            for (int i = 0; i < 20; i++)
+                Summaries.Rows.Add("AoA " + i, "", "", "", (2 - i % 2).ToString(), "", "", "");
+            Mouse("OnColumnHeaderMouseClick", 4, null, MouseButtons.Left);
+            Assert.Equal(Enumerable.Repeat("1", 10).Concat(Enumerable.Repeat("2", 10)), Rows.Select(r => (string)r.Cells[4].Value));
             WizardHost.Wizard.updateSummary();
         }
 
