@@ -466,6 +466,9 @@ namespace IntegratedErosionToolkit
         }
         public void reDraw()
         {
+            // The bitmap drawn last time is released before a new one takes its place.
+            if (pb_region.Image != null)
+                pb_region.Image.Dispose();
             pb_region.Image = new Bitmap(pb_region.Width, pb_region.Height);
             Graphic shape = (Graphic)cb_shape.SelectedItem;
             float orientation;
