@@ -268,16 +268,19 @@ namespace IntegratedErosionToolkit
 
                     copyAndLoadLU(newLayer, threadresult, out newAoAs);
 
-                    // On a copy failure the shapefile is removed right away. Because shapefile is
-                    // an empty string when an existing layer was chosen, this path is built from
-                    // ".shp" alone in that case.
+                    // On a copy failure a new layer's shapefile (its path ends in .shp) is removed
+                    // right away and the layer is dropped, so it is never added to the map. An
+                    // existing layer keeps its files; its copied features go with the AoAs below.
                     if (threadresult.error)
                     {
                         logger.Debug("Copy PLU failed. Cleaning up layers");
-                        deleteLayerFiles(shapefile + ".shp");
+                        if (createNew)
+                        {
+                            deleteLayerFiles(shapefile);
+                            newLayer = null;
+                        }
                     }
-
-                    if(createNew)
+                    else if(createNew)
                         mxdoc.AddLayer(newLayer);
                     ietData.selectedAoAs.Clear();
                     if (!errorStop && !threadresult.error)
@@ -304,7 +307,7 @@ namespace IntegratedErosionToolkit
                     else
                     {
                         ietData.requestStop();
-                        resetStartState(threadresult, newLayer, null);
+                        resetStartState(threadresult, newLayer, newAoAs);
                     }
                 }
             }
@@ -498,6 +501,7 @@ namespace IntegratedErosionToolkit
             if (lbl_progress.InvokeRequired)
             {
                 lbl_progress.BeginInvoke(new resetDelegate(resetStartState), result, newLayer, newAoAs);
+                return;
             }
             else
             {
@@ -534,9 +538,9 @@ namespace IntegratedErosionToolkit
                 if (result.error && result.e_message.Length > 0)
                     ErrorForm.show(this, result.e_message);
             }
-            // This and the setEvents call run on both paths, including the one that has only
-            // queued the UI-thread call. Events are re-attached only when AoAs already exist,
-            // because otherwise there is nothing for them to act on.
+            // This and the setEvents call run on the UI thread only; a call from another thread
+            // has returned above once it queued the UI-thread call. Events are re-attached only
+            // when AoAs already exist, because otherwise there is nothing for them to act on.
             initializing = false;
             if (ietData.allAoAs.Count > 0)
                 setEvents();

@@ -31,6 +31,29 @@ namespace IntegratedErosionToolkit.Tests
             WizardHost.StartIET(existingLayer: "startup");
             Assert.Equal(3, layer.FeatureClass.FeatureCount(null));
             Assert.Equal(cached, File.GetLastWriteTimeUtc(cache));
+
+            // a copy that fails on a selected field without a shape shows its error and undoes itself: the
+            // existing layer keeps only its own features, a new layer never enters the map nor stays on disk
+            var errors = new System.Collections.Generic.List<string>();
+            var deleted = new System.Collections.Generic.List<string>();
+            var noShape = plu.FeatureClass.GetFeature(1);
+            noShape.Shape = null;
+            noShape.Store();
+            ESRI.ArcGIS.Carto.IActiveViewEvents_ItemDeletedEventHandler removed = item => deleted.Add(((ESRI.ArcGIS.Carto.ILayer)item).Name);
+            WizardHost.App.Document.FocusMap.ItemDeleted += removed;
+            using (WizardHost.Answer<ErrorForm>(f => { errors.Add(WizardHost.Find<RichTextBox>(f, "rtb_stackTrace").Text); f.Close(); }, every: true))
+            {
+                WizardHost.SelectOnly(plu, 0, 1);
+                WizardHost.StartIET(existingLayer: "startup");
+                Assert.Equal(3, layer.FeatureClass.FeatureCount(null));
+                WizardHost.SelectOnly(plu, 0, 1);
+                WizardHost.StartIET("copyfail");
+            }
+            WizardHost.App.Document.FocusMap.ItemDeleted -= removed;
+            Assert.Equal(new[] { "Could not create layer", "Could not create layer" }, errors);
+            Assert.DoesNotContain(WizardHost.App.Document.FocusMap.Layers, l => l.Name == "copyfail");
+            Assert.DoesNotContain("copyfail", deleted);
+            Assert.False(File.Exists(".\\Assessments\\copyfail\\Shape Data\\copyfail.shp"));
         }
 
         [Fact]
