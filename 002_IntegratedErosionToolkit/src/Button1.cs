@@ -47,9 +47,9 @@ namespace IntegratedErosionToolkit
 
                 if (!String.IsNullOrEmpty(valueA) || !String.IsNullOrEmpty(valueB))  
                 {
-                    // The 10.3 value wins when both exist. An empty but non-null 10.3 value is
-                    // still chosen over 10.5.
-                    version = valueA ?? valueB;
+                    // The 10.3 value wins when both are set. An empty 10.3 value is passed over
+                    // for the 10.5 one.
+                    version = !String.IsNullOrEmpty(valueA) ? valueA : valueB;
                 }
                 else
                 {

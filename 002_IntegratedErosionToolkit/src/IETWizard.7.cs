@@ -67,9 +67,10 @@ namespace IntegratedErosionToolkit
                 versionBeforeParsingTwo = versionBeforeParsingTwo.Substring(0, 4);
             if (!string.IsNullOrEmpty(versionBeforeParsing) || !string.IsNullOrEmpty(versionBeforeParsingTwo))
             {
-                // If both registry keys are present, the 10.3 value wins. If neither is present,
-                // the message is shown and version keeps whatever value it had before.
-                version = versionBeforeParsing != null ? versionBeforeParsing : versionBeforeParsingTwo;
+                // If both registry values are set, the 10.3 value wins; an empty one is passed
+                // over. If neither is set, the message is shown and version keeps whatever value
+                // it had before.
+                version = !string.IsNullOrEmpty(versionBeforeParsing) ? versionBeforeParsing : versionBeforeParsingTwo;
             }
             else
             {

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace IntegratedErosionToolkit.Tests
@@ -28,7 +29,19 @@ namespace IntegratedErosionToolkit.Tests
 
             WizardHost.App.Document.FocusMap.ClearSelection();
             plu.Select(new[] { 2 });
-            WizardHost.StartIET(existingLayer: "startup");
+            // an ArcMap whose 10.3 version entry is left empty beside its 10.5 one still starts IET
+            bool refused = false;
+            Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\ESRI\Desktop10.3", "RealVersion", "");
+            try
+            {
+                using (WizardHost.Answer<Form>(f => { if (f.GetType().Name == "MessageBoxForm") { refused = true; f.Close(); } }, every: true))
+                    WizardHost.StartIET(existingLayer: "startup");
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\WOW6432Node\ESRI\Desktop10.3", false);
+            }
+            Assert.False(refused);
             Assert.Equal(3, layer.FeatureClass.FeatureCount(null));
             Assert.Equal(cached, File.GetLastWriteTimeUtc(cache));
 
