@@ -173,13 +173,13 @@ namespace IntegratedErosionToolkit
             if (!Directory.Exists(settings.workDir + @"\Assessments\" + reportAoA.layerName + @"\Reports"))
                 Directory.CreateDirectory(settings.workDir + @"\Assessments\" + reportAoA.layerName + @"\Reports");
 
-            // The file name comes from the first selected AoA, not from reportAoA. A tract of -1
+            // The file name comes from the AoA the report is about, reportAoA. A tract of -1
             // or a unit of "-1" means no tract or unit. Example: tract 12, unit "3", scenario
             // "Base" gives "T= 12 F= 3 S= Base.pdf".
-            if (ietData.selectedAoAs[0].tract_num != -1 && ietData.selectedAoAs[0].pluID != "-1")
-                file_name = "T= " + ietData.selectedAoAs[0].tract_num + " F= " + ietData.selectedAoAs[0].pluID + " S= " + scenarioName + ".pdf";
+            if (reportAoA.tract_num != -1 && reportAoA.pluID != "-1")
+                file_name = "T= " + reportAoA.tract_num + " F= " + reportAoA.pluID + " S= " + scenarioName + ".pdf";
             else
-                file_name = ietData.selectedAoAs[0].name + " - " + scenarioName + ".pdf";
+                file_name = reportAoA.name + " - " + scenarioName + ".pdf";
 
             // In batch mode no dialog is shown and saveFD stays OK, so the name carries no
             // directory.

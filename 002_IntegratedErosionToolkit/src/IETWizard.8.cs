@@ -827,14 +827,13 @@ namespace IntegratedErosionToolkit
                 {
                     if ( a.status == "Completed" )
                     {
-                        // Every saved result creates its report and graphs against the first
-                        // selected AoA. Only the graph data comes from the saved result's own
-                        // parameters.
-                        createReport(ietData.selectedAoAs[0], a.name, true);
-                        rg = new ReportGraph(a.resultParams.r2ReportData, r2headings, logger, ietData.selectedAoAs[0], settings, a.name );
+                        // Every saved result creates its report from its own saved parameters,
+                        // and its graphs from its own data, named after the AoA that saved it.
+                        createReport(a.resultParams, a.name, true);
+                        rg = new ReportGraph(a.resultParams.r2ReportData, r2headings, logger, ald, settings, a.name );
                         rg.Show();
                         rg.Location = new System.Drawing.Point(-1000, 0);
-                        rg = new ReportGraph(a.resultParams.wepsReportData, WEPSheadings, logger, ietData.selectedAoAs[0], settings, a.name );
+                        rg = new ReportGraph(a.resultParams.wepsReportData, WEPSheadings, logger, ald, settings, a.name );
                         rg.Location = new System.Drawing.Point(-1000, 0);
                         rg.Show();
                         rg.Location = new System.Drawing.Point(-1000, 0);

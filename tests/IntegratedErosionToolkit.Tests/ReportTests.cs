@@ -71,9 +71,14 @@ namespace IntegratedErosionToolkit.Tests
                 // an AoA with no tract is named by its name
                 aoa1.tract_num = -1;
                 Assert.Equal(new[] { "AoA 1 - Latest.pdf" }, Report("Latest").pdfs);
+
+                // with AoA 2 shown, AoA 1's scenario is still named from AoA 1
+                WizardHost.SelectOnly(WizardHost.Layer("fields"), 1);
+                Assert.Equal(new[] { "T= " + tract + " F= " + aoa1.pluID + " S= Base.pdf" }, Report("Base").pdfs);
             }
             finally
             {
+                WizardHost.SelectOnly(WizardHost.Layer("fields"), 0);
                 aoa1.tract_num = tract;
                 aoa1.savedresults.RemoveAll(r => r.name == "Base");
                 aoa2.savedresults.RemoveAll(r => r.name == "Other" || r.name == "Broken");
