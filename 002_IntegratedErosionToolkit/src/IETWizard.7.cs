@@ -485,8 +485,10 @@ namespace IntegratedErosionToolkit
                 ietData.selectedAoAs[0].climate = cb_climate.SelectedItem as string;
                 ietData.selectedAoAs[0].rock_water = tb_rock_water.Text;
                 // The rock cover for wind is entered as a percent and stored as a fraction, e.g.
-                // "25" becomes "0.25". Non-numeric text throws here.
-                ietData.selectedAoAs[0].rock_wind = (double.Parse(tb_rock_wind.Text)/100).ToString();
+                // "25" becomes "0.25". A blank or non-numeric box leaves the stored value as it
+                // was, since loadSoilsClimate reads it back as a number.
+                if (double.TryParse(tb_rock_wind.Text, out double rock_wind))
+                    ietData.selectedAoAs[0].rock_wind = (rock_wind/100).ToString();
             }
         }
 

@@ -89,6 +89,10 @@ namespace IntegratedErosionToolkit.Tests
             Assert.False(CanRun);
             Type("cp_SoilClimate", "tb_rock_wind", "");
             Assert.Equal("2 Error(s)\nvalue must be within 0 and 100\nvalue can't be blank", Errors("soil_error", "lbl_soil_error"));
+            // switching AoAs saves the panel: the blank wind box keeps the AoA's last rock cover
+            AoA2AndBack();
+            Assert.Equal("0", WizardHost.Find<TextBox>("tb_rock_wind").Text);
+            Assert.Equal("1 Error(s)\nvalue must be within 0 and 100", Errors("soil_error", "lbl_soil_error"));
             Type("cp_SoilClimate", "tb_rock_water", "100");
             Type("cp_SoilClimate", "tb_rock_wind", "0");
             Assert.Equal("", Errors("soil_error", "lbl_soil_error"));
