@@ -173,9 +173,9 @@ namespace IntegratedErosionToolkit
                         dgv_results.Rows[0].Cells[1].Value = ietData.selectedAoAs[0].r_water.ToSignificantDigitsString(2);
                         dgv_results.Rows[0].Cells[2].Value = ietData.selectedAoAs[0].r_wind.ToSignificantDigitsString(2);
                         dgv_results.Rows[0].Cells[3].Value = ietData.selectedAoAs[0].r_sci.ToSignificantDigitsString(2);
-                        // An r_fuel of -1 or less means no fuel value, and the cell then keeps
-                        // whatever it held before.
-                        if (ietData.selectedAoAs[0].r_fuel > -1) dgv_results.Rows[0].Cells[4].Value = (ietData.selectedAoAs[0].r_fuel * fuel.diesel_conversion).ToSignificantDigitsString(2);
+                        // An r_fuel of -1 or less (or NaN) means no fuel value, and the cell is then
+                        // shown empty.
+                        if (ietData.selectedAoAs[0].r_fuel > -1) dgv_results.Rows[0].Cells[4].Value = (ietData.selectedAoAs[0].r_fuel * fuel.diesel_conversion).ToSignificantDigitsString(2); else dgv_results.Rows[0].Cells[4].Value = "";
                         dgv_results.Rows[0].Cells[5].Value = ietData.selectedAoAs[0].r_pm10.ToSignificantDigitsString(2);
                         // A result that has already been saved cannot be saved a second time.
                         if (aoaresults[0].saved) btn_save_result.Enabled = false; else btn_save_result.Enabled = true;

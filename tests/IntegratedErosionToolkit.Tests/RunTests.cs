@@ -91,6 +91,26 @@ namespace IntegratedErosionToolkit.Tests
             Assert.Equal(new[] { expected, expected }, figures);
             Assert.Equal("Gasoline (gallons/acre)|Gasoline (gallons/acre)|Gasoline (gallons/acre)", headers);
             Assert.Equal(Utils.ToSignificantDigitsString(AoA.r_fuel, 2), Runs.Rows[0].Cells[6].Value);
+
+            // AoA 2 shown with a completed run that gave no fuel figure: none is shown, not AoA 1's
+            var aoa2 = ((IETWizardData)typeof(IETWizard).GetField("ietData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(WizardHost.Wizard))
+                .allAoAs.Single(a => a.layerName == "fields" && a.name == "AoA 2");
+            aoa2.run_rows[0].status = "Completed";
+            aoa2.r_water_soil = AoA.r_water_soil;
+            aoa2.r_wind_soil = AoA.r_wind_soil;
+            try
+            {
+                Assert.NotEqual("", results.Rows[0].Cells[4].Value);
+                WizardHost.SelectOnly(WizardHost.Layer("fields"), 1);
+                Assert.Equal("fields:AoA 2", WizardHost.Find<LinkLabel>("lnk_aoaHeader").Text);
+                Assert.Equal("", results.Rows[0].Cells[4].Value);
+            }
+            finally
+            {
+                aoa2.run_rows[0].status = "";
+                aoa2.r_water_soil = aoa2.r_wind_soil = null;
+                WizardHost.SelectOnly(WizardHost.Layer("fields"), 0);
+            }
         }
 
         [Fact]
