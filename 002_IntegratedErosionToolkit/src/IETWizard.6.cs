@@ -733,6 +733,7 @@ namespace IntegratedErosionToolkit
             else
             {
                 featureID = temp.OID;
+                if (Marshal.IsComObject(cursor)) Marshal.ReleaseComObject(cursor);
                 // When a row already exists, nothing new is inserted. Only its AOA_NAME value is
                 // set here, to the layer's feature count plus one, and Store is not called.
                 temp.set_Value(AOA_NAME, layer.FeatureClass.FeatureCount(null) + 1);
@@ -960,6 +961,9 @@ namespace IntegratedErosionToolkit
             }
             finally
             {
+                // The scratch feature class is released first, so its shapefile is no longer open
+                // when its files are deleted.
+                if (temp_layer != null && Marshal.IsComObject(temp_layer.FeatureClass)) Marshal.FinalReleaseComObject(temp_layer.FeatureClass);
                 if (File.Exists(settings.DataDirectory + "\\temp.shp"))
                     this.deleteLayerFiles(settings.DataDirectory + "\\temp.shp");
             }
