@@ -797,7 +797,6 @@ namespace IntegratedErosionToolkit
             logger.Debug("loading region barriers");
 
             Graphic shape = ietData.selectedAoAs[0].shape;
-            cb_shape.SelectedItem = shape;
             string x, y, radius;
             if (shape is RectangleGraphic)
             {
@@ -846,6 +845,8 @@ namespace IntegratedErosionToolkit
                 if (!Object.Equals(ietData.selectedAoAs[i].west_b, ietData.selectedAoAs[0].west_b))
                     west = new Barrier("(none)", 0, 0, 0, 0, Color.White, "", "");
             }
+            // The shape is chosen once the selection has been compared, before the boxes are set.
+            cb_shape.SelectedItem = shape;
 
             // Only the four size boxes are filled with handlers detached. Orientation is set after
             // re-attachment, so its handler runs.
