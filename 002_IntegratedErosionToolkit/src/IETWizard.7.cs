@@ -67,9 +67,10 @@ namespace IntegratedErosionToolkit
                 versionBeforeParsingTwo = versionBeforeParsingTwo.Substring(0, 4);
             if (!string.IsNullOrEmpty(versionBeforeParsing) || !string.IsNullOrEmpty(versionBeforeParsingTwo))
             {
-                // If both registry keys are present, the 10.3 value wins. If neither is present,
-                // the message is shown and version keeps whatever value it had before.
-                version = versionBeforeParsing != null ? versionBeforeParsing : versionBeforeParsingTwo;
+                // If both registry values are set, the 10.3 value wins; an empty one is passed
+                // over. If neither is set, the message is shown and version keeps whatever value
+                // it had before.
+                version = !string.IsNullOrEmpty(versionBeforeParsing) ? versionBeforeParsing : versionBeforeParsingTwo;
             }
             else
             {
@@ -172,13 +173,13 @@ namespace IntegratedErosionToolkit
             if (!Directory.Exists(settings.workDir + @"\Assessments\" + reportAoA.layerName + @"\Reports"))
                 Directory.CreateDirectory(settings.workDir + @"\Assessments\" + reportAoA.layerName + @"\Reports");
 
-            // The file name comes from the first selected AoA, not from reportAoA. A tract of -1
+            // The file name comes from the AoA the report is about, reportAoA. A tract of -1
             // or a unit of "-1" means no tract or unit. Example: tract 12, unit "3", scenario
             // "Base" gives "T= 12 F= 3 S= Base.pdf".
-            if (ietData.selectedAoAs[0].tract_num != -1 && ietData.selectedAoAs[0].pluID != "-1")
-                file_name = "T= " + ietData.selectedAoAs[0].tract_num + " F= " + ietData.selectedAoAs[0].pluID + " S= " + scenarioName + ".pdf";
+            if (reportAoA.tract_num != -1 && reportAoA.pluID != "-1")
+                file_name = "T= " + reportAoA.tract_num + " F= " + reportAoA.pluID + " S= " + scenarioName + ".pdf";
             else
-                file_name = ietData.selectedAoAs[0].name + " - " + scenarioName + ".pdf";
+                file_name = reportAoA.name + " - " + scenarioName + ".pdf";
 
             // In batch mode no dialog is shown and saveFD stays OK, so the name carries no
             // directory.
@@ -484,8 +485,10 @@ namespace IntegratedErosionToolkit
                 ietData.selectedAoAs[0].climate = cb_climate.SelectedItem as string;
                 ietData.selectedAoAs[0].rock_water = tb_rock_water.Text;
                 // The rock cover for wind is entered as a percent and stored as a fraction, e.g.
-                // "25" becomes "0.25". Non-numeric text throws here.
-                ietData.selectedAoAs[0].rock_wind = (double.Parse(tb_rock_wind.Text)/100).ToString();
+                // "25" becomes "0.25". A blank or non-numeric box leaves the stored value as it
+                // was, since loadSoilsClimate reads it back as a number.
+                if (double.TryParse(tb_rock_wind.Text, out double rock_wind))
+                    ietData.selectedAoAs[0].rock_wind = (rock_wind/100).ToString();
             }
         }
 
@@ -794,7 +797,6 @@ namespace IntegratedErosionToolkit
             logger.Debug("loading region barriers");
 
             Graphic shape = ietData.selectedAoAs[0].shape;
-            cb_shape.SelectedItem = shape;
             string x, y, radius;
             if (shape is RectangleGraphic)
             {
@@ -843,6 +845,8 @@ namespace IntegratedErosionToolkit
                 if (!Object.Equals(ietData.selectedAoAs[i].west_b, ietData.selectedAoAs[0].west_b))
                     west = new Barrier("(none)", 0, 0, 0, 0, Color.White, "", "");
             }
+            // The shape is chosen once the selection has been compared, before the boxes are set.
+            cb_shape.SelectedItem = shape;
 
             // Only the four size boxes are filled with handlers detached. Orientation is set after
             // re-attachment, so its handler runs.
