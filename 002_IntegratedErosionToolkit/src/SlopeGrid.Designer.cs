@@ -132,7 +132,8 @@ namespace IntegratedErosionToolkit
                     float x = consecutiveCoords[i].Item1;
                     float y = consecutiveCoords[i].Item2;
                     float new_x = ((x / x_max) * grid.width) + grid.left_padding_x;
-                    float new_y = ((y / y_max) * grid.height) + grid.top_padding_y;
+                    // A flat profile (every steepness 0) has y_max 0 and is drawn along the top.
+                    float new_y = (y_max == 0 ? 0 : (y / y_max) * grid.height) + grid.top_padding_y;
                     convertedPoints.Add(new PointF(new_x, new_y + offset));
                 }
                 return convertedPoints;

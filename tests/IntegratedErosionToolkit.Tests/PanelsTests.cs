@@ -140,6 +140,10 @@ namespace IntegratedErosionToolkit.Tests
             Expand("cp_RunSimulation");
             Assert.Equal("1 Error(s)\nInvalid value - This is a percent from 0.001 and 100", Errors("slope_error", "lbl_slope_error"));
             Assert.False(CanRun);
+            // the flat slope, shown again, is drawn along the top of the slope grid
+            AoA2AndBack();
+            var grid = (System.Drawing.Bitmap)WizardHost.Find<PictureBox>("pb_grid").Image;
+            Assert.Contains(System.Drawing.Color.Red.ToArgb(), Enumerable.Range(0, grid.Width).Select(x => grid.GetPixel(x, 30).ToArgb()));
             Expand("cp_SlopePractice");
             Edit(0, 1, steepness);
             Edit(last, 2, "0");
