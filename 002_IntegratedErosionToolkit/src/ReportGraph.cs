@@ -358,9 +358,9 @@ namespace IntegratedErosionToolkit
                 {
                     if (scenarioName != null)
                     {
-                        graphs[i].GetImage().Save(settings.workDir + "\\Assessments\\" + aoa.getLayer().Name + "\\Graphs\\" +
+                        using (Image image = graphs[i].GetImage()) image.Save(settings.workDir + "\\Assessments\\" + aoa.getLayer().Name + "\\Graphs\\" +
                             "T= " + aoa.tract_num.ToString() + " F= " + aoa.pluID + " S= " + scenarioName +
-                            " G= " + graphs[i].GraphPane.Title.Text + ".jpg");
+                            " G= " + graphs[i].GraphPane.Title.Text + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
                     }
                 }
 

@@ -931,14 +931,14 @@ dataGridView.ColumnHeadersHeight : 0;
 
 
         /// <summary>
-        /// Bitmap.Save with only a file name writes PNG, whatever the extension.
+        /// Saved as JPEG: Bitmap.Save with only a file name writes PNG, whatever the extension.
         /// </summary>
         public static void saveControlImage(Control c, string filename)
         {
             Bitmap bmp = new Bitmap(c.Width, c.Height);
             Rectangle rect = new Rectangle(0, 0, c.Width, c.Height);
             c.DrawToBitmap(bmp, rect);
-            bmp.Save(filename);
+            bmp.Save(filename, System.Drawing.Imaging.ImageFormat.Jpeg);
         }
         /// <summary>
         ///   Method for merging two images

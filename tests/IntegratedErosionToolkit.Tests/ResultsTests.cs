@@ -54,6 +54,14 @@ namespace IntegratedErosionToolkit.Tests
                 Assert.Equal(ImageFormat.Jpeg, saved.RawFormat);
                 Assert.Equal(charts.Sum(c => c.Height) + 1, saved.Height);
             }
+
+            // Generate IET Output (an item on no menu) saves the summary and each chart of the latest run as JPEGs
+            ((ToolStripMenuItem)typeof(IETWizard).GetField("generateIETOutputToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(WizardHost.Wizard)).PerformClick();
+            WizardHost.WaitFor(() => !Application.OpenForms.OfType<ReportGraph>().Any());
+            var output = Directory.GetFiles(".", "*.jpg").Where(f => f.EndsWith("summary.jpg") || f.Contains(" S= Latest G= ")).ToArray();
+            Assert.Equal(1 + 6 + 5, output.Length);
+            Assert.All(output, f => { using (var image = Image.FromFile(f)) Assert.Equal(ImageFormat.Jpeg, image.RawFormat); });
         }
 
         static readonly string[] Types = { "Benchmark", "Alternative 1", "Alternative 2", "Alternative 3", "Planned" };
