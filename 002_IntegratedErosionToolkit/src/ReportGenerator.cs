@@ -101,6 +101,9 @@ namespace IntegratedErosionToolkit
             {
                 result.error = true;
                 result.e_message = err.Message;
+                // Closing the document also closes its file, which is otherwise left locked.
+                if (doc != null && doc.IsOpen())
+                    doc.Close();
             }
 
             return result;
@@ -183,6 +186,9 @@ namespace IntegratedErosionToolkit
             {
                 result.error = true;
                 result.e_message = err.Message;
+                // Closing the document also closes its file, which is otherwise left locked.
+                if (doc != null && doc.IsOpen())
+                    doc.Close();
             }
 
             return result;
