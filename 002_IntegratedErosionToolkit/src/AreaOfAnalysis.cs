@@ -256,7 +256,7 @@ namespace IntegratedErosionToolkit
 
                 g.DrawRectangle(p2, rect);
                 g.FillRectangle(bg, rect);
-                p2.Dispose(); bg.Dispose();
+                p2.Dispose(); bg.Dispose(); g.Dispose(); matrix.Dispose();
             
 
         }
@@ -592,7 +592,7 @@ namespace IntegratedErosionToolkit
                 g.DrawEllipse(p2, rect);
                 g.FillEllipse(bg, rect);
 
-                p2.Dispose(); bg.Dispose();
+                p2.Dispose(); bg.Dispose(); g.Dispose();
             }
 
             public override string ToString()

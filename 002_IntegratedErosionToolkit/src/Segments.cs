@@ -91,12 +91,12 @@ namespace IntegratedErosionToolkit
         {
             sortCoordinates();
             var coord = convertCoordToPoints();
-            Pen temp = new Pen(color, 10);
-
-            // DrawLines needs at least two points, so at least one segment must be added after
-            // clearPoints.
-            slope_pic.DrawLines(temp, coord.ToArray());
-            temp.Dispose();
+            using (Pen temp = new Pen(color, 10))
+            {
+                // DrawLines needs at least two points, so at least one segment must be added after
+                // clearPoints.
+                slope_pic.DrawLines(temp, coord.ToArray());
+            }
         }
 
         /**

@@ -40,7 +40,7 @@ namespace IntegratedErosionToolkit
             newMat.RotateAt(deg, (System.Drawing.PointF)pivotPoint, MatrixOrder.Append);
 
             // Each call clears the whole image and redraws the shape rotated by deg. The ratio
-            // argument is unused, and this Graphics object is not disposed.
+            // argument is unused.
             Graphics g = Graphics.FromImage(p.Image);
             g.Clear(System.Drawing.Color.White);
             g.Transform = newMat;
@@ -51,6 +51,8 @@ namespace IntegratedErosionToolkit
 
             temp.Dispose();
             tempb.Dispose();
+            g.Dispose();
+            newMat.Dispose();
         }
         public override string ToString()
         {

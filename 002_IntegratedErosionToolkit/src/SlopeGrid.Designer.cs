@@ -323,7 +323,10 @@ namespace IntegratedErosionToolkit
             // Setup the drawing objects 
             Pen blackPen = new Pen(Color.Black, 2);
             Bitmap slope = new Bitmap(pb_grid.Width, pb_grid.Height);
+            Image shown = pb_grid.Image;
             pb_grid.Image = slope;
+            // The image shown before is no longer used
+            shown?.Dispose();
             Graphics slope_pic = Graphics.FromImage(pb_grid.Image);
             slope_pic.Clear(Color.White);
 
@@ -390,6 +393,7 @@ namespace IntegratedErosionToolkit
             topo.drawSegments(slope_pic);
             // Drawing the scale labeling every 1/3 on the y axis and every 1/6 on the x axis
             updateScale(slope_pic);
+            slope_pic.Dispose();
         }
         /// <summary>
         /// Draws the labels on the scale
@@ -400,6 +404,7 @@ namespace IntegratedErosionToolkit
         {
             Brush aBrush = new SolidBrush(Color.Black);
             // Create the font each time there is a draw requested so font size changes are picked up.
+            scaleF.Dispose();
             scaleF = new Font("Arial", size, FontStyle.Regular);
             
             //-----Zero labels-----
