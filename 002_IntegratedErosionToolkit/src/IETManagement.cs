@@ -233,9 +233,9 @@ namespace IntegratedErosionToolkit
                     // A negative years value can make this negative, which places the date before
                     // startYear.
                     int modYear = (datumYear + years) % durationInManagement;
-                    // Keeps month and day as they are, so Feb 29 throws when it lands in a
-                    // non-leap year.
-                    datum.date = new DateTime(modYear + startYear, datum.date.Month, datum.date.Day);
+                    // Keeps month and day as they are, except that Feb 29 becomes the 28th when it
+                    // lands in a non-leap year.
+                    datum.date = datum.date.AddYears(modYear + startYear - datum.date.Year);
                 }
             }
             this.sortManagementByDate();

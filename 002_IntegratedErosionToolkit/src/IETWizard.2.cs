@@ -108,7 +108,7 @@ namespace IntegratedErosionToolkit
                         // by the management's duration in years, not from its own start date.
                         // Example: t1 = 2020-12-31 and a duration of 3 give 2018-01-01; an end
                         // date of 2018-05-01 then gives 120 + 1 = 121 days.
-                        newData.daysInInterval = newData.endDate.Subtract(new DateTime(t1.Year - wepsMan.getDurationInMan(), t1.Month, t1.Day).AddDays(1)).Days + 1;
+                        newData.daysInInterval = newData.endDate.Subtract(t1.AddYears(-wepsMan.getDurationInMan()).AddDays(1)).Days + 1;
                         isFirstInterval = false;
                     }
                     else

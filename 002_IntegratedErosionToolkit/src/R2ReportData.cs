@@ -84,10 +84,11 @@ namespace IntegratedErosionToolkit
                             day);
 
                     // A date before the first management date has its year replaced with the year
-                    // of the last management record, keeping its month and day.
+                    // of the last management record, keeping its month and day (29 February
+                    // becomes the 28th when that year is not a leap year).
                     if (DateTime.Compare(date.Date, wepsMan.man_data[0].date.Date) < 0)
                     {
-                        date = new DateTime(wepsMan.man_data[wepsMan.man_data.Count - 1].date.Year, date.Month, date.Day);
+                        date = date.AddYears(wepsMan.man_data[wepsMan.man_data.Count - 1].date.Year - date.Year);
                     }
 
                     datum.startDate = date;

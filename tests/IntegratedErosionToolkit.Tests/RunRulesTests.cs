@@ -116,7 +116,7 @@ namespace IntegratedErosionToolkit.Tests
         }
 
         [Fact]
-        public void WepsReportLeapDayBeforeAManagementStartingInALeapYearMovesToTheTwentyEighthOfItsNonLeapLastYear()
+        public void ALeapDayMovedToANonLeapYearBecomesTheTwentyEighthInTheReportsTheShiftedRotationAndTheFirstInterval()
         {
             var man = new LMODData.LMODManagement("Corn", "managements");
             foreach (var datum in new[] { Op("2028-04-15", 10), Op("2028-05-01", 5, crop: "Corn"), Op("2029-10-15", 2, true) })
@@ -132,9 +132,27 @@ namespace IntegratedErosionToolkit.Tests
                 "{\"name\":\"stir_energy.date\",\"value\":[\"1-04-15\"]}," +
                 "{\"name\":\"stir_energy.energy\",\"value\":[0.9],\"units\":\"gal/ac\"}"), man);
 
+            var r2 = new R2ReportData();
+            r2.parseData(Report("{\"name\":\"DAY_IN_SIM\",\"value\":\"\\\"2/29/0\\\",\\\"4/15/0\\\"\"}," +
+                "{\"name\":\"SLOPE_SIM_DAY_DEGRAD\",\"value\":[1.5,2.5],\"units\":\"t/ac/yr\"}"), man);
+
             // 2029 has no 29 February: that day goes to the 28th with the day before it
             Assert.Equal(new[] { "2028-04-15 0.3", "2029-02-28 0.1", "2029-02-28 0.2" },
                 weps.data.Select(d => $"{d.endDate:yyyy-MM-dd} {d.windErosion}").OrderBy(d => d));
+            Assert.Equal(new[] { "2028-04-15 2.5", "2029-02-28 1.5" }, r2.data.Select(d => $"{d.startDate:yyyy-MM-dd} {d.erosion}"));
+
+            // a rotation shifted by a year (the Strip Builder's graze offset), and a first interval counted back a year from the 29 February after a rotation
+            var shifted = new IETManagement { name = "Corn", rot_mans = new List<LMODData.LMODManagement> { new LMODData.LMODManagement("Corn", "managements") } };
+            foreach (var datum in new[] { Op("2028-02-29", 10), Op("2028-05-01", 5, crop: "Corn"), Op("2029-10-15", 2, true) })
+                shifted.rot_mans[0].addManDatum(datum);
+            shifted.offsetManByYears(1);
+            Assert.Equal(new[] { "2028-10-15", "2029-02-28", "2029-05-01" }, shifted.man.man_data.Select(d => d.date.ToString("yyyy-MM-dd")));
+            var wheat = new LMODData.LMODManagement("Corn; Wheat", "managements");
+            foreach (var datum in new[] { Op("2027-03-01", 10), Op("2027-05-01", 5, crop: "Corn"), Op("2027-10-15", 2, true), Op("2027-11-01", 3, crop: "Wheat"), Op("2028-02-28", 1, true) })
+                wheat.addManDatum(datum);
+            var aoa = new AoA("AoA 1", "") { r_wepsMan = new IETManagement { name = wheat.name, rot_mans = new List<LMODData.LMODManagement> { wheat } }, ietReportData = new IETReportData() };
+            typeof(IETWizard).GetMethod("buildIntervalData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(WizardHost.Wizard, new object[] { aoa });
+            Assert.Equal(new[] { 229, 136 }, aoa.ietReportData.intervalData.Where(i => i != null).Select(i => i.daysInInterval));
         }
 
         [Fact]
