@@ -25,8 +25,7 @@ namespace IntegratedErosionToolkit
         #region Save and Load Layers
         private void saveLayerData(AoA aoa)
         {
-            // This runs first because the lu_status cast below depends on the version string it
-            // sets.
+            // This runs first so the version it sets is logged below.
             setArcMapVersion();
 
             // The feature is refreshed before its fields are read, so the values come from the
@@ -43,9 +42,9 @@ namespace IntegratedErosionToolkit
             logger.Debug("ArcMap version: " + version);
             logger.Debug("Land Unit Status Type = " + aoa.feature.get_Value(LAND_UNIT_STATUS).GetType());
             // The field value arrives boxed as a short under 10.3 and as an int otherwise, and
-            // unboxing only succeeds with the exact type, so this branch must match the version.
-            // The version must already be set by setArcMapVersion above.
-            if(version.Contains("10.3"))
+            // unboxing only succeeds with the exact type, so this branch follows the boxed type,
+            // which is right whichever version's registry entries are found.
+            if(aoa.feature.get_Value(LAND_UNIT_STATUS) is short)
                 aoa.lu_status = (short)aoa.feature.get_Value(LAND_UNIT_STATUS);
             else
                 aoa.lu_status = (int)aoa.feature.get_Value(LAND_UNIT_STATUS);

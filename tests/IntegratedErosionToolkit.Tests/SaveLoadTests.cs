@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace IntegratedErosionToolkit.Tests
@@ -81,7 +82,16 @@ namespace IntegratedErosionToolkit.Tests
                 WizardHost.Answer<LocationMessageBox>(m => { saved = WizardHost.Find<RichTextBox>(m, "rb_message").Text; m.Close(); });
                 WizardHost.Find<Button>(f, "btn_save").PerformClick();
             });
-            WizardHost.Menu("ts_save");
+            // an ArcMap 10.5 whose machine keeps a 10.3 entry too
+            Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\ESRI\Desktop10.3", "RealVersion", "10.3.1");
+            try
+            {
+                WizardHost.Menu("ts_save");
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\WOW6432Node\ESRI\Desktop10.3", false);
+            }
             Assert.Equal("Layer fields saved.", saved);
             string[] names = { "fields TN=" + Tract(layer, 0) + " AoA 1.iet", "fields TN=" + Tract(layer, 1) + " AoA 2.iet" };
             foreach (string name in names)
