@@ -147,8 +147,9 @@ namespace IntegratedErosionToolkit
             for (int Column = 0; Column < this.GetColumnWidths().Length; Column++)
             {
                 // An empty cell has no control to move.
-                if (this.GetAnyControlAt(Column, rowNumber) != null)
-                    this.SetRow(this.GetAnyControlAt(Column, rowNumber), destinationRow);
+                Control control = this.GetAnyControlAt(Column, rowNumber);
+                if (control != null)
+                    this.SetRow(control, destinationRow);
             }
         }
         #region Row Changers

@@ -142,7 +142,6 @@ namespace IntegratedErosionToolkit
                                                             // old value, so the handler ends here: neither the
                                                             // lengths changed so far in this pass nor the later
                                                             // "No" branch are applied.
-                                                            diff = DialogResult.Retry;
                                                             return;
                                                         }
                                                         if (diff == DialogResult.Yes)
