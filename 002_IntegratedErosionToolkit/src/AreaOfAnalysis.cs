@@ -320,7 +320,7 @@ namespace IntegratedErosionToolkit
         /// </summary>
         public static Tuple<double, double> get_length_width(double area_ac, IPolygon poly, string shape)
         {
-            Multipoint mp = poly as Multipoint;
+            IPointCollection mp = poly as IPointCollection;
             double area_ft = area_ac * 43560.0;
 
             double side;

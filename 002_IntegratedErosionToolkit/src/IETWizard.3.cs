@@ -221,13 +221,17 @@ namespace IntegratedErosionToolkit
         /// Asks R2 for report data, once per second, for up to 10 tries, and stops early when the
         /// response has no error key. Thread.Sleep runs on the UI thread, so the panel does not
         /// respond for up to about 10 seconds. An error key still there after the 10th try is
-        /// treated as "report not ready" and turned into an error result.
+        /// treated as "report not ready" and turned into an error result. An error in the given
+        /// result of the results step is returned as it is, and its warning is kept.
         /// </summary>
         private IETResult fillR2reportData(AoA runningAoA, IETResult result)
         {
 	    JSONObject res;
 	    string err = null;
 	    int counter = 0;
+            IETResult resultsStep = result;
+            if (resultsStep.error)
+                return resultsStep;
             do   //wait until results are generated
             {
                 result = Service.getReportData(urls.r2_url, runningAoA.r2_uuid, out res);
@@ -256,6 +260,11 @@ namespace IntegratedErosionToolkit
 			      result.e_message = "R2 report could not be generated";
 			  }
 			}
+            if (resultsStep.warning)
+            {
+                result.warning = true;
+                result.w_message = resultsStep.w_message;
+            }
 
             return result;
         }

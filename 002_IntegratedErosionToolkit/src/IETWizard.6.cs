@@ -962,10 +962,18 @@ namespace IntegratedErosionToolkit
             finally
             {
                 // The scratch feature class is released first, so its shapefile is no longer open
-                // when its files are deleted.
+                // when its files are deleted. A file that still cannot be deleted is logged, so
+                // it does not replace the load's result.
                 if (temp_layer != null && Marshal.IsComObject(temp_layer.FeatureClass)) Marshal.FinalReleaseComObject(temp_layer.FeatureClass);
-                if (File.Exists(settings.DataDirectory + "\\temp.shp"))
-                    this.deleteLayerFiles(settings.DataDirectory + "\\temp.shp");
+                try
+                {
+                    if (File.Exists(settings.DataDirectory + "\\temp.shp"))
+                        this.deleteLayerFiles(settings.DataDirectory + "\\temp.shp");
+                }
+                catch (IOException e)
+                {
+                    logger.Error(e.Message);
+                }
             }
 
             return result;

@@ -667,8 +667,8 @@ namespace IntegratedErosionToolkit
             // used.
             if (ietData.selectedAoAs.Count > 0)
             {
-                // run_rows must not be empty here, or indexing row 0 throws.
-                if (ietData.selectedAoAs[0].run_rows[0].status == "Completed")
+                // An AoA with no run rows has no latest run to offer.
+                if (ietData.selectedAoAs[0].run_rows.Count > 0 && ietData.selectedAoAs[0].run_rows[0].status == "Completed")
                 {
                     AoAResults newResult = new AoAResults();
                     newResult.name = "Latest";
@@ -794,7 +794,7 @@ namespace IntegratedErosionToolkit
 
             if (ietData.selectedAoAs.Count > 0)
             {
-                if (ietData.selectedAoAs[0].run_rows[0].status == "Completed")
+                if (ietData.selectedAoAs[0].run_rows.Count > 0 && ietData.selectedAoAs[0].run_rows[0].status == "Completed")
                 {                        
                     newResult = new AoAResults();
                     newResult.name = "Latest";

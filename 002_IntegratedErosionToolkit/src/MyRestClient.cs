@@ -50,10 +50,10 @@ namespace IntegratedErosionToolkit
 					
 					// The body must be written and the writer closed before GetResponse, or the
 					// request is never completed.
-					var streamWriter = new StreamWriter(request.GetRequestStream());
-					streamWriter.Write(reqstr);
-					streamWriter.Flush();
-					streamWriter.Close();
+					using (var streamWriter = new StreamWriter(request.GetRequestStream()))
+					{
+						streamWriter.Write(reqstr);
+					}
 					using (var response = (HttpWebResponse)request.GetResponse())
 					{
 						using (var stream = response.GetResponseStream())
@@ -240,12 +240,13 @@ namespace IntegratedErosionToolkit
 				{
 					var request = (HttpWebRequest)WebRequest.Create(url);
 					request.Method = "GET";
-					var response = (HttpWebResponse)request.GetResponse();
-					// If the copy throws, the file stays open and may be left partly written.
-					var stream = File.Create(filename);
-					response.GetResponseStream().CopyTo(stream);
-					stream.Close();
-					response.Close();
+					// The response and the file are closed even when the copy throws; the file
+					// may then be left partly written.
+					using (var response = (HttpWebResponse)request.GetResponse())
+					using (var stream = File.Create(filename))
+					{
+						response.GetResponseStream().CopyTo(stream);
+					}
 				}
 				else
 				{

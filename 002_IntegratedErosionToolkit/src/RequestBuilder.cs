@@ -567,7 +567,7 @@ namespace IntegratedErosionToolkit
 
 
         /// <summary>
-        /// Writes the polygon's vertices as [latitude, longitude] pairs. If the last vertex differs
+        /// Writes the polygon's vertices as GeoJSON [longitude, latitude] pairs. If the last vertex differs
         /// from the first, the first is appended again so the ring is closed. A polygon with no
         /// vertices makes the last-vertex lookup fail.
         /// </summary>
@@ -581,17 +581,17 @@ namespace IntegratedErosionToolkit
                 if (i == 0)
                     first = new GeoCoordinate(coord.Latitude, coord.Longitude);
                 JSONArray vertices2 = new JSONArrayClass();
-                vertices2.AddDouble(coord.Latitude);
                 vertices2.AddDouble(coord.Longitude);
+                vertices2.AddDouble(coord.Latitude);
                 vertices.AddJSONArray(vertices2);
                 i++;
             }            
-            if (first.Latitude != (double)((JSONArray)vertices.get_Value(vertices.Count - 1)).get_Value(0) ||
-                first.Longitude != (double)((JSONArray)vertices.get_Value(vertices.Count - 1)).get_Value(1))
+            if (first.Longitude != (double)((JSONArray)vertices.get_Value(vertices.Count - 1)).get_Value(0) ||
+                first.Latitude != (double)((JSONArray)vertices.get_Value(vertices.Count - 1)).get_Value(1))
             {
                 JSONArray vertices2 = new JSONArrayClass();
-                vertices2.AddDouble(first.Latitude);
                 vertices2.AddDouble(first.Longitude);
+                vertices2.AddDouble(first.Latitude);
                 vertices.AddJSONArray(vertices2);
             }
             return vertices;

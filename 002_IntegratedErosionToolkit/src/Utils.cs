@@ -37,7 +37,7 @@ namespace IntegratedErosionToolkit
             {
                 double lat;
                 double lon;
-                pCollection.Point[i].QueryCoords(out lat, out lon);
+                pCollection.Point[i].QueryCoords(out lon, out lat);
                 GeoCoordinate coord = new GeoCoordinate(lat, lon);
                 coordinates.Add(coord);
             }
@@ -710,8 +710,8 @@ dataGridView.ColumnHeadersHeight : 0;
         /// <returns></returns>
         public static bool polygonsEqual(IPolygon2 poly1, IPolygon2 poly2)
         {
-            Multipoint multipoint1 = poly1 as Multipoint;
-            Multipoint multipoint2 = poly2 as Multipoint;
+            IPointCollection multipoint1 = poly1 as IPointCollection;
+            IPointCollection multipoint2 = poly2 as IPointCollection;
 
 
             if (((IPointCollection)multipoint1).PointCount != ((IPointCollection)multipoint2).PointCount)

@@ -27,7 +27,7 @@ namespace ESRI.ArcGIS.Geometry
         [IndexerName("PointAt")] IPoint this[int index] { get; }
     }
     public interface IPointCollection4 : IPointCollection { }
-    public interface Multipoint : IPointCollection { }          // only ever a cast target of a polygon
+    public interface Multipoint : IPointCollection { }          // the multipoint type, which a polygon is not
     public interface IPolyline : IGeometry { double Length { get; } }
     public interface IPolygon : IGeometry { int ExteriorRingCount { get; } }
     public interface IPolygon2 : IPolygon { }
@@ -154,7 +154,7 @@ namespace ESRI.ArcGIS.Geometry
     /// A polygon of one or more parts, each an outer ring with its holes. As in ArcMap, outer rings run clockwise
     /// and holes counter-clockwise; its points are every ring's vertices in order, closing vertex included.
     /// </summary>
-    public class PolygonClass : GeometryBase, IPolygon2, IArea, IPointCollection4, ITopologicalOperator, Multipoint
+    public class PolygonClass : GeometryBase, IPolygon2, IArea, IPointCollection4, ITopologicalOperator
     {
         internal NtsPolygon[] parts;
         Coordinate[] coordinates;

@@ -35,6 +35,7 @@ namespace IntegratedErosionToolkit.Tests
             GeoCoordinate centroid = Utils.getCentroid(field);
             Assert.Equal(38.505, centroid.Latitude, 6);
             Assert.Equal(-97.995, centroid.Longitude, 6);
+            Assert.All(Utils.getCoordinates(field), vertex => Assert.InRange(vertex.Latitude, 38.5, 38.51));
 
             string json = Utils.polygonToGeoJSON(field).ToJSONString(null);
             Assert.True(Utils.polygonsEqual((IPolygon2)Utils.geoJSONTOPolygon(json), (IPolygon2)field));

@@ -57,6 +57,7 @@ namespace IntegratedErosionToolkit.Tests
             RunTests.Run();
             AoA aoa1 = Aoa(1), aoa2 = Aoa(2);
             int tract = aoa1.tract_num;
+            var aoa2Rows = aoa2.run_rows;
             aoa1.savedresults.Add(new AoAResults { name = "Base", status = "Completed", resultParams = Utils.jsonClone(aoa1) });
             aoa2.savedresults.Add(new AoAResults { name = "Other", status = "Completed", resultParams = Utils.jsonClone(aoa2) });
             aoa2.savedresults.Add(new AoAResults { name = "Broken", status = "Failed", resultParams = Utils.jsonClone(aoa2) });
@@ -75,9 +76,14 @@ namespace IntegratedErosionToolkit.Tests
                 // with AoA 2 shown, AoA 1's scenario is still named from AoA 1
                 WizardHost.SelectOnly(WizardHost.Layer("fields"), 1);
                 Assert.Equal(new[] { "T= " + tract + " F= " + aoa1.pluID + " S= Base.pdf" }, Report("Base").pdfs);
+
+                // an AoA loaded with no run rows offers no latest run, and the list still opens
+                aoa2.run_rows = new System.Collections.Generic.List<AoAResults>();
+                Assert.DoesNotContain("Latest", Report("Base").offered);
             }
             finally
             {
+                aoa2.run_rows = aoa2Rows;
                 WizardHost.SelectOnly(WizardHost.Layer("fields"), 0);
                 aoa1.tract_num = tract;
                 aoa1.savedresults.RemoveAll(r => r.name == "Base");
