@@ -17,7 +17,6 @@ using Newtonsoft.Json;
 using NLog;
 using RestSharp;
 using JSONArray = ESRI.ArcGIS.esriSystem.JSONArray;
-using Multipoint = ESRI.ArcGIS.Geometry.Multipoint;
 using SpatialReferenceFactory = ESRI.ArcGIS.Geometry.SpatialReferenceEnvironmentClass;
 
 namespace IntegratedErosionToolkit

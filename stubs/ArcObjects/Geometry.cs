@@ -27,7 +27,6 @@ namespace ESRI.ArcGIS.Geometry
         [IndexerName("PointAt")] IPoint this[int index] { get; }
     }
     public interface IPointCollection4 : IPointCollection { }
-    public interface Multipoint : IPointCollection { }          // the multipoint type, which a polygon is not
     public interface IPolyline : IGeometry { double Length { get; } }
     public interface IPolygon : IGeometry { int ExteriorRingCount { get; } }
     public interface IPolygon2 : IPolygon { }
