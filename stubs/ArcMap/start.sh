@@ -8,7 +8,7 @@ root=$(cd "$(dirname "$0")/../.." && pwd)
 work=$(mkdir -p "${1:-$HOME/iet-work}" && cd "${1:-$HOME/iet-work}" && pwd)
 arcmap=$root/stubs/ArcMap/bin/Debug/net48/ArcMap.exe
 services=$root/stubs/ErosionServices/bin/Debug/net48/ErosionServices.exe
-manifest=$root/002_IntegratedErosionToolkit/bin/Debug/net48/Config.esriaddinx
+manifest=$root/IntegratedErosionToolkit/bin/Debug/net48/Config.esriaddinx
 
 if [ ! -f "$arcmap" ] || [ ! -f "$services" ] || [ ! -f "$manifest" ] ||
    [ -n "$(find "$root" -path '*/bin' -prune -o -path '*/obj' -prune -o -newer "$arcmap" \
