@@ -532,48 +532,48 @@ namespace IntegratedErosionToolkit
         }
         private void cb_north_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Barrier bbb = cb_north.SelectedItem as Barrier;
-            if (bbb != null)
+            Barrier barrier = cb_north.SelectedItem as Barrier;
+            if (barrier != null)
             {
 
                 // Width and height are shown multiplied by 3.28 and rounded to 2 decimals. For
                 // example, 10 becomes 32.8.
-                lbl_width_n.Text = Math.Round(bbb.width * 3.28, 2).ToString();
-                lbl_height_n.Text = Math.Round(bbb.height * 3.28, 2).ToString();
-                lbl_rows_n.Text = bbb.rows.ToString();
-                lbl_porosity_n.Text = bbb.porosity.ToString();
+                lbl_width_n.Text = Math.Round(barrier.width * 3.28, 2).ToString();
+                lbl_height_n.Text = Math.Round(barrier.height * 3.28, 2).ToString();
+                lbl_rows_n.Text = barrier.rows.ToString();
+                lbl_porosity_n.Text = barrier.porosity.ToString();
                 // The side is drawn right away, and then reDraw replaces the bitmap and draws all
                 // four sides again.
-                BarrierGraphic.draw(pb_region, bbb, (Graphic)cb_shape.SelectedItem, 1);
+                BarrierGraphic.draw(pb_region, barrier, (Graphic)cb_shape.SelectedItem, 1);
                 reDraw();
             }
         }
 
         private void cb_south_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Barrier bbb = cb_south.SelectedItem as Barrier;
-            if (bbb != null)
+            Barrier barrier = cb_south.SelectedItem as Barrier;
+            if (barrier != null)
             {
 
-                lbl_width_s.Text = Math.Round(bbb.width * 3.28, 2).ToString();
-                lbl_height_s.Text = Math.Round(bbb.height * 3.28, 2).ToString();
-                lbl_rows_s.Text = bbb.rows.ToString();
-                lbl_porosity_s.Text = bbb.porosity.ToString();
-                BarrierGraphic.draw(pb_region, bbb, (Graphic)cb_shape.SelectedItem, 2);
+                lbl_width_s.Text = Math.Round(barrier.width * 3.28, 2).ToString();
+                lbl_height_s.Text = Math.Round(barrier.height * 3.28, 2).ToString();
+                lbl_rows_s.Text = barrier.rows.ToString();
+                lbl_porosity_s.Text = barrier.porosity.ToString();
+                BarrierGraphic.draw(pb_region, barrier, (Graphic)cb_shape.SelectedItem, 2);
                 reDraw();
             }
         }
 
         private void cb_east_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Barrier bbb = cb_east.SelectedItem as Barrier;
-            if (bbb != null)
+            Barrier barrier = cb_east.SelectedItem as Barrier;
+            if (barrier != null)
             {
-                lbl_width_e.Text = Math.Round(bbb.width * 3.28, 2).ToString();
-                lbl_height_e.Text = Math.Round(bbb.height * 3.28, 2).ToString();
-                lbl_rows_e.Text = bbb.rows.ToString();
-                lbl_porosity_e.Text = bbb.porosity.ToString();
-                BarrierGraphic.draw(pb_region, bbb, (Graphic)cb_shape.SelectedItem, 3);
+                lbl_width_e.Text = Math.Round(barrier.width * 3.28, 2).ToString();
+                lbl_height_e.Text = Math.Round(barrier.height * 3.28, 2).ToString();
+                lbl_rows_e.Text = barrier.rows.ToString();
+                lbl_porosity_e.Text = barrier.porosity.ToString();
+                BarrierGraphic.draw(pb_region, barrier, (Graphic)cb_shape.SelectedItem, 3);
                 reDraw();
             }
         }
@@ -581,14 +581,14 @@ namespace IntegratedErosionToolkit
         private void cb_west_SelectedIndexChanged(object sender, EventArgs e)
         {
 
-            Barrier bbb = cb_west.SelectedItem as Barrier;
-            if (bbb != null)
+            Barrier barrier = cb_west.SelectedItem as Barrier;
+            if (barrier != null)
             {
-                lbl_width_w.Text = Math.Round(bbb.width * 3.28, 2).ToString();
-                lbl_height_w.Text = Math.Round(bbb.height * 3.28, 2).ToString();
-                lbl_rows_w.Text = bbb.rows.ToString();
-                lbl_porosity_w.Text = bbb.porosity.ToString();
-                BarrierGraphic.draw(pb_region, bbb, (Graphic)cb_shape.SelectedItem, 4);
+                lbl_width_w.Text = Math.Round(barrier.width * 3.28, 2).ToString();
+                lbl_height_w.Text = Math.Round(barrier.height * 3.28, 2).ToString();
+                lbl_rows_w.Text = barrier.rows.ToString();
+                lbl_porosity_w.Text = barrier.porosity.ToString();
+                BarrierGraphic.draw(pb_region, barrier, (Graphic)cb_shape.SelectedItem, 4);
                 reDraw();
             }
         }
