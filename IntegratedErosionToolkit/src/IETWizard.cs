@@ -733,8 +733,8 @@ namespace IntegratedErosionToolkit
         }
         private void check_ori()
         {
-            double doratio;
-            bool test = double.TryParse(tb_orientation.Text, out doratio);
+            double value;
+            bool parsed = double.TryParse(tb_orientation.Text, out value);
             // An empty or blank field reports "Must have a value" no matter what the parse
             // returned.
             if (string.IsNullOrWhiteSpace(tb_orientation.Text))
@@ -745,7 +745,7 @@ namespace IntegratedErosionToolkit
             else
             {
 
-                if (test)
+                if (parsed)
                 {
                     ep_region_ore.SetError(tb_orientation, string.Empty);
                     // The preview is redrawn only when the orientation parses.
@@ -771,13 +771,13 @@ namespace IntegratedErosionToolkit
             // fields never block a run. check_y_len follows the same rule.
             if (cb_shape.SelectedItem != null && cb_shape.SelectedItem.ToString() == "Rectangle")
             {
-                double error; // out variable for parse is required.
-                bool test = double.TryParse(tb_x_len.Text, out error);
+                double value; // out variable for parse is required.
+                bool parsed = double.TryParse(tb_x_len.Text, out value);
                 if (!string.IsNullOrWhiteSpace(tb_x_len.Text))
                 {
-                    if (test)
+                    if (parsed)
                     {
-                        if (error <= 0)
+                        if (value <= 0)
                         {
                             ep_region_x.SetError(tb_x_len, "Must be positive");
                             return;
@@ -810,13 +810,13 @@ namespace IntegratedErosionToolkit
         {
             if (cb_shape.SelectedItem != null && cb_shape.SelectedItem.ToString() == "Rectangle")
             {
-                double error; // out variable for parse is required.
-                bool test = double.TryParse(tb_y_len.Text, out error);
+                double value; // out variable for parse is required.
+                bool parsed = double.TryParse(tb_y_len.Text, out value);
                 if (!string.IsNullOrWhiteSpace(tb_y_len.Text))
                 {
-                    if (test)
+                    if (parsed)
                     {
-                        if (error <= 0)
+                        if (value <= 0)
                         {
                             ep_region_y.SetError(tb_y_len, "Must be positive");
                             return;
@@ -850,13 +850,13 @@ namespace IntegratedErosionToolkit
             // error is cleared.
             if (cb_shape.SelectedItem != null && (cb_shape.SelectedItem.ToString() == "Circle" || cb_shape.SelectedItem.ToString() == "Semi Circle" || cb_shape.SelectedItem.ToString() == "Quarter Circle"))
             {
-                double error; // out variable for parse is required.
-                bool test = double.TryParse(tb_radius.Text, out error);
+                double value; // out variable for parse is required.
+                bool parsed = double.TryParse(tb_radius.Text, out value);
                 if (!string.IsNullOrWhiteSpace(tb_radius.Text))
                 {
-                    if (test)
+                    if (parsed)
                     {
-                        if (error <= 0)
+                        if (value <= 0)
                         {
                             ep_region_rad.SetError(tb_radius, "Must be positive");
                             return;
@@ -893,13 +893,13 @@ namespace IntegratedErosionToolkit
         private void check_area()
         {
             // Area is checked for every shape: it must be present, numeric and above zero.
-            double error; // out variable for parse is required
-            bool test = double.TryParse(tb_area.Text, out error);
+            double value; // out variable for parse is required
+            bool parsed = double.TryParse(tb_area.Text, out value);
             if (!string.IsNullOrWhiteSpace(tb_area.Text))
             {
-                if (test)
+                if (parsed)
                 {
-                    if (error <= 0)
+                    if (value <= 0)
                     {
 
                         ep_region_rad.SetError(tb_area, "Must be positive");
