@@ -970,7 +970,7 @@ namespace IntegratedErosionToolkit
         private void addToSummary(string name, string type)
         {
             logger.Debug("Adding to summary");
-            AoA selectedResult = ietData.selectedAoAs[0];
+            AoA selectedAoA = ietData.selectedAoAs[0];
             AoAResults aoRes = new AoAResults();
             // Row columns, in order: type, name, AoA name, stir, water, wind, sci, fuel.
             object[] row = new object[8];
@@ -978,14 +978,14 @@ namespace IntegratedErosionToolkit
             cp_PlanningSummary.Enabled = true;
             aoRes.name = name;
             // Status and timestamp come from run row 0 of the first selected AoA.
-            aoRes.status = selectedResult.run_rows[0].status;
-            aoRes.timestamp = selectedResult.run_rows[0].timestamp;
+            aoRes.status = selectedAoA.run_rows[0].status;
+            aoRes.timestamp = selectedAoA.run_rows[0].timestamp;
             aoRes.type = type;
-            aoRes.stir = selectedResult.r_stir;
-            aoRes.water = selectedResult.r_water;
-            aoRes.weps = selectedResult.r_wind;
-            aoRes.sci = selectedResult.r_sci;
-            aoRes.fuel = selectedResult.r_fuel;
+            aoRes.stir = selectedAoA.r_stir;
+            aoRes.water = selectedAoA.r_water;
+            aoRes.weps = selectedAoA.r_wind;
+            aoRes.sci = selectedAoA.r_sci;
+            aoRes.fuel = selectedAoA.r_fuel;
             // A JSON clone is stored, so later edits to the AoA do not change this saved result.
             aoRes.resultParams = Utils.removeReduntantAoAData(Utils.jsonClone(ietData.selectedAoAs[0]));
 
@@ -993,7 +993,7 @@ namespace IntegratedErosionToolkit
             {
                 row[0] = type;
                 row[1] = name;
-                row[2] = selectedResult.getName();
+                row[2] = selectedAoA.getName();
                 row[3] = Utils.ToSignificantDigitsString(aoRes.stir, 2);
                 row[4] = Utils.ToSignificantDigitsString(aoRes.water, 2);
                 row[5] = Utils.ToSignificantDigitsString(aoRes.weps, 2);
@@ -1008,7 +1008,7 @@ namespace IntegratedErosionToolkit
                 dgv_summaries.Rows[dgv_summaries.Rows.Count - 1].Cells[0].Tag = aoRes;//type
                 // The result is stored on the AoA only after its grid row has been added, so a
                 // failure in building the row leaves nothing saved.
-                selectedResult.savedresults.Add(aoRes);
+                selectedAoA.savedresults.Add(aoRes);
 
                 // Saving to the layer happens after the grid row and the stored result are added.
                 // If it throws, both remain in place and the error form is shown.
@@ -1028,15 +1028,15 @@ namespace IntegratedErosionToolkit
             // The grid is rebuilt from the saved results of every AoA, not only the selected ones.
             dgv_summaries.Rows.Clear();
             object[] row;
-            foreach (AoA selectedRes in ietData.allAoAs)
-                foreach (AoAResults aoRes in selectedRes.savedresults)
+            foreach (AoA aoa in ietData.allAoAs)
+                foreach (AoAResults aoRes in aoa.savedresults)
                 {
                     try
                     {
                         row = new object[8];
                         row[0] = aoRes.type;
                         row[1] = aoRes.name;
-                        row[2] = selectedRes.getName();
+                        row[2] = aoa.getName();
                         row[3] = Utils.ToSignificantDigitsString(aoRes.stir, 2);
                         row[4] = Utils.ToSignificantDigitsString(aoRes.water, 2);
                         row[5] = Utils.ToSignificantDigitsString(aoRes.weps, 2);
