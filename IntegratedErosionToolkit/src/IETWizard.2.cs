@@ -20,25 +20,25 @@ namespace IntegratedErosionToolkit
     {
         private void dgv_summaries_sortCompare(object sender, DataGridViewSortCompareEventArgs e)
         {
-            double one;
-            double two;
-            int c = 0;
+            double value1;
+            double value2;
+            int comparison = 0;
 
             // Columns after the third are sorted as numbers. A cell that does not parse counts as
             // 0. The first three columns are compared as text.
             if (e.Column.Index > 2)
             {
-                double.TryParse(e.CellValue1.ToString(), out one);
-                double.TryParse(e.CellValue2.ToString(), out two);
+                double.TryParse(e.CellValue1.ToString(), out value1);
+                double.TryParse(e.CellValue2.ToString(), out value2);
 
-                if (one > two)
-                    c = 1;
-                if (one < two)
-                    c = -1;
-                if(one == two)
-                    c = 0;
+                if (value1 > value2)
+                    comparison = 1;
+                if (value1 < value2)
+                    comparison = -1;
+                if(value1 == value2)
+                    comparison = 0;
 
-                e.SortResult = c;
+                e.SortResult = comparison;
             }
             else
             {
