@@ -72,22 +72,22 @@ namespace IntegratedErosionToolkit
 
         private void buildIntervalData(AoA runningAoA)
         {
-            List<CropYear> advances;
+            List<CropYear> cropYears;
             IntervalData newData = null;
             IETManagement wepsMan = runningAoA.r_wepsMan;
             int cyCounter = 0;
-            DateTime t1;
+            DateTime lastEndDate;
             bool isFirstInterval = true;
             // This is the span in calendar years, counting both ends. Entries dated 2018 and 2020
             // give 3.
             int duration = wepsMan.man.man_data[wepsMan.man.man_data.Count - 1].date.Year - wepsMan.man.man_data[0].date.Year + 1;
 
-            // advances holds one entry per interval in date order, and cyCounter takes the next
+            // cropYears holds one entry per interval in date order, and cyCounter takes the next
             // one each time man_data marks an interval.
-            advances = wepsMan.getCropYearStirValues();
-            // t1 is the end date of the last crop year and anchors the start of the first
+            cropYears = wepsMan.getCropYearStirValues();
+            // lastEndDate is the end date of the last crop year and anchors the start of the first
             // interval.
-            t1 = advances[advances.Count - 1].endDate;
+            lastEndDate = cropYears[cropYears.Count - 1].endDate;
 
             runningAoA.ietReportData.intervalData = new List<IntervalData>();
 
@@ -98,17 +98,17 @@ namespace IntegratedErosionToolkit
                 if (wepsMan.man.man_data[ctr].interval)
                 {
                     newData = new IntervalData();
-                    newData.startDate = advances[cyCounter].startDate;
-                    newData.endDate = advances[cyCounter].endDate;
-                    newData.stir = advances[cyCounter].stir;
+                    newData.startDate = cropYears[cyCounter].startDate;
+                    newData.endDate = cropYears[cyCounter].endDate;
+                    newData.stir = cropYears[cyCounter].stir;
 
                     if (isFirstInterval)
                     {
                         // The first interval is counted from the day after the end date moved back
                         // by the management's duration in years, not from its own start date.
-                        // Example: t1 = 2020-12-31 and a duration of 3 give 2018-01-01; an end
+                        // Example: lastEndDate = 2020-12-31 and a duration of 3 give 2018-01-01; an end
                         // date of 2018-05-01 then gives 120 + 1 = 121 days.
-                        newData.daysInInterval = newData.endDate.Subtract(t1.AddYears(-wepsMan.getDurationInMan()).AddDays(1)).Days + 1;
+                        newData.daysInInterval = newData.endDate.Subtract(lastEndDate.AddYears(-wepsMan.getDurationInMan()).AddDays(1)).Days + 1;
                         isFirstInterval = false;
                     }
                     else
