@@ -141,7 +141,7 @@ namespace IntegratedErosionToolkit
         /// <param name="wepsman"></param>
         private void fillIntervalData(AoA runningAoA, IETManagement wepsman)
         {
-            double total_a = 0.0, total_water = 0.0, total_e = 0.0, total_f = 0.0, total_pm10 = 0.0, total_fuel = 0.0;
+            double total_windErosion = 0.0, total_water = 0.0, total_creepSaltation = 0.0, total_suspension = 0.0, total_pm10 = 0.0, total_fuel = 0.0;
             int man_counter = 0;
             IntervalData workingInterval = null;
 
@@ -149,9 +149,9 @@ namespace IntegratedErosionToolkit
             for (int ctr = 0; ctr < runningAoA.wepsReportData.data.Count; ctr++)
             {
                 //Sum the results up until we reach the end of an interval
-                total_a += runningAoA.wepsReportData.data[ctr].windErosion;
-                total_e += runningAoA.wepsReportData.data[ctr].creepSaltation;
-                total_f += runningAoA.wepsReportData.data[ctr].suspension;
+                total_windErosion += runningAoA.wepsReportData.data[ctr].windErosion;
+                total_creepSaltation += runningAoA.wepsReportData.data[ctr].creepSaltation;
+                total_suspension += runningAoA.wepsReportData.data[ctr].suspension;
                 total_pm10 += runningAoA.wepsReportData.data[ctr].pm10;
                 total_fuel += runningAoA.wepsReportData.data[ctr].fuel;
 
@@ -167,16 +167,16 @@ namespace IntegratedErosionToolkit
 
                         // The running totals go into the interval closed by this entry. Reaching
                         // the same interval again would overwrite it, not add to it.
-                        runningAoA.ietReportData.intervalData[man_counter].creepSaltation = total_e;
+                        runningAoA.ietReportData.intervalData[man_counter].creepSaltation = total_creepSaltation;
                         runningAoA.ietReportData.intervalData[man_counter].pm10 = total_pm10;
-                        runningAoA.ietReportData.intervalData[man_counter].suspension = total_f;
-                        runningAoA.ietReportData.intervalData[man_counter].windErosion = total_a;
+                        runningAoA.ietReportData.intervalData[man_counter].suspension = total_suspension;
+                        runningAoA.ietReportData.intervalData[man_counter].windErosion = total_windErosion;
                         runningAoA.ietReportData.intervalData[man_counter].fuel = total_fuel;
 
                         //Reset totals
-                        total_a = 0.0;
-                        total_e = 0.0;
-                        total_f = 0.0;
+                        total_windErosion = 0.0;
+                        total_creepSaltation = 0.0;
+                        total_suspension = 0.0;
                         total_pm10 = 0.0;
                         total_fuel = 0.0;
                     }
@@ -188,10 +188,10 @@ namespace IntegratedErosionToolkit
             //Add what is left after the last interval to the first interval
             if (!wepsman.man.man_data[wepsman.man.man_data.Count - 1].interval && workingInterval != null)
             {
-                workingInterval.creepSaltation += total_e;
+                workingInterval.creepSaltation += total_creepSaltation;
                 workingInterval.pm10 += total_pm10;
-                workingInterval.suspension += total_f;
-                workingInterval.windErosion += total_a;
+                workingInterval.suspension += total_suspension;
+                workingInterval.windErosion += total_windErosion;
                 workingInterval.fuel += total_fuel;
             }
 
