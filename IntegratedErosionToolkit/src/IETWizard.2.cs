@@ -434,7 +434,7 @@ namespace IntegratedErosionToolkit
                 if (e.RowIndex > -1)
                 {
                     // Right-click shows the remote run ids of the saved result in that row.
-                    AoA toShow = ((dgv_summaries.Rows[e.RowIndex].Cells[0] as DataGridViewCell).Tag as AoAResults).resultParams;
+                    AoA toShow = (dgv_summaries.Rows[e.RowIndex].Cells[0].Tag as AoAResults).resultParams;
 
                     ErrorForm.showInfo("R2: " + toShow.r2_uuid + "\nWEPS: " + toShow.weps_uuid);
                 }
