@@ -506,14 +506,14 @@ namespace IntegratedErosionToolkit
         private bool checkForScenario(string scenario)
         {
             bool result = false;
-            AoAResults temp;
+            AoAResults savedResult;
 
             // This reports true if any saved result of the first selected AoA has this scenario
             // type.
             for (int ctr = 0; ctr < ietData.selectedAoAs[0].savedresults.Count; ctr++)
             {
-                temp = ietData.selectedAoAs[0].savedresults[ctr];
-                if (temp.type == scenario)
+                savedResult = ietData.selectedAoAs[0].savedresults[ctr];
+                if (savedResult.type == scenario)
                     result = true;
             }
 
