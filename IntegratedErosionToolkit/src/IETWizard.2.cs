@@ -786,7 +786,7 @@ namespace IntegratedErosionToolkit
 
             //store the JSON results into these variables
             ESRI.ArcGIS.esriSystem.IJSONObject metaJSON;
-            ESRI.ArcGIS.esriSystem.JSONObject linearJSON;
+            ESRI.ArcGIS.esriSystem.JSONObject stirJSON;
             ESRI.ArcGIS.esriSystem.IJSONArray resultsArray;
             double stir;
 
@@ -797,9 +797,9 @@ namespace IntegratedErosionToolkit
             Dictionary<string, ESRI.ArcGIS.esriSystem.JSONObject> output = Utils.JarraytoDictionary(resultsArray);
             // STIR is read from the "annual_stir" output and written to both the AoA and the
             // current run row.
-            output.TryGetValue("annual_stir", out linearJSON);
+            output.TryGetValue("annual_stir", out stirJSON);
             //Get the value of our double from the JSON object.
-            linearJSON.TryGetValueAsDouble(Constants.KEY_VALUE, out stir);
+            stirJSON.TryGetValueAsDouble(Constants.KEY_VALUE, out stir);
 
             //Assign our STIR value to the aoa and the run_row
             runningAoA.r_stir = stir;
