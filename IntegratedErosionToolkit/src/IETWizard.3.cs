@@ -41,18 +41,18 @@ namespace IntegratedErosionToolkit
             res.TryGetValueAsArray(Constants.KEY_RESULTS, out results);
             Dictionary<string, JSONObject> param_dict = Utils.JarraytoDictionary(parameters);
             Dictionary<string, JSONObject> results_dict = Utils.JarraytoDictionary(results);
-            JSONObject soil_json;
-            param_dict.TryGetValue("management", out soil_json);
+            JSONObject management_json;
+            param_dict.TryGetValue("management", out management_json);
             IJSONObject man_obj;
-            soil_json.TryGetValueAsObject(Constants.KEY_VALUE, out man_obj);
+            management_json.TryGetValueAsObject(Constants.KEY_VALUE, out man_obj);
             IJSONObject lmod_file;
             man_obj.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out lmod_file);
-            string soil_name;
-            string managementKey;
-            Utils.getValuefromJSONDictionary(param_dict, "soil", out managementKey);
+            string management_name;
+            string soilKey;
+            Utils.getValuefromJSONDictionary(param_dict, "soil", out soilKey);
             // The "soil" parameter is a key into the AoA's own soils; the lookup also sets the
             // wind map unit that the report shows later.
-            runningAoA.r_wind_soil = runningAoA.findSoilByKey(managementKey, out runningAoA.r_mapUnit_wind);
+            runningAoA.r_wind_soil = runningAoA.findSoilByKey(soilKey, out runningAoA.r_mapUnit_wind);
             Utils.getValuefromJSONDictionary(param_dict, "field_length", out runningAoA.r_field_length);
             Utils.getValuefromJSONDictionary(param_dict, "field_width", out runningAoA.r_field_width);
             Utils.getValuefromJSONDictionary(param_dict, "field_orientation", out runningAoA.r_orientation);
@@ -68,47 +68,39 @@ namespace IntegratedErosionToolkit
             wind_barriers.TryGetValueAsObject(2, out e);
             IJSONObject w;
             wind_barriers.TryGetValueAsObject(3, out w);
-            IJSONObject temp1;
-            IJSONObject temp2;
+            IJSONObject barrierValue;
+            IJSONObject barrierFile;
             // A barrier without a value object means no barrier on that side; it is stored as
             // "(none)" so the report always has text to print.
-            n.TryGetValueAsObject(Constants.KEY_VALUE, out temp1);
-            if (temp1 != null)
+            n.TryGetValueAsObject(Constants.KEY_VALUE, out barrierValue);
+            if (barrierValue != null)
             {
-                temp1.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out temp2);
-                string temp;
-                temp2.TryGetValueAsString(Constants.KEY_NAME, out temp);
-                runningAoA.n = temp;
+                barrierValue.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out barrierFile);
+                barrierFile.TryGetValueAsString(Constants.KEY_NAME, out runningAoA.n);
             }
             else { runningAoA.n = "(none)"; }
-            s.TryGetValueAsObject(Constants.KEY_VALUE, out temp1);
-            if (temp1 != null)
+            s.TryGetValueAsObject(Constants.KEY_VALUE, out barrierValue);
+            if (barrierValue != null)
             {
-                temp1.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out temp2);
-                string temp;
-                temp2.TryGetValueAsString(Constants.KEY_NAME, out temp);
-                runningAoA.s = temp;
+                barrierValue.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out barrierFile);
+                barrierFile.TryGetValueAsString(Constants.KEY_NAME, out runningAoA.s);
             }
             else { runningAoA.s = "(none)"; }
-            e.TryGetValueAsObject(Constants.KEY_VALUE, out temp1);
-            if (temp1 != null)
+            e.TryGetValueAsObject(Constants.KEY_VALUE, out barrierValue);
+            if (barrierValue != null)
             {
-                temp1.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out temp2);
-                string temp;
-                temp2.TryGetValueAsString(Constants.KEY_NAME, out temp);
-                runningAoA.e = temp;
+                barrierValue.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out barrierFile);
+                barrierFile.TryGetValueAsString(Constants.KEY_NAME, out runningAoA.e);
             }
             else { runningAoA.e = "(none)"; }
-            w.TryGetValueAsObject(Constants.KEY_VALUE, out temp1);
-            if (temp1 != null)
+            w.TryGetValueAsObject(Constants.KEY_VALUE, out barrierValue);
+            if (barrierValue != null)
             {
-                temp1.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out temp2);
-                string temp;
-                temp2.TryGetValueAsString(Constants.KEY_NAME, out temp);
-                runningAoA.w = temp;
+                barrierValue.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out barrierFile);
+                barrierFile.TryGetValueAsString(Constants.KEY_NAME, out runningAoA.w);
             }
             else { runningAoA.w = "(none)"; }
-            lmod_file.TryGetValueAsString(Constants.KEY_NAME, out soil_name);
+            lmod_file.TryGetValueAsString(Constants.KEY_NAME, out management_name);
             double wind_eros;
             Utils.getValuefromJSONDictionary(results_dict, "wind_eros", out wind_eros);
             double saltation;
