@@ -545,7 +545,6 @@ namespace IntegratedErosionToolkit
             MyRestClient restclient = new MyRestClient();
             string url;
             string query = "/q/res/";
-            string[] words;
             switch (model)
             {
                 case Models.R2:
@@ -617,7 +616,6 @@ namespace IntegratedErosionToolkit
                         r2Failed(result.e_message, timestamp, runningAoA);
                     break;
                 case Models.WEPS:
-                    words = urls.weps_url.Split('/');
                     string wepsContext = Utils.getURLContext(urls.weps_url);
                     url = wepsContext + query + runningAoA.weps_id;
                     result = restclient.restcall_get(url);
