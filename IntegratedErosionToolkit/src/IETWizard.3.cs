@@ -883,7 +883,7 @@ namespace IntegratedErosionToolkit
             if (dgv_slope_top.Rows.Count > 1)
             {   
                 int row_index = dgv_slope_top.Rows.Count - 1;
-if (dgv_slope_top.Rows[row_index - 1].Cells[2].Value == null || dgv_slope_top.Rows[row_index].Cells[2].Value == null || slope_check_errors())
+if (dgv_slope_top.Rows[row_index - 1].Cells[(int)Constants.dgv3_cols.Length].Value == null || dgv_slope_top.Rows[row_index].Cells[(int)Constants.dgv3_cols.Length].Value == null || slope_check_errors())
             {
                 ErrorForm.show("Please fix error before removing a segment.");
                 logger.Debug("Please fix error before removing a segment");
@@ -891,11 +891,11 @@ if (dgv_slope_top.Rows[row_index - 1].Cells[2].Value == null || dgv_slope_top.Ro
             else {    
 
 float length_final, steepness;
-                float.TryParse(dgv_slope_top.Rows[row_index - 1].Cells[1].Value.ToString(), out steepness);
-                float.TryParse(dgv_slope_top.Rows[row_index - 1].Cells[2].Value.ToString(), out length_final);
+                float.TryParse(dgv_slope_top.Rows[row_index - 1].Cells[(int)Constants.dgv3_cols.Steepness].Value.ToString(), out steepness);
+                float.TryParse(dgv_slope_top.Rows[row_index - 1].Cells[(int)Constants.dgv3_cols.Length].Value.ToString(), out length_final);
 
                 float length;
-                float.TryParse(dgv_slope_top.Rows[row_index].Cells[2].Value.ToString(), out length);
+                float.TryParse(dgv_slope_top.Rows[row_index].Cells[(int)Constants.dgv3_cols.Length].Value.ToString(), out length);
                 length_final += length;
 
                 // No cell stays current, so the grid opens no edit whose old text would overwrite the merged length.
@@ -906,11 +906,11 @@ float length_final, steepness;
                 slope_grid.removeSegment();
                 slope_grid.updateSegment((dgv_slope_top.RowCount - 1),length_final, steepness);
 
-                dgv_slope_top.Rows[row_index - 1].Cells[2].Value = length_final.ToString();
+                dgv_slope_top.Rows[row_index - 1].Cells[(int)Constants.dgv3_cols.Length].Value = length_final.ToString();
 
                 // The grid is redrawn only when the merged row passes both the steepness check and
                 // the length check.
-                if(!check_steepness(dgv_slope_top.Rows[row_index - 1].Cells[1]) && !check_length(dgv_slope_top.Rows[row_index - 1].Cells[2]))
+                if(!check_steepness(dgv_slope_top.Rows[row_index - 1].Cells[(int)Constants.dgv3_cols.Steepness]) && !check_length(dgv_slope_top.Rows[row_index - 1].Cells[(int)Constants.dgv3_cols.Length]))
                 {
                     slope_grid.drawGrid();
                 }
