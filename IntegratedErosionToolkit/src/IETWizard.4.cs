@@ -79,17 +79,17 @@ namespace IntegratedErosionToolkit
                         }
                         if ((hasText != false && steepnessCheck != false) && lengthCheck != false)
                         {
-                            float newS, s;
-                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[1].Value.ToString(), out newS);
-                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[2].Value.ToString(), out s);
+                            float steepness, length;
+                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[1].Value.ToString(), out steepness);
+                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[2].Value.ToString(), out length);
                             List<float> lengths = new List<float>();
                             foreach (DataGridViewRow row in dgv_slope_top.Rows)
                             {
-                                float cell;
+                                float segmentLength;
                                 // Unparseable lengths become 0 here, because TryParse sets its out
                                 // value to zero on failure.
-                                float.TryParse(row.Cells[2].Value.ToString(), out cell);
-                                lengths.Add(cell);
+                                float.TryParse(row.Cells[2].Value.ToString(), out segmentLength);
+                                lengths.Add(segmentLength);
                             }
                             if (dgv_slope_top.RowCount > 1)
                             {
@@ -100,25 +100,25 @@ namespace IntegratedErosionToolkit
                                 // and brings up the prompt.
                                 if (lengths.Sum() != totalLength)
                                 {
-                                    DialogResult diff = LocationMessageBox.show(this, "Do you want the overall slope length to change?", MessageBoxButtons.YesNo);
-                                    if (diff == DialogResult.Yes)
+                                    DialogResult answer = LocationMessageBox.show(this, "Do you want the overall slope length to change?", MessageBoxButtons.YesNo);
+                                    if (answer == DialogResult.Yes)
                                     {
                                         save = true;
                                     }
-                                    if (diff == DialogResult.No)
+                                    if (answer == DialogResult.No)
                                     {
-                                        diff = LocationMessageBox.show(this, "Do you want IET to compensate the segment change equally across the other segments in the slope?", MessageBoxButtons.YesNo);
+                                        answer = LocationMessageBox.show(this, "Do you want IET to compensate the segment change equally across the other segments in the slope?", MessageBoxButtons.YesNo);
                                         // Positive when the edited segment got shorter, negative
                                         // when it got longer. Example: total 300 and segments 100,
                                         // 130 and 100 give diffValue = -30.
                                         float diffValue = totalLength - lengths.Sum();
-                                        if (diff == DialogResult.Yes)
+                                        if (answer == DialogResult.Yes)
                                         {
                                             // Retry is used only as a marker for "not yet asked".
                                             // The follow-up question is then shown at most once
                                             // per pass, no matter how many segments drop to zero
                                             // or below.
-                                            diff = DialogResult.Retry;
+                                            answer = DialogResult.Retry;
                                             for (int i = 0; i < dgv_slope_top.RowCount; i++)
                                             {
                                                 if (i != e.RowIndex)
@@ -131,9 +131,9 @@ namespace IntegratedErosionToolkit
                                                     lengths[i] += diffValue / (lengths.Count - 1);
                                                     if (lengths[i] <= 0)
                                                     {
-                                                        if (diff == DialogResult.Retry)
-                                                            diff = LocationMessageBox.show(this, "Requested change will result in a slope greater than you specified. Earlier you said you wanted the overall slope length to remain the same. Do you want us to now change the overall slope?", MessageBoxButtons.YesNo);
-                                                        if (diff == DialogResult.No)
+                                                        if (answer == DialogResult.Retry)
+                                                            answer = LocationMessageBox.show(this, "Requested change will result in a slope greater than you specified. Earlier you said you wanted the overall slope length to remain the same. Do you want us to now change the overall slope?", MessageBoxButtons.YesNo);
+                                                        if (answer == DialogResult.No)
                                                         {
                                                             LocationMessageBox.show(this, "Please enter a smaller value");
                                                             ((TextBox)((DataGridView)sender).EditingControl).Undo();
@@ -144,7 +144,7 @@ namespace IntegratedErosionToolkit
                                                             // "No" branch are applied.
                                                             return;
                                                         }
-                                                        if (diff == DialogResult.Yes)
+                                                        if (answer == DialogResult.Yes)
                                                         {
                                                             // If the user accepts a longer overall slope, any
                                                             // segment pushed to zero or below is set to the
@@ -156,7 +156,7 @@ namespace IntegratedErosionToolkit
                                                 save = true;
                                             }
                                         }
-                                        if (diff == DialogResult.No)
+                                        if (answer == DialogResult.No)
                                         {
                                             if (diffValue >= 0)
                                             {
@@ -200,15 +200,15 @@ namespace IntegratedErosionToolkit
                                                 // minimum length of 1.
                                                 if (diffValue < 0)
                                                 {
-                                                    diff = LocationMessageBox.show(this, "Requested change will result in a slope greater than you specified. Earlier you said you wanted the overall slope length to remain the same. Do you want us to now change the overall slope?", MessageBoxButtons.YesNo);
-                                                    if (diff == DialogResult.Yes)
+                                                    answer = LocationMessageBox.show(this, "Requested change will result in a slope greater than you specified. Earlier you said you wanted the overall slope length to remain the same. Do you want us to now change the overall slope?", MessageBoxButtons.YesNo);
+                                                    if (answer == DialogResult.Yes)
                                                     {
                                                         // Here only the edited segment is applied to the
                                                         // grid, and save stays false. The lengths list is
                                                         // not pushed.
-                                                        slope_grid.updateSegment(e.RowIndex, s, newS);
+                                                        slope_grid.updateSegment(e.RowIndex, length, steepness);
                                                     }
-                                                    if (diff == DialogResult.No)
+                                                    if (answer == DialogResult.No)
                                                     {
                                                         LocationMessageBox.show(this, "Please enter a smaller value");
                                                     }
@@ -250,12 +250,12 @@ namespace IntegratedErosionToolkit
                     {
                         if ((hasText != false && steepnessCheck != false) && lengthCheck != false)
                         {
-                            float l, s;
-                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[2].Value.ToString(), out l);
-                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[1].Value.ToString(), out s);
+                            float length, steepness;
+                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[2].Value.ToString(), out length);
+                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[1].Value.ToString(), out steepness);
                             // Edits to the steepness column update just that segment. Total length
                             // does not change.
-                            slope_grid.updateSegment(e.RowIndex, l, s);
+                            slope_grid.updateSegment(e.RowIndex, length, steepness);
                         }
                     }
                 }
