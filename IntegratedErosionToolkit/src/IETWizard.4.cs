@@ -285,13 +285,13 @@ namespace IntegratedErosionToolkit
 
         private void totalLengthChange()
         {
-            DialogResult diff;
+            DialogResult answer;
             // Nothing is redistributed while the slope grid has errors. The error summary is still
             // refreshed below.
             if (!slope_check_errors())
             {
                 float diffValue, totalLength;
-                diff = LocationMessageBox.show(this, " Do you want IET to change segments equally across the slope?", MessageBoxButtons.YesNo);
+                answer = LocationMessageBox.show(this, " Do you want IET to change segments equally across the slope?", MessageBoxButtons.YesNo);
                 List<float> lengths = new List<float>();
                 float value;
                 foreach (DataGridViewRow row in dgv_slope_top.Rows)
@@ -301,7 +301,7 @@ namespace IntegratedErosionToolkit
                 }
                 float.TryParse(tb_total_length.Text, out totalLength);
                 diffValue = totalLength - lengths.Sum();
-                if (diff == DialogResult.Yes)
+                if (answer == DialogResult.Yes)
                 {
                     int i;
                     for (i = 0; i < dgv_slope_top.RowCount; i++)
@@ -310,7 +310,7 @@ namespace IntegratedErosionToolkit
                         // all lengths as they were. If i equals RowCount, no segment failed.
                         if ((lengths[i] + (diffValue / lengths.Count)) < 0)
                         {
-                            diff = LocationMessageBox.show(this, "Requested change will result in a slope length smaller than that allowed with the number of segments displayed. Please enter a larger value.");
+                            answer = LocationMessageBox.show(this, "Requested change will result in a slope length smaller than that allowed with the number of segments displayed. Please enter a larger value.");
                             tb_total_length.Undo();
                             break;
                         }
@@ -336,11 +336,11 @@ namespace IntegratedErosionToolkit
                         int i = lengths.Count - 1;
                         while (diffValue != 0 && i >= 0)
                         {
-                            float temp = lengths[i] - 1;
-                            if (temp < Math.Abs(diffValue))
+                            float subDiff = lengths[i] - 1;
+                            if (subDiff < Math.Abs(diffValue))
                             {
                                 lengths[i] = 1;
-                                diffValue += temp;
+                                diffValue += subDiff;
                             }
                             else
                             {
@@ -354,7 +354,7 @@ namespace IntegratedErosionToolkit
                         // written back below.
                         if (diffValue < 0)
                         {
-                            diff = LocationMessageBox.show(this, "Requested change will result in a slope length smaller than that allowed with the number of segments displayed. Please enter a larger value.");
+                            answer = LocationMessageBox.show(this, "Requested change will result in a slope length smaller than that allowed with the number of segments displayed. Please enter a larger value.");
                         }
                     }
                 }
@@ -376,8 +376,7 @@ namespace IntegratedErosionToolkit
             }
             FormStripCropping form = new FormStripCropping(ietData, settings, urls, length);
             form.StartPosition = FormStartPosition.CenterParent;
-            DialogResult diff = form.ShowDialog(this);
-            if (diff == DialogResult.OK)
+            if (form.ShowDialog(this) == DialogResult.OK)
                 loadCropsOperations();
         }
 
