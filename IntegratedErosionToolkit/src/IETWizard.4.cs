@@ -38,17 +38,17 @@ namespace IntegratedErosionToolkit
                 bool save = false;
                 // Any of the three cells being null or empty marks the row as incomplete. Later
                 // branches only act on rows whose steepness and length both pass validation.
-                if (dgv_slope_top.Rows[e.RowIndex].Cells[0].Value == null || dgv_slope_top.Rows[e.RowIndex].Cells[0].Value.ToString() == "" ||
-                    dgv_slope_top.Rows[e.RowIndex].Cells[1].Value == null || dgv_slope_top.Rows[e.RowIndex].Cells[1].Value.ToString() == "" ||
-                    dgv_slope_top.Rows[e.RowIndex].Cells[2].Value == null || dgv_slope_top.Rows[e.RowIndex].Cells[2].Value.ToString() == "")
+                if (dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Segment].Value == null || dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Segment].Value.ToString() == "" ||
+                    dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Steepness].Value == null || dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Steepness].Value.ToString() == "" ||
+                    dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Length].Value == null || dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Length].Value.ToString() == "")
                 {
                     hasText = false;
                 }
-                if (check_steepness(dgv_slope_top.Rows[e.RowIndex].Cells[1]))
+                if (check_steepness(dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Steepness]))
                 {
                     steepnessCheck = false;
                 }
-                if (check_length(dgv_slope_top.Rows[e.RowIndex].Cells[2]))
+                if (check_length(dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Length]))
                 {
                     lengthCheck = false;
                 }
@@ -67,28 +67,28 @@ namespace IntegratedErosionToolkit
                 }
                 else
                 {
-                    if (e.ColumnIndex == 2)
+                    if (e.ColumnIndex == (int)Constants.dgv3_cols.Length)
                     { //length of segment is edited
                         // A lone row that is still incomplete gets a default steepness of "1".
                         // That lets a first length entry be accepted without a steepness.
                         if (!hasText && dgv_slope_top.Rows.Count == 1)
                         {
-                            dgv_slope_top.Rows[0].Cells[1].Value = "1";
+                            dgv_slope_top.Rows[0].Cells[(int)Constants.dgv3_cols.Steepness].Value = "1";
                             steepnessCheck = true;
                             hasText = true;
                         }
                         if ((hasText != false && steepnessCheck != false) && lengthCheck != false)
                         {
                             float steepness, length;
-                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[1].Value.ToString(), out steepness);
-                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[2].Value.ToString(), out length);
+                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Steepness].Value.ToString(), out steepness);
+                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Length].Value.ToString(), out length);
                             List<float> lengths = new List<float>();
                             foreach (DataGridViewRow row in dgv_slope_top.Rows)
                             {
                                 float segmentLength;
                                 // Unparseable lengths become 0 here, because TryParse sets its out
                                 // value to zero on failure.
-                                float.TryParse(row.Cells[2].Value.ToString(), out segmentLength);
+                                float.TryParse(row.Cells[(int)Constants.dgv3_cols.Length].Value.ToString(), out segmentLength);
                                 lengths.Add(segmentLength);
                             }
                             if (dgv_slope_top.RowCount > 1)
@@ -251,8 +251,8 @@ namespace IntegratedErosionToolkit
                         if ((hasText != false && steepnessCheck != false) && lengthCheck != false)
                         {
                             float length, steepness;
-                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[2].Value.ToString(), out length);
-                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[1].Value.ToString(), out steepness);
+                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Length].Value.ToString(), out length);
+                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Steepness].Value.ToString(), out steepness);
                             // Edits to the steepness column update just that segment. Total length
                             // does not change.
                             slope_grid.updateSegment(e.RowIndex, length, steepness);
@@ -296,7 +296,7 @@ namespace IntegratedErosionToolkit
                 float value;
                 foreach (DataGridViewRow row in dgv_slope_top.Rows)
                 {
-                    float.TryParse(row.Cells[2].Value.ToString(), out value);
+                    float.TryParse(row.Cells[(int)Constants.dgv3_cols.Length].Value.ToString(), out value);
                     lengths.Add(value);
                 }
                 float.TryParse(tb_total_length.Text, out totalLength);
@@ -392,13 +392,13 @@ namespace IntegratedErosionToolkit
             ep_man.SetError(lbl_topo, string.Empty);
             for (int i = 0; i < dgv_slope_top.Rows.Count; i++)
             {
-                if (dgv_slope_top.Rows[i].Cells[1].ErrorText.Length > 0)
+                if (dgv_slope_top.Rows[i].Cells[(int)Constants.dgv3_cols.Steepness].ErrorText.Length > 0)
                 {
-                    slope_errors.Add(dgv_slope_top.Rows[i].Cells[1].ErrorText);
+                    slope_errors.Add(dgv_slope_top.Rows[i].Cells[(int)Constants.dgv3_cols.Steepness].ErrorText);
                 }
-                if (dgv_slope_top.Rows[i].Cells[2].ErrorText.Length > 0)
+                if (dgv_slope_top.Rows[i].Cells[(int)Constants.dgv3_cols.Length].ErrorText.Length > 0)
                 {
-                    slope_errors.Add(dgv_slope_top.Rows[i].Cells[2].ErrorText);
+                    slope_errors.Add(dgv_slope_top.Rows[i].Cells[(int)Constants.dgv3_cols.Length].ErrorText);
                 }
             }
             if (Utils.IsNumeric(tb_total_length.Text))
@@ -436,8 +436,8 @@ namespace IntegratedErosionToolkit
         {
             for (int x = 0; x < dgv_slope_top.Rows.Count; x++)
             {
-                check_steepness(dgv_slope_top.Rows[x].Cells[1]);
-                check_length(dgv_slope_top.Rows[x].Cells[2]);
+                check_steepness(dgv_slope_top.Rows[x].Cells[(int)Constants.dgv3_cols.Steepness]);
+                check_length(dgv_slope_top.Rows[x].Cells[(int)Constants.dgv3_cols.Length]);
             }
         }
 
