@@ -41,18 +41,18 @@ namespace IntegratedErosionToolkit
             res.TryGetValueAsArray(Constants.KEY_RESULTS, out results);
             Dictionary<string, JSONObject> param_dict = Utils.JarraytoDictionary(parameters);
             Dictionary<string, JSONObject> results_dict = Utils.JarraytoDictionary(results);
-            JSONObject soil_json;
-            param_dict.TryGetValue("management", out soil_json);
+            JSONObject management_json;
+            param_dict.TryGetValue("management", out management_json);
             IJSONObject man_obj;
-            soil_json.TryGetValueAsObject(Constants.KEY_VALUE, out man_obj);
+            management_json.TryGetValueAsObject(Constants.KEY_VALUE, out man_obj);
             IJSONObject lmod_file;
             man_obj.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out lmod_file);
-            string soil_name;
-            string managementKey;
-            Utils.getValuefromJSONDictionary(param_dict, "soil", out managementKey);
+            string management_name;
+            string soilKey;
+            Utils.getValuefromJSONDictionary(param_dict, "soil", out soilKey);
             // The "soil" parameter is a key into the AoA's own soils; the lookup also sets the
             // wind map unit that the report shows later.
-            runningAoA.r_wind_soil = runningAoA.findSoilByKey(managementKey, out runningAoA.r_mapUnit_wind);
+            runningAoA.r_wind_soil = runningAoA.findSoilByKey(soilKey, out runningAoA.r_mapUnit_wind);
             Utils.getValuefromJSONDictionary(param_dict, "field_length", out runningAoA.r_field_length);
             Utils.getValuefromJSONDictionary(param_dict, "field_width", out runningAoA.r_field_width);
             Utils.getValuefromJSONDictionary(param_dict, "field_orientation", out runningAoA.r_orientation);
@@ -68,47 +68,39 @@ namespace IntegratedErosionToolkit
             wind_barriers.TryGetValueAsObject(2, out e);
             IJSONObject w;
             wind_barriers.TryGetValueAsObject(3, out w);
-            IJSONObject temp1;
-            IJSONObject temp2;
+            IJSONObject barrierValue;
+            IJSONObject barrierFile;
             // A barrier without a value object means no barrier on that side; it is stored as
             // "(none)" so the report always has text to print.
-            n.TryGetValueAsObject(Constants.KEY_VALUE, out temp1);
-            if (temp1 != null)
+            n.TryGetValueAsObject(Constants.KEY_VALUE, out barrierValue);
+            if (barrierValue != null)
             {
-                temp1.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out temp2);
-                string temp;
-                temp2.TryGetValueAsString(Constants.KEY_NAME, out temp);
-                runningAoA.n = temp;
+                barrierValue.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out barrierFile);
+                barrierFile.TryGetValueAsString(Constants.KEY_NAME, out runningAoA.n);
             }
             else { runningAoA.n = "(none)"; }
-            s.TryGetValueAsObject(Constants.KEY_VALUE, out temp1);
-            if (temp1 != null)
+            s.TryGetValueAsObject(Constants.KEY_VALUE, out barrierValue);
+            if (barrierValue != null)
             {
-                temp1.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out temp2);
-                string temp;
-                temp2.TryGetValueAsString(Constants.KEY_NAME, out temp);
-                runningAoA.s = temp;
+                barrierValue.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out barrierFile);
+                barrierFile.TryGetValueAsString(Constants.KEY_NAME, out runningAoA.s);
             }
             else { runningAoA.s = "(none)"; }
-            e.TryGetValueAsObject(Constants.KEY_VALUE, out temp1);
-            if (temp1 != null)
+            e.TryGetValueAsObject(Constants.KEY_VALUE, out barrierValue);
+            if (barrierValue != null)
             {
-                temp1.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out temp2);
-                string temp;
-                temp2.TryGetValueAsString(Constants.KEY_NAME, out temp);
-                runningAoA.e = temp;
+                barrierValue.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out barrierFile);
+                barrierFile.TryGetValueAsString(Constants.KEY_NAME, out runningAoA.e);
             }
             else { runningAoA.e = "(none)"; }
-            w.TryGetValueAsObject(Constants.KEY_VALUE, out temp1);
-            if (temp1 != null)
+            w.TryGetValueAsObject(Constants.KEY_VALUE, out barrierValue);
+            if (barrierValue != null)
             {
-                temp1.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out temp2);
-                string temp;
-                temp2.TryGetValueAsString(Constants.KEY_NAME, out temp);
-                runningAoA.w = temp;
+                barrierValue.TryGetValueAsObject(Constants.KEY_LMOD_FILE, out barrierFile);
+                barrierFile.TryGetValueAsString(Constants.KEY_NAME, out runningAoA.w);
             }
             else { runningAoA.w = "(none)"; }
-            lmod_file.TryGetValueAsString(Constants.KEY_NAME, out soil_name);
+            lmod_file.TryGetValueAsString(Constants.KEY_NAME, out management_name);
             double wind_eros;
             Utils.getValuefromJSONDictionary(results_dict, "wind_eros", out wind_eros);
             double saltation;
@@ -553,7 +545,6 @@ namespace IntegratedErosionToolkit
             MyRestClient restclient = new MyRestClient();
             string url;
             string query = "/q/res/";
-            string[] words;
             switch (model)
             {
                 case Models.R2:
@@ -625,7 +616,6 @@ namespace IntegratedErosionToolkit
                         r2Failed(result.e_message, timestamp, runningAoA);
                     break;
                 case Models.WEPS:
-                    words = urls.weps_url.Split('/');
                     string wepsContext = Utils.getURLContext(urls.weps_url);
                     url = wepsContext + query + runningAoA.weps_id;
                     result = restclient.restcall_get(url);
@@ -893,7 +883,7 @@ namespace IntegratedErosionToolkit
             if (dgv_slope_top.Rows.Count > 1)
             {   
                 int row_index = dgv_slope_top.Rows.Count - 1;
-if (dgv_slope_top.Rows[row_index - 1].Cells[2].Value == null || dgv_slope_top.Rows[row_index].Cells[2].Value == null || slope_check_errors())
+if (dgv_slope_top.Rows[row_index - 1].Cells[(int)Constants.dgv3_cols.Length].Value == null || dgv_slope_top.Rows[row_index].Cells[(int)Constants.dgv3_cols.Length].Value == null || slope_check_errors())
             {
                 ErrorForm.show("Please fix error before removing a segment.");
                 logger.Debug("Please fix error before removing a segment");
@@ -901,11 +891,11 @@ if (dgv_slope_top.Rows[row_index - 1].Cells[2].Value == null || dgv_slope_top.Ro
             else {    
 
 float length_final, steepness;
-                float.TryParse(dgv_slope_top.Rows[row_index - 1].Cells[1].Value.ToString(), out steepness);
-                float.TryParse(dgv_slope_top.Rows[row_index - 1].Cells[2].Value.ToString(), out length_final);
+                float.TryParse(dgv_slope_top.Rows[row_index - 1].Cells[(int)Constants.dgv3_cols.Steepness].Value.ToString(), out steepness);
+                float.TryParse(dgv_slope_top.Rows[row_index - 1].Cells[(int)Constants.dgv3_cols.Length].Value.ToString(), out length_final);
 
                 float length;
-                float.TryParse(dgv_slope_top.Rows[row_index].Cells[2].Value.ToString(), out length);
+                float.TryParse(dgv_slope_top.Rows[row_index].Cells[(int)Constants.dgv3_cols.Length].Value.ToString(), out length);
                 length_final += length;
 
                 // No cell stays current, so the grid opens no edit whose old text would overwrite the merged length.
@@ -916,11 +906,11 @@ float length_final, steepness;
                 slope_grid.removeSegment();
                 slope_grid.updateSegment((dgv_slope_top.RowCount - 1),length_final, steepness);
 
-                dgv_slope_top.Rows[row_index - 1].Cells[2].Value = length_final.ToString();
+                dgv_slope_top.Rows[row_index - 1].Cells[(int)Constants.dgv3_cols.Length].Value = length_final.ToString();
 
                 // The grid is redrawn only when the merged row passes both the steepness check and
                 // the length check.
-                if(!check_steepness(dgv_slope_top.Rows[row_index - 1].Cells[1]) && !check_length(dgv_slope_top.Rows[row_index - 1].Cells[2]))
+                if(!check_steepness(dgv_slope_top.Rows[row_index - 1].Cells[(int)Constants.dgv3_cols.Steepness]) && !check_length(dgv_slope_top.Rows[row_index - 1].Cells[(int)Constants.dgv3_cols.Length]))
                 {
                     slope_grid.drawGrid();
                 }

@@ -38,17 +38,17 @@ namespace IntegratedErosionToolkit
                 bool save = false;
                 // Any of the three cells being null or empty marks the row as incomplete. Later
                 // branches only act on rows whose steepness and length both pass validation.
-                if (dgv_slope_top.Rows[e.RowIndex].Cells[0].Value == null || dgv_slope_top.Rows[e.RowIndex].Cells[0].Value.ToString() == "" ||
-                    dgv_slope_top.Rows[e.RowIndex].Cells[1].Value == null || dgv_slope_top.Rows[e.RowIndex].Cells[1].Value.ToString() == "" ||
-                    dgv_slope_top.Rows[e.RowIndex].Cells[2].Value == null || dgv_slope_top.Rows[e.RowIndex].Cells[2].Value.ToString() == "")
+                if (dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Segment].Value == null || dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Segment].Value.ToString() == "" ||
+                    dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Steepness].Value == null || dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Steepness].Value.ToString() == "" ||
+                    dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Length].Value == null || dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Length].Value.ToString() == "")
                 {
                     hasText = false;
                 }
-                if (check_steepness(dgv_slope_top.Rows[e.RowIndex].Cells[1]))
+                if (check_steepness(dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Steepness]))
                 {
                     steepnessCheck = false;
                 }
-                if (check_length(dgv_slope_top.Rows[e.RowIndex].Cells[2]))
+                if (check_length(dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Length]))
                 {
                     lengthCheck = false;
                 }
@@ -67,29 +67,29 @@ namespace IntegratedErosionToolkit
                 }
                 else
                 {
-                    if (e.ColumnIndex == 2)
+                    if (e.ColumnIndex == (int)Constants.dgv3_cols.Length)
                     { //length of segment is edited
                         // A lone row that is still incomplete gets a default steepness of "1".
                         // That lets a first length entry be accepted without a steepness.
                         if (!hasText && dgv_slope_top.Rows.Count == 1)
                         {
-                            dgv_slope_top.Rows[0].Cells[1].Value = "1";
+                            dgv_slope_top.Rows[0].Cells[(int)Constants.dgv3_cols.Steepness].Value = "1";
                             steepnessCheck = true;
                             hasText = true;
                         }
                         if ((hasText != false && steepnessCheck != false) && lengthCheck != false)
                         {
-                            float newS, s;
-                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[1].Value.ToString(), out newS);
-                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[2].Value.ToString(), out s);
+                            float steepness, length;
+                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Steepness].Value.ToString(), out steepness);
+                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Length].Value.ToString(), out length);
                             List<float> lengths = new List<float>();
                             foreach (DataGridViewRow row in dgv_slope_top.Rows)
                             {
-                                float cell;
+                                float segmentLength;
                                 // Unparseable lengths become 0 here, because TryParse sets its out
                                 // value to zero on failure.
-                                float.TryParse(row.Cells[2].Value.ToString(), out cell);
-                                lengths.Add(cell);
+                                float.TryParse(row.Cells[(int)Constants.dgv3_cols.Length].Value.ToString(), out segmentLength);
+                                lengths.Add(segmentLength);
                             }
                             if (dgv_slope_top.RowCount > 1)
                             {
@@ -100,25 +100,25 @@ namespace IntegratedErosionToolkit
                                 // and brings up the prompt.
                                 if (lengths.Sum() != totalLength)
                                 {
-                                    DialogResult diff = LocationMessageBox.show(this, "Do you want the overall slope length to change?", MessageBoxButtons.YesNo);
-                                    if (diff == DialogResult.Yes)
+                                    DialogResult answer = LocationMessageBox.show(this, "Do you want the overall slope length to change?", MessageBoxButtons.YesNo);
+                                    if (answer == DialogResult.Yes)
                                     {
                                         save = true;
                                     }
-                                    if (diff == DialogResult.No)
+                                    if (answer == DialogResult.No)
                                     {
-                                        diff = LocationMessageBox.show(this, "Do you want IET to compensate the segment change equally across the other segments in the slope?", MessageBoxButtons.YesNo);
+                                        answer = LocationMessageBox.show(this, "Do you want IET to compensate the segment change equally across the other segments in the slope?", MessageBoxButtons.YesNo);
                                         // Positive when the edited segment got shorter, negative
                                         // when it got longer. Example: total 300 and segments 100,
                                         // 130 and 100 give diffValue = -30.
                                         float diffValue = totalLength - lengths.Sum();
-                                        if (diff == DialogResult.Yes)
+                                        if (answer == DialogResult.Yes)
                                         {
                                             // Retry is used only as a marker for "not yet asked".
                                             // The follow-up question is then shown at most once
                                             // per pass, no matter how many segments drop to zero
                                             // or below.
-                                            diff = DialogResult.Retry;
+                                            answer = DialogResult.Retry;
                                             for (int i = 0; i < dgv_slope_top.RowCount; i++)
                                             {
                                                 if (i != e.RowIndex)
@@ -131,9 +131,9 @@ namespace IntegratedErosionToolkit
                                                     lengths[i] += diffValue / (lengths.Count - 1);
                                                     if (lengths[i] <= 0)
                                                     {
-                                                        if (diff == DialogResult.Retry)
-                                                            diff = LocationMessageBox.show(this, "Requested change will result in a slope greater than you specified. Earlier you said you wanted the overall slope length to remain the same. Do you want us to now change the overall slope?", MessageBoxButtons.YesNo);
-                                                        if (diff == DialogResult.No)
+                                                        if (answer == DialogResult.Retry)
+                                                            answer = LocationMessageBox.show(this, "Requested change will result in a slope greater than you specified. Earlier you said you wanted the overall slope length to remain the same. Do you want us to now change the overall slope?", MessageBoxButtons.YesNo);
+                                                        if (answer == DialogResult.No)
                                                         {
                                                             LocationMessageBox.show(this, "Please enter a smaller value");
                                                             ((TextBox)((DataGridView)sender).EditingControl).Undo();
@@ -144,7 +144,7 @@ namespace IntegratedErosionToolkit
                                                             // "No" branch are applied.
                                                             return;
                                                         }
-                                                        if (diff == DialogResult.Yes)
+                                                        if (answer == DialogResult.Yes)
                                                         {
                                                             // If the user accepts a longer overall slope, any
                                                             // segment pushed to zero or below is set to the
@@ -156,7 +156,7 @@ namespace IntegratedErosionToolkit
                                                 save = true;
                                             }
                                         }
-                                        if (diff == DialogResult.No)
+                                        if (answer == DialogResult.No)
                                         {
                                             if (diffValue >= 0)
                                             {
@@ -200,15 +200,15 @@ namespace IntegratedErosionToolkit
                                                 // minimum length of 1.
                                                 if (diffValue < 0)
                                                 {
-                                                    diff = LocationMessageBox.show(this, "Requested change will result in a slope greater than you specified. Earlier you said you wanted the overall slope length to remain the same. Do you want us to now change the overall slope?", MessageBoxButtons.YesNo);
-                                                    if (diff == DialogResult.Yes)
+                                                    answer = LocationMessageBox.show(this, "Requested change will result in a slope greater than you specified. Earlier you said you wanted the overall slope length to remain the same. Do you want us to now change the overall slope?", MessageBoxButtons.YesNo);
+                                                    if (answer == DialogResult.Yes)
                                                     {
                                                         // Here only the edited segment is applied to the
                                                         // grid, and save stays false. The lengths list is
                                                         // not pushed.
-                                                        slope_grid.updateSegment(e.RowIndex, s, newS);
+                                                        slope_grid.updateSegment(e.RowIndex, length, steepness);
                                                     }
-                                                    if (diff == DialogResult.No)
+                                                    if (answer == DialogResult.No)
                                                     {
                                                         LocationMessageBox.show(this, "Please enter a smaller value");
                                                     }
@@ -250,12 +250,12 @@ namespace IntegratedErosionToolkit
                     {
                         if ((hasText != false && steepnessCheck != false) && lengthCheck != false)
                         {
-                            float l, s;
-                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[2].Value.ToString(), out l);
-                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[1].Value.ToString(), out s);
+                            float length, steepness;
+                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Length].Value.ToString(), out length);
+                            float.TryParse(dgv_slope_top.Rows[e.RowIndex].Cells[(int)Constants.dgv3_cols.Steepness].Value.ToString(), out steepness);
                             // Edits to the steepness column update just that segment. Total length
                             // does not change.
-                            slope_grid.updateSegment(e.RowIndex, l, s);
+                            slope_grid.updateSegment(e.RowIndex, length, steepness);
                         }
                     }
                 }
@@ -285,23 +285,23 @@ namespace IntegratedErosionToolkit
 
         private void totalLengthChange()
         {
-            DialogResult diff;
+            DialogResult answer;
             // Nothing is redistributed while the slope grid has errors. The error summary is still
             // refreshed below.
             if (!slope_check_errors())
             {
                 float diffValue, totalLength;
-                diff = LocationMessageBox.show(this, " Do you want IET to change segments equally across the slope?", MessageBoxButtons.YesNo);
+                answer = LocationMessageBox.show(this, " Do you want IET to change segments equally across the slope?", MessageBoxButtons.YesNo);
                 List<float> lengths = new List<float>();
                 float value;
                 foreach (DataGridViewRow row in dgv_slope_top.Rows)
                 {
-                    float.TryParse(row.Cells[2].Value.ToString(), out value);
+                    float.TryParse(row.Cells[(int)Constants.dgv3_cols.Length].Value.ToString(), out value);
                     lengths.Add(value);
                 }
                 float.TryParse(tb_total_length.Text, out totalLength);
                 diffValue = totalLength - lengths.Sum();
-                if (diff == DialogResult.Yes)
+                if (answer == DialogResult.Yes)
                 {
                     int i;
                     for (i = 0; i < dgv_slope_top.RowCount; i++)
@@ -310,7 +310,7 @@ namespace IntegratedErosionToolkit
                         // all lengths as they were. If i equals RowCount, no segment failed.
                         if ((lengths[i] + (diffValue / lengths.Count)) < 0)
                         {
-                            diff = LocationMessageBox.show(this, "Requested change will result in a slope length smaller than that allowed with the number of segments displayed. Please enter a larger value.");
+                            answer = LocationMessageBox.show(this, "Requested change will result in a slope length smaller than that allowed with the number of segments displayed. Please enter a larger value.");
                             tb_total_length.Undo();
                             break;
                         }
@@ -336,11 +336,11 @@ namespace IntegratedErosionToolkit
                         int i = lengths.Count - 1;
                         while (diffValue != 0 && i >= 0)
                         {
-                            float temp = lengths[i] - 1;
-                            if (temp < Math.Abs(diffValue))
+                            float subDiff = lengths[i] - 1;
+                            if (subDiff < Math.Abs(diffValue))
                             {
                                 lengths[i] = 1;
-                                diffValue += temp;
+                                diffValue += subDiff;
                             }
                             else
                             {
@@ -354,7 +354,7 @@ namespace IntegratedErosionToolkit
                         // written back below.
                         if (diffValue < 0)
                         {
-                            diff = LocationMessageBox.show(this, "Requested change will result in a slope length smaller than that allowed with the number of segments displayed. Please enter a larger value.");
+                            answer = LocationMessageBox.show(this, "Requested change will result in a slope length smaller than that allowed with the number of segments displayed. Please enter a larger value.");
                         }
                     }
                 }
@@ -376,8 +376,7 @@ namespace IntegratedErosionToolkit
             }
             FormStripCropping form = new FormStripCropping(ietData, settings, urls, length);
             form.StartPosition = FormStartPosition.CenterParent;
-            DialogResult diff = form.ShowDialog(this);
-            if (diff == DialogResult.OK)
+            if (form.ShowDialog(this) == DialogResult.OK)
                 loadCropsOperations();
         }
 
@@ -393,13 +392,13 @@ namespace IntegratedErosionToolkit
             ep_man.SetError(lbl_topo, string.Empty);
             for (int i = 0; i < dgv_slope_top.Rows.Count; i++)
             {
-                if (dgv_slope_top.Rows[i].Cells[1].ErrorText.Length > 0)
+                if (dgv_slope_top.Rows[i].Cells[(int)Constants.dgv3_cols.Steepness].ErrorText.Length > 0)
                 {
-                    slope_errors.Add(dgv_slope_top.Rows[i].Cells[1].ErrorText);
+                    slope_errors.Add(dgv_slope_top.Rows[i].Cells[(int)Constants.dgv3_cols.Steepness].ErrorText);
                 }
-                if (dgv_slope_top.Rows[i].Cells[2].ErrorText.Length > 0)
+                if (dgv_slope_top.Rows[i].Cells[(int)Constants.dgv3_cols.Length].ErrorText.Length > 0)
                 {
-                    slope_errors.Add(dgv_slope_top.Rows[i].Cells[2].ErrorText);
+                    slope_errors.Add(dgv_slope_top.Rows[i].Cells[(int)Constants.dgv3_cols.Length].ErrorText);
                 }
             }
             if (Utils.IsNumeric(tb_total_length.Text))
@@ -437,8 +436,8 @@ namespace IntegratedErosionToolkit
         {
             for (int x = 0; x < dgv_slope_top.Rows.Count; x++)
             {
-                check_steepness(dgv_slope_top.Rows[x].Cells[1]);
-                check_length(dgv_slope_top.Rows[x].Cells[2]);
+                check_steepness(dgv_slope_top.Rows[x].Cells[(int)Constants.dgv3_cols.Steepness]);
+                check_length(dgv_slope_top.Rows[x].Cells[(int)Constants.dgv3_cols.Length]);
             }
         }
 
