@@ -452,7 +452,7 @@ namespace IntegratedErosionToolkit
         {
             if (on)
             {
-                // Step 1. Turn on the logging.
+                // Turn on the logging.
                 var config = LogManager.Configuration;
                 config.LoggingRules.Clear();
                 var fileTarget = (NLog.Targets.FileTarget)config.AllTargets[0];
@@ -465,14 +465,14 @@ namespace IntegratedErosionToolkit
             }
             else
             {
-                // Step 1. Turn off the logging.
+                // Turn off the logging.
                 var config = LogManager.Configuration;
                 config.LoggingRules.Clear();
                 var fileTarget = (NLog.Targets.FileTarget)config.AllTargets[0];
-                var debugRule = new NLog.Config.LoggingRule("*", 
+                var infoRule = new NLog.Config.LoggingRule("*", 
                     NLog.LogLevel.Info, 
                     fileTarget);
-                config.LoggingRules.Add(debugRule);
+                config.LoggingRules.Add(infoRule);
                 LogManager.Configuration = config;
                 logger.Info("Debugging off");
             }
