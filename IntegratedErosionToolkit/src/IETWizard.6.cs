@@ -217,8 +217,8 @@ namespace IntegratedErosionToolkit
             CreateLayerForm saveDialog = new CreateLayerForm(selectedPath);
             saveDialog.StartPosition = FormStartPosition.CenterParent;
 
-            DialogResult result2 = DialogResult.No;
-            DialogResult result1 = saveDialog.ShowDialog(this);
+            DialogResult overwriteAnswer = DialogResult.No;
+            DialogResult dialogResult = saveDialog.ShowDialog(this);
             // The path and work directory are read and the settings saved even when the dialog was
             // cancelled. The OK check comes only later.
             filePath = saveDialog.filePath;
@@ -231,18 +231,18 @@ namespace IntegratedErosionToolkit
             // dialog with an existing path still prompts.
             if (layerExists)
             {
-                result2 = LocationMessageBox.show(this,
+                overwriteAnswer = LocationMessageBox.show(this,
                     "File " + filePath + " already exists. \nWould you like to overwrite it?",
                     "File Exists", MessageBoxButtons.YesNo);
             }
 
             // check if file does not exist or if user wants to overwrite it
-            if (!layerExists || result2 == DialogResult.Yes)
+            if (!layerExists || overwriteAnswer == DialogResult.Yes)
             {
 
                 logger.Debug("Shape file base path " + filePath);
 
-                if (result1 == DialogResult.OK)
+                if (dialogResult == DialogResult.OK)
                 {
                     if (layerExists)
                     {
@@ -674,7 +674,7 @@ namespace IntegratedErosionToolkit
         {
             IETResult result = new IETResult();
             OpenFileDialog dialog = new OpenFileDialog();
-            DialogResult result1;
+            DialogResult dialogResult;
             AoA aoa;
             String json;
             List<AoA> aoas = new List<AoA>();
@@ -682,8 +682,8 @@ namespace IntegratedErosionToolkit
             dialog.CheckFileExists = true;
             dialog.Filter = "IET (*.iet) | *.iet| JSON (*.json) | *.json";
             // Show the Dialog.
-            result1 = dialog.ShowDialog(this);
-            if (result1 == DialogResult.OK)
+            dialogResult = dialog.ShowDialog(this);
+            if (dialogResult == DialogResult.OK)
             {
                 // SafeFileNames and FileNames list the same files in the same order, so one index
                 // serves both.
