@@ -302,9 +302,9 @@ namespace IntegratedErosionToolkit
                         ISelectionSet2 selectionSet = featureSelection.SelectionSet as ISelectionSet2;
                         if (selectionSet != null && selectionSet.Count > 0)
                         {
-                            String layerPath1 = getLayerPath(layer, true);
-                            if (layerPath1 != null)
-                                if (layerPath1 == path)
+                            String layerPath = getLayerPath(layer, true);
+                            if (layerPath != null)
+                                if (layerPath == path)
                                     found = true;
                         }
                     }
@@ -409,17 +409,17 @@ namespace IntegratedErosionToolkit
         /// </summary>
         private void deleteLayerFiles(String path)
         {
-            String shapeFilePath1 = path.Substring(0, path.Length - 3);
+            String basePath = path.Substring(0, path.Length - 3);
             if (File.Exists(path))
                 File.Delete(path);
-            if (File.Exists(shapeFilePath1 + "dbf"))
-                File.Delete(shapeFilePath1 + "dbf");
-            if (File.Exists(shapeFilePath1 + "prj"))
-                File.Delete(shapeFilePath1 + "prj");
-            if (File.Exists(shapeFilePath1 + "shx"))
-                File.Delete(shapeFilePath1 + "shx");
-            if (File.Exists(shapeFilePath1 + "cpg"))
-                File.Delete(shapeFilePath1 + "cpg");
+            if (File.Exists(basePath + "dbf"))
+                File.Delete(basePath + "dbf");
+            if (File.Exists(basePath + "prj"))
+                File.Delete(basePath + "prj");
+            if (File.Exists(basePath + "shx"))
+                File.Delete(basePath + "shx");
+            if (File.Exists(basePath + "cpg"))
+                File.Delete(basePath + "cpg");
         }
 
         /// <summary>
@@ -428,12 +428,12 @@ namespace IntegratedErosionToolkit
         /// </summary>
         public static void deleteLayerFiles(String path, int num)
         {
-            String shapeFilePath1 = path.Substring(0, path.Length - 3);
+            String basePath = path.Substring(0, path.Length - 3);
             File.Delete(path);
-            File.Delete(shapeFilePath1 + "dbf");
-            File.Delete(shapeFilePath1 + "prj");
-            File.Delete(shapeFilePath1 + "shx");
-            File.Delete(shapeFilePath1 + "cpg");
+            File.Delete(basePath + "dbf");
+            File.Delete(basePath + "prj");
+            File.Delete(basePath + "shx");
+            File.Delete(basePath + "cpg");
         }
 
         private String getLayerDir(ILayer layer)
