@@ -545,9 +545,8 @@ namespace IntegratedErosionToolkit
                 if (ietData.selectedAoAs.Count == 1)
                 {
                     // make sure all aoas are up to date
-                    foreach (var aoa2 in ietData.allAoAs)
+                    foreach (AoA aoa in ietData.allAoAs)
                     {
-                        AoA aoa = aoa2;
                         saveLayerData(aoa);
                         if (aoa.getLayer() == ietData.selectedAoAs[0].getLayer())
                             layer_aoas.Add(aoa);
@@ -559,9 +558,8 @@ namespace IntegratedErosionToolkit
 
                     if (result == DialogResult.OK)
                     {
-                        foreach (var layer_aoa in layer_aoas)
+                        foreach (AoA aoa in layer_aoas)
                         {
-                            AoA aoa = layer_aoa;
                             // create string which will be file name
                             String fileName = "";
                             if (saveDialog.layerName)
