@@ -746,8 +746,7 @@ namespace IntegratedErosionToolkit
         private void save_NPAD()
         {
             logger.Debug("Saving to NPAD");
-            String to_ret = null;
-            List<String> to_ret_list = new List<String>();
+            List<String> jsonList = new List<String>();
             FormSaveAoAs saveDialog = new FormSaveAoAs(ietData.allAoAs);
 
             // change what the user sees for user friendliness
@@ -766,12 +765,11 @@ namespace IntegratedErosionToolkit
                     // make sure all data is saved in the aoa
                     aoas_to_save[i].jsonPolygon = Utils.polygonToGeoJSON(aoas_to_save[i].feature.Shape).ToJSONString(null);
                     saveLayerData(aoas_to_save[i]);
-                    to_ret = Utils.objectToJSON(aoas_to_save[i]);
-                    to_ret_list.Add(to_ret);
+                    jsonList.Add(Utils.objectToJSON(aoas_to_save[i]));
                 }
 
                 ArcMapAddin1.Events.IETSaveEventArgs args = new ArcMapAddin1.Events.IETSaveEventArgs();
-                args.aoaData = to_ret_list;
+                args.aoaData = jsonList;
                 OnSaved(args);
             }
         }
