@@ -711,8 +711,8 @@ namespace IntegratedErosionToolkit
             // example, a'b becomes 'a''b'.
             filter.WhereClause = "GUID = '" + Convert.ToString(feature.get_Value(GUID)).Replace("'", "''") + "' ";
             IFeatureCursor cursor = layer.FeatureClass.Search(filter, false);
-            IFeature temp = cursor.NextFeature();
-            if (temp == null)
+            IFeature existingFeature = cursor.NextFeature();
+            if (existingFeature == null)
             {
                 if (Marshal.IsComObject(cursor)) Marshal.ReleaseComObject(cursor);
                 IFeatureBuffer bufer = layer.FeatureClass.CreateFeatureBuffer();
@@ -730,11 +730,11 @@ namespace IntegratedErosionToolkit
             }
             else
             {
-                featureID = temp.OID;
+                featureID = existingFeature.OID;
                 if (Marshal.IsComObject(cursor)) Marshal.ReleaseComObject(cursor);
                 // When a row already exists, nothing new is inserted. Only its AOA_NAME value is
                 // set here, to the layer's feature count plus one, and Store is not called.
-                temp.set_Value(AOA_NAME, layer.FeatureClass.FeatureCount(null) + 1);
+                existingFeature.set_Value(AOA_NAME, layer.FeatureClass.FeatureCount(null) + 1);
             }
             return newFeature;
         }
@@ -798,10 +798,10 @@ namespace IntegratedErosionToolkit
         private IETResult loadAoAs(List<AoA> aoas)
         {
             IETResult result = new IETResult();
-            IGeometry g;
+            IGeometry polygon;
             IFeatureLayer temp_layer = null;
             IFeatureLayer newLayer = null;
-            IFeature f;
+            IFeature tempFeature;
             DialogResult layerResult;
             // The placeholder name "temp" lets the catch block build its message even when the
             // failure comes before the first AoA is taken from the list.
@@ -871,16 +871,16 @@ namespace IntegratedErosionToolkit
                             {
                                 loadedAoA = aoas[i];
                                 // build the polygon
-                                g = Utils.geoJSONTOPolygon(loadedAoA.jsonPolygon);
+                                polygon = Utils.geoJSONTOPolygon(loadedAoA.jsonPolygon);
 
                                 // build shape for shape file
-                                f = temp_layer.FeatureClass.CreateFeature();
-                                f.Shape = g;
-                                f.Store();
+                                tempFeature = temp_layer.FeatureClass.CreateFeature();
+                                tempFeature.Shape = polygon;
+                                tempFeature.Store();
                                 // The AoA points at the scratch feature and layer only long enough
                                 // for loadLayerData. After that it is rebound to the feature in
                                 // the target layer.
-                                loadedAoA.feature = f;
+                                loadedAoA.feature = tempFeature;
                                 loadedAoA.setLayer(temp_layer);
                                 loadedAoA.layerName = newLayer.Name;
                                 loadLayerData(loadedAoA);
@@ -890,7 +890,7 @@ namespace IntegratedErosionToolkit
                                 {
                                     int featureID;
                                     bool newFeature;
-                                    newFeature = insertFeatureIntoLayer(newLayer, f, out featureID);
+                                    newFeature = insertFeatureIntoLayer(newLayer, tempFeature, out featureID);
                                     // The feature is fetched back by OID so the AoA holds the row
                                     // that lives in the target layer, whether it was newly
                                     // inserted or already present.
