@@ -164,7 +164,7 @@ namespace IntegratedErosionToolkit
 
             // Create the feature class with schema from the fields collection. 
             IFeatureClass pFeatureClass = featureWorkspace.CreateFeatureClass(fileName, fieldsEdit, null, null,
-                esriFeatureType.esriFTSimple, "Shape", null);
+                esriFeatureType.esriFTSimple, Constants.SHAPE, null);
 
 
             // The feature class keeps working after the workspace objects are released, because
