@@ -130,10 +130,8 @@ namespace IntegratedErosionToolkit
         {
             // Settings and URLs are replaced with the loaded copies. Service is given these
             // references only after this step, in init.
-            var loadedSettings = settings.loadSettings();
-            settings = loadedSettings;
-            var loadedURLs = urls.loadURLs();
-            urls = loadedURLs;
+            settings = settings.loadSettings();
+            urls = urls.loadURLs();
         }
 
         //tooltips with rich text formating
