@@ -225,16 +225,16 @@ namespace IntegratedErosionToolkit
             // come back through the callbacks registered just above.
             var start = new ThreadStart(delegate
             {
-                var t2 = new  MethodInvoker(delegate
+                var loadData = new  MethodInvoker(delegate
                 {
                     ietData.load();
                 });
 
-                t2.Invoke();
+                loadData.Invoke();
             });
-            var t = new Thread(start) { Name="Data Thread"};
+            var dataThread = new Thread(start) { Name="Data Thread"};
 
-            t.Start();
+            dataThread.Start();
 
 
             if (createNew)
@@ -289,8 +289,7 @@ namespace IntegratedErosionToolkit
                         if (!errorStop)
                         {
                             logger.Debug("about to start location thread");
-                            ThreadStart functionParameter = this.getCondSlopeFromPoint;
-                            Thread runningThread = new Thread(functionParameter) { Name = "Location Thread" };
+                            Thread runningThread = new Thread(this.getCondSlopeFromPoint) { Name = "Location Thread" };
                             runningThread.Start();
 
                             // newAoAs is non-null here, because copyAndLoadLU always assigns it.
