@@ -707,10 +707,10 @@ namespace IntegratedErosionToolkit
                                 status_index = currentFeatureClass.FindField("lu_status");
                             }
 
-                            int OIDINDEX = idList.Next();
-                            while (OIDINDEX >= 0)
+                            int oid = idList.Next();
+                            while (oid >= 0)
                             {
-                                IFeature tempSelectedFeature = currentFeatureClass.GetFeature(OIDINDEX);
+                                IFeature tempSelectedFeature = currentFeatureClass.GetFeature(oid);
                                 Guid guid = Guid.NewGuid();
 
                                 //get aoa name, create AOA, polygon will be added to layer at the end of loop
@@ -758,8 +758,8 @@ namespace IntegratedErosionToolkit
                                     IFeature newFeature = workingFeatureClass.CreateFeature();
                                     newAoA.addFeature(newFeature);
 
-                                    object val = -1;
-                                    string valStr = "-1";
+                                    object tractValue = -1;
+                                    string farmNumber = "-1";
 
 
                                     //generate new polygon shape
@@ -774,13 +774,13 @@ namespace IntegratedErosionToolkit
                                     else
                                         newFeature.set_Value(LAND_UNIT_NUMBER, -1);
                                     if (tract_index >= 0)
-                                        val = tempSelectedFeature.get_Value(tract_index);
-                                    // val starts at -1, so the tract field defaults to -1 when the
+                                        tractValue = tempSelectedFeature.get_Value(tract_index);
+                                    // tractValue starts at -1, so the tract field defaults to -1 when the
                                     // source has no tract column. A DBNull from a column that does
                                     // exist is mapped to -1 as well.
-                                    if (!(val is DBNull))
+                                    if (!(tractValue is DBNull))
                                     {
-                                        newFeature.set_Value(TRACT_NUMBER, val);
+                                        newFeature.set_Value(TRACT_NUMBER, tractValue);
                                     }
                                     else
                                     {
@@ -790,8 +790,8 @@ namespace IntegratedErosionToolkit
                                     // other than text stores null. When the column is missing, the
                                     // "-1" default is stored instead.
                                     if (farm_index >= 0)
-                                        valStr = tempSelectedFeature.get_Value(farm_index) as string;
-                                    newFeature.set_Value(FARM_NUMBER, valStr);
+                                        farmNumber = tempSelectedFeature.get_Value(farm_index) as string;
+                                    newFeature.set_Value(FARM_NUMBER, farmNumber);
                                     newFeature.set_Value(CENTROID_Y, centroid.Y);
                                     newFeature.set_Value(CENTROID_X, centroid.X);
                                     newFeature.set_Value(LAND_UNIT_STATUS, -1);
@@ -803,7 +803,7 @@ namespace IntegratedErosionToolkit
 
                                 }
 
-                                OIDINDEX = idList.Next();
+                                oid = idList.Next();
                             }
 
                             //clear selections
