@@ -139,7 +139,7 @@ namespace IntegratedErosionToolkit
         {
             try
             {
-                var t = new HtmlRenderer.HtmlToolTip
+                var htmlToolTip = new HtmlRenderer.HtmlToolTip
                 {
                     AutoPopDelay = 30000,
                     InitialDelay = 200,
@@ -152,19 +152,19 @@ namespace IntegratedErosionToolkit
 
                 string str_crops = IntegratedErosionToolkit.Properties.Resources.crops;
                 string str_SoilExtended = IntegratedErosionToolkit.Properties.Resources.SoilExtended;
-                t.SetToolTip(lbl_soilExtendedInfo, str_SoilExtended);
+                htmlToolTip.SetToolTip(lbl_soilExtendedInfo, str_SoilExtended);
 
                 string str_slope_ext = IntegratedErosionToolkit.Properties.Resources.slope_ext;
-                t.SetToolTip(lbl_slope_info, str_slope_ext);
+                htmlToolTip.SetToolTip(lbl_slope_info, str_slope_ext);
 
                 string str_region_ext = IntegratedErosionToolkit.Properties.Resources.region_ext;
-                t.SetToolTip(lbl_region_info, str_region_ext);
+                htmlToolTip.SetToolTip(lbl_region_info, str_region_ext);
 
                 string str_sim_ext = IntegratedErosionToolkit.Properties.Resources.sim_ext;
-                t.SetToolTip(lbl_sim_info, str_sim_ext);
+                htmlToolTip.SetToolTip(lbl_sim_info, str_sim_ext);
 
                 string str_results_ext = IntegratedErosionToolkit.Properties.Resources.results_ext;
-                t.SetToolTip(lbl_analyze_info, str_results_ext);
+                htmlToolTip.SetToolTip(lbl_analyze_info, str_results_ext);
                 logger.Info("Tooltips loaded");
             }
             catch (Exception e)
