@@ -621,12 +621,12 @@ namespace IntegratedErosionToolkit
         {
             mxdoc = ArcMap.Application.Document as IMxDocument;
             List<ILayer> layers = getTOCLayers();
-            foreach (ILayer layer2 in layers)
+            foreach (ILayer tocLayer in layers)
             {
                 // Every feature layer is turned off for selection first, so that afterwards only
                 // the given layer can be picked with map tools.
-                if (layer2 is IFeatureLayer)
-                    ((IFeatureLayer)layer2).Selectable = false;
+                if (tocLayer is IFeatureLayer)
+                    ((IFeatureLayer)tocLayer).Selectable = false;
             }
             layer.Selectable = true;
             mxdoc.ActiveView.Refresh();
