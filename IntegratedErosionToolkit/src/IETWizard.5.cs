@@ -130,10 +130,8 @@ namespace IntegratedErosionToolkit
         {
             // Settings and URLs are replaced with the loaded copies. Service is given these
             // references only after this step, in init.
-            var loadedSettings = settings.loadSettings();
-            settings = loadedSettings;
-            var loadedURLs = urls.loadURLs();
-            urls = loadedURLs;
+            settings = settings.loadSettings();
+            urls = urls.loadURLs();
         }
 
         //tooltips with rich text formating
@@ -141,7 +139,7 @@ namespace IntegratedErosionToolkit
         {
             try
             {
-                var t = new HtmlRenderer.HtmlToolTip
+                var htmlToolTip = new HtmlRenderer.HtmlToolTip
                 {
                     AutoPopDelay = 30000,
                     InitialDelay = 200,
@@ -154,19 +152,19 @@ namespace IntegratedErosionToolkit
 
                 string str_crops = IntegratedErosionToolkit.Properties.Resources.crops;
                 string str_SoilExtended = IntegratedErosionToolkit.Properties.Resources.SoilExtended;
-                t.SetToolTip(lbl_soilExtendedInfo, str_SoilExtended);
+                htmlToolTip.SetToolTip(lbl_soilExtendedInfo, str_SoilExtended);
 
                 string str_slope_ext = IntegratedErosionToolkit.Properties.Resources.slope_ext;
-                t.SetToolTip(lbl_slope_info, str_slope_ext);
+                htmlToolTip.SetToolTip(lbl_slope_info, str_slope_ext);
 
                 string str_region_ext = IntegratedErosionToolkit.Properties.Resources.region_ext;
-                t.SetToolTip(lbl_region_info, str_region_ext);
+                htmlToolTip.SetToolTip(lbl_region_info, str_region_ext);
 
                 string str_sim_ext = IntegratedErosionToolkit.Properties.Resources.sim_ext;
-                t.SetToolTip(lbl_sim_info, str_sim_ext);
+                htmlToolTip.SetToolTip(lbl_sim_info, str_sim_ext);
 
                 string str_results_ext = IntegratedErosionToolkit.Properties.Resources.results_ext;
-                t.SetToolTip(lbl_analyze_info, str_results_ext);
+                htmlToolTip.SetToolTip(lbl_analyze_info, str_results_ext);
                 logger.Info("Tooltips loaded");
             }
             catch (Exception e)
@@ -227,16 +225,16 @@ namespace IntegratedErosionToolkit
             // come back through the callbacks registered just above.
             var start = new ThreadStart(delegate
             {
-                var t2 = new  MethodInvoker(delegate
+                var loadData = new  MethodInvoker(delegate
                 {
                     ietData.load();
                 });
 
-                t2.Invoke();
+                loadData.Invoke();
             });
-            var t = new Thread(start) { Name="Data Thread"};
+            var dataThread = new Thread(start) { Name="Data Thread"};
 
-            t.Start();
+            dataThread.Start();
 
 
             if (createNew)
@@ -291,8 +289,7 @@ namespace IntegratedErosionToolkit
                         if (!errorStop)
                         {
                             logger.Debug("about to start location thread");
-                            ThreadStart functionParameter = this.getCondSlopeFromPoint;
-                            Thread runningThread = new Thread(functionParameter) { Name = "Location Thread" };
+                            Thread runningThread = new Thread(this.getCondSlopeFromPoint) { Name = "Location Thread" };
                             runningThread.Start();
 
                             // newAoAs is non-null here, because copyAndLoadLU always assigns it.
@@ -624,12 +621,12 @@ namespace IntegratedErosionToolkit
         {
             mxdoc = ArcMap.Application.Document as IMxDocument;
             List<ILayer> layers = getTOCLayers();
-            foreach (ILayer layer2 in layers)
+            foreach (ILayer tocLayer in layers)
             {
                 // Every feature layer is turned off for selection first, so that afterwards only
                 // the given layer can be picked with map tools.
-                if (layer2 is IFeatureLayer)
-                    ((IFeatureLayer)layer2).Selectable = false;
+                if (tocLayer is IFeatureLayer)
+                    ((IFeatureLayer)tocLayer).Selectable = false;
             }
             layer.Selectable = true;
             mxdoc.ActiveView.Refresh();
@@ -710,10 +707,10 @@ namespace IntegratedErosionToolkit
                                 status_index = currentFeatureClass.FindField("lu_status");
                             }
 
-                            int OIDINDEX = idList.Next();
-                            while (OIDINDEX >= 0)
+                            int oid = idList.Next();
+                            while (oid >= 0)
                             {
-                                IFeature tempSelectedFeature = currentFeatureClass.GetFeature(OIDINDEX);
+                                IFeature tempSelectedFeature = currentFeatureClass.GetFeature(oid);
                                 Guid guid = Guid.NewGuid();
 
                                 //get aoa name, create AOA, polygon will be added to layer at the end of loop
@@ -761,8 +758,8 @@ namespace IntegratedErosionToolkit
                                     IFeature newFeature = workingFeatureClass.CreateFeature();
                                     newAoA.addFeature(newFeature);
 
-                                    object val = -1;
-                                    string valStr = "-1";
+                                    object tractValue = -1;
+                                    string farmNumber = "-1";
 
 
                                     //generate new polygon shape
@@ -777,13 +774,13 @@ namespace IntegratedErosionToolkit
                                     else
                                         newFeature.set_Value(LAND_UNIT_NUMBER, -1);
                                     if (tract_index >= 0)
-                                        val = tempSelectedFeature.get_Value(tract_index);
-                                    // val starts at -1, so the tract field defaults to -1 when the
+                                        tractValue = tempSelectedFeature.get_Value(tract_index);
+                                    // tractValue starts at -1, so the tract field defaults to -1 when the
                                     // source has no tract column. A DBNull from a column that does
                                     // exist is mapped to -1 as well.
-                                    if (!(val is DBNull))
+                                    if (!(tractValue is DBNull))
                                     {
-                                        newFeature.set_Value(TRACT_NUMBER, val);
+                                        newFeature.set_Value(TRACT_NUMBER, tractValue);
                                     }
                                     else
                                     {
@@ -793,8 +790,8 @@ namespace IntegratedErosionToolkit
                                     // other than text stores null. When the column is missing, the
                                     // "-1" default is stored instead.
                                     if (farm_index >= 0)
-                                        valStr = tempSelectedFeature.get_Value(farm_index) as string;
-                                    newFeature.set_Value(FARM_NUMBER, valStr);
+                                        farmNumber = tempSelectedFeature.get_Value(farm_index) as string;
+                                    newFeature.set_Value(FARM_NUMBER, farmNumber);
                                     newFeature.set_Value(CENTROID_Y, centroid.Y);
                                     newFeature.set_Value(CENTROID_X, centroid.X);
                                     newFeature.set_Value(LAND_UNIT_STATUS, -1);
@@ -806,7 +803,7 @@ namespace IntegratedErosionToolkit
 
                                 }
 
-                                OIDINDEX = idList.Next();
+                                oid = idList.Next();
                             }
 
                             //clear selections

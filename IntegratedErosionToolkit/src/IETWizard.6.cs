@@ -164,7 +164,7 @@ namespace IntegratedErosionToolkit
 
             // Create the feature class with schema from the fields collection. 
             IFeatureClass pFeatureClass = featureWorkspace.CreateFeatureClass(fileName, fieldsEdit, null, null,
-                esriFeatureType.esriFTSimple, "Shape", null);
+                esriFeatureType.esriFTSimple, Constants.SHAPE, null);
 
 
             // The feature class keeps working after the workspace objects are released, because
@@ -217,8 +217,8 @@ namespace IntegratedErosionToolkit
             CreateLayerForm saveDialog = new CreateLayerForm(selectedPath);
             saveDialog.StartPosition = FormStartPosition.CenterParent;
 
-            DialogResult result2 = DialogResult.No;
-            DialogResult result1 = saveDialog.ShowDialog(this);
+            DialogResult overwriteAnswer = DialogResult.No;
+            DialogResult dialogResult = saveDialog.ShowDialog(this);
             // The path and work directory are read and the settings saved even when the dialog was
             // cancelled. The OK check comes only later.
             filePath = saveDialog.filePath;
@@ -231,18 +231,18 @@ namespace IntegratedErosionToolkit
             // dialog with an existing path still prompts.
             if (layerExists)
             {
-                result2 = LocationMessageBox.show(this,
+                overwriteAnswer = LocationMessageBox.show(this,
                     "File " + filePath + " already exists. \nWould you like to overwrite it?",
                     "File Exists", MessageBoxButtons.YesNo);
             }
 
             // check if file does not exist or if user wants to overwrite it
-            if (!layerExists || result2 == DialogResult.Yes)
+            if (!layerExists || overwriteAnswer == DialogResult.Yes)
             {
 
                 logger.Debug("Shape file base path " + filePath);
 
-                if (result1 == DialogResult.OK)
+                if (dialogResult == DialogResult.OK)
                 {
                     if (layerExists)
                     {
@@ -302,9 +302,9 @@ namespace IntegratedErosionToolkit
                         ISelectionSet2 selectionSet = featureSelection.SelectionSet as ISelectionSet2;
                         if (selectionSet != null && selectionSet.Count > 0)
                         {
-                            String layerPath1 = getLayerPath(layer, true);
-                            if (layerPath1 != null)
-                                if (layerPath1 == path)
+                            String layerPath = getLayerPath(layer, true);
+                            if (layerPath != null)
+                                if (layerPath == path)
                                     found = true;
                         }
                     }
@@ -409,17 +409,17 @@ namespace IntegratedErosionToolkit
         /// </summary>
         private void deleteLayerFiles(String path)
         {
-            String shapeFilePath1 = path.Substring(0, path.Length - 3);
+            String basePath = path.Substring(0, path.Length - 3);
             if (File.Exists(path))
                 File.Delete(path);
-            if (File.Exists(shapeFilePath1 + "dbf"))
-                File.Delete(shapeFilePath1 + "dbf");
-            if (File.Exists(shapeFilePath1 + "prj"))
-                File.Delete(shapeFilePath1 + "prj");
-            if (File.Exists(shapeFilePath1 + "shx"))
-                File.Delete(shapeFilePath1 + "shx");
-            if (File.Exists(shapeFilePath1 + "cpg"))
-                File.Delete(shapeFilePath1 + "cpg");
+            if (File.Exists(basePath + "dbf"))
+                File.Delete(basePath + "dbf");
+            if (File.Exists(basePath + "prj"))
+                File.Delete(basePath + "prj");
+            if (File.Exists(basePath + "shx"))
+                File.Delete(basePath + "shx");
+            if (File.Exists(basePath + "cpg"))
+                File.Delete(basePath + "cpg");
         }
 
         /// <summary>
@@ -428,12 +428,12 @@ namespace IntegratedErosionToolkit
         /// </summary>
         public static void deleteLayerFiles(String path, int num)
         {
-            String shapeFilePath1 = path.Substring(0, path.Length - 3);
+            String basePath = path.Substring(0, path.Length - 3);
             File.Delete(path);
-            File.Delete(shapeFilePath1 + "dbf");
-            File.Delete(shapeFilePath1 + "prj");
-            File.Delete(shapeFilePath1 + "shx");
-            File.Delete(shapeFilePath1 + "cpg");
+            File.Delete(basePath + "dbf");
+            File.Delete(basePath + "prj");
+            File.Delete(basePath + "shx");
+            File.Delete(basePath + "cpg");
         }
 
         private String getLayerDir(ILayer layer)
@@ -452,7 +452,7 @@ namespace IntegratedErosionToolkit
         {
             if (on)
             {
-                // Step 1. Turn on the logging.
+                // Turn on the logging.
                 var config = LogManager.Configuration;
                 config.LoggingRules.Clear();
                 var fileTarget = (NLog.Targets.FileTarget)config.AllTargets[0];
@@ -465,14 +465,14 @@ namespace IntegratedErosionToolkit
             }
             else
             {
-                // Step 1. Turn off the logging.
+                // Turn off the logging.
                 var config = LogManager.Configuration;
                 config.LoggingRules.Clear();
                 var fileTarget = (NLog.Targets.FileTarget)config.AllTargets[0];
-                var debugRule = new NLog.Config.LoggingRule("*", 
+                var infoRule = new NLog.Config.LoggingRule("*", 
                     NLog.LogLevel.Info, 
                     fileTarget);
-                config.LoggingRules.Add(debugRule);
+                config.LoggingRules.Add(infoRule);
                 LogManager.Configuration = config;
                 logger.Info("Debugging off");
             }
@@ -545,9 +545,8 @@ namespace IntegratedErosionToolkit
                 if (ietData.selectedAoAs.Count == 1)
                 {
                     // make sure all aoas are up to date
-                    foreach (var aoa2 in ietData.allAoAs)
+                    foreach (AoA aoa in ietData.allAoAs)
                     {
-                        AoA aoa = aoa2;
                         saveLayerData(aoa);
                         if (aoa.getLayer() == ietData.selectedAoAs[0].getLayer())
                             layer_aoas.Add(aoa);
@@ -559,9 +558,8 @@ namespace IntegratedErosionToolkit
 
                     if (result == DialogResult.OK)
                     {
-                        foreach (var layer_aoa in layer_aoas)
+                        foreach (AoA aoa in layer_aoas)
                         {
-                            AoA aoa = layer_aoa;
                             // create string which will be file name
                             String fileName = "";
                             if (saveDialog.layerName)
@@ -674,7 +672,7 @@ namespace IntegratedErosionToolkit
         {
             IETResult result = new IETResult();
             OpenFileDialog dialog = new OpenFileDialog();
-            DialogResult result1;
+            DialogResult dialogResult;
             AoA aoa;
             String json;
             List<AoA> aoas = new List<AoA>();
@@ -682,8 +680,8 @@ namespace IntegratedErosionToolkit
             dialog.CheckFileExists = true;
             dialog.Filter = "IET (*.iet) | *.iet| JSON (*.json) | *.json";
             // Show the Dialog.
-            result1 = dialog.ShowDialog(this);
-            if (result1 == DialogResult.OK)
+            dialogResult = dialog.ShowDialog(this);
+            if (dialogResult == DialogResult.OK)
             {
                 // SafeFileNames and FileNames list the same files in the same order, so one index
                 // serves both.
@@ -713,8 +711,8 @@ namespace IntegratedErosionToolkit
             // example, a'b becomes 'a''b'.
             filter.WhereClause = "GUID = '" + Convert.ToString(feature.get_Value(GUID)).Replace("'", "''") + "' ";
             IFeatureCursor cursor = layer.FeatureClass.Search(filter, false);
-            IFeature temp = cursor.NextFeature();
-            if (temp == null)
+            IFeature existingFeature = cursor.NextFeature();
+            if (existingFeature == null)
             {
                 if (Marshal.IsComObject(cursor)) Marshal.ReleaseComObject(cursor);
                 IFeatureBuffer bufer = layer.FeatureClass.CreateFeatureBuffer();
@@ -732,11 +730,11 @@ namespace IntegratedErosionToolkit
             }
             else
             {
-                featureID = temp.OID;
+                featureID = existingFeature.OID;
                 if (Marshal.IsComObject(cursor)) Marshal.ReleaseComObject(cursor);
                 // When a row already exists, nothing new is inserted. Only its AOA_NAME value is
                 // set here, to the layer's feature count plus one, and Store is not called.
-                temp.set_Value(AOA_NAME, layer.FeatureClass.FeatureCount(null) + 1);
+                existingFeature.set_Value(AOA_NAME, layer.FeatureClass.FeatureCount(null) + 1);
             }
             return newFeature;
         }
@@ -748,8 +746,7 @@ namespace IntegratedErosionToolkit
         private void save_NPAD()
         {
             logger.Debug("Saving to NPAD");
-            String to_ret = null;
-            List<String> to_ret_list = new List<String>();
+            List<String> jsonList = new List<String>();
             FormSaveAoAs saveDialog = new FormSaveAoAs(ietData.allAoAs);
 
             // change what the user sees for user friendliness
@@ -768,12 +765,11 @@ namespace IntegratedErosionToolkit
                     // make sure all data is saved in the aoa
                     aoas_to_save[i].jsonPolygon = Utils.polygonToGeoJSON(aoas_to_save[i].feature.Shape).ToJSONString(null);
                     saveLayerData(aoas_to_save[i]);
-                    to_ret = Utils.objectToJSON(aoas_to_save[i]);
-                    to_ret_list.Add(to_ret);
+                    jsonList.Add(Utils.objectToJSON(aoas_to_save[i]));
                 }
 
                 ArcMapAddin1.Events.IETSaveEventArgs args = new ArcMapAddin1.Events.IETSaveEventArgs();
-                args.aoaData = to_ret_list;
+                args.aoaData = jsonList;
                 OnSaved(args);
             }
         }
@@ -802,10 +798,10 @@ namespace IntegratedErosionToolkit
         private IETResult loadAoAs(List<AoA> aoas)
         {
             IETResult result = new IETResult();
-            IGeometry g;
+            IGeometry polygon;
             IFeatureLayer temp_layer = null;
             IFeatureLayer newLayer = null;
-            IFeature f;
+            IFeature tempFeature;
             DialogResult layerResult;
             // The placeholder name "temp" lets the catch block build its message even when the
             // failure comes before the first AoA is taken from the list.
@@ -875,16 +871,16 @@ namespace IntegratedErosionToolkit
                             {
                                 loadedAoA = aoas[i];
                                 // build the polygon
-                                g = Utils.geoJSONTOPolygon(loadedAoA.jsonPolygon);
+                                polygon = Utils.geoJSONTOPolygon(loadedAoA.jsonPolygon);
 
                                 // build shape for shape file
-                                f = temp_layer.FeatureClass.CreateFeature();
-                                f.Shape = g;
-                                f.Store();
+                                tempFeature = temp_layer.FeatureClass.CreateFeature();
+                                tempFeature.Shape = polygon;
+                                tempFeature.Store();
                                 // The AoA points at the scratch feature and layer only long enough
                                 // for loadLayerData. After that it is rebound to the feature in
                                 // the target layer.
-                                loadedAoA.feature = f;
+                                loadedAoA.feature = tempFeature;
                                 loadedAoA.setLayer(temp_layer);
                                 loadedAoA.layerName = newLayer.Name;
                                 loadLayerData(loadedAoA);
@@ -894,7 +890,7 @@ namespace IntegratedErosionToolkit
                                 {
                                     int featureID;
                                     bool newFeature;
-                                    newFeature = insertFeatureIntoLayer(newLayer, f, out featureID);
+                                    newFeature = insertFeatureIntoLayer(newLayer, tempFeature, out featureID);
                                     // The feature is fetched back by OID so the AoA holds the row
                                     // that lives in the target layer, whether it was newly
                                     // inserted or already present.
