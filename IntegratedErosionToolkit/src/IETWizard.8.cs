@@ -56,7 +56,7 @@ namespace IntegratedErosionToolkit
         private string logger_filename;
         private int progress_amount;
         public string version;
-        private object av;
+        private object hook;
         private IETSaveHandler au;
         private IDockableWindow dockwin;
         private IMap oldMap;
@@ -72,8 +72,8 @@ namespace IntegratedErosionToolkit
 
         private object Hook
         {
-            get { return av; }
-            set { av = value; }
+            get { return hook; }
+            set { hook = value; }
         }
 
         /// <summary>
