@@ -329,11 +329,10 @@ namespace IntegratedErosionToolkit
         private void removeEvents()
         {
             IDocument doc = ArcMap.Application.Document;
-            IMxDocument mxdoc = doc as IMxDocument;
             IMapDocument mapDoc = doc as IMapDocument;
             IActiveView av = mapDoc.ActiveView;
-            IMap oldMap = av.FocusMap;
-            IActiveViewEvents_Event avEvents = oldMap as IActiveViewEvents_Event;
+            IMap focusMap = av.FocusMap;
+            IActiveViewEvents_Event avEvents = focusMap as IActiveViewEvents_Event;
 
             avEvents.SelectionChanged -= m_ActiveViewEventsSelectionChanged;
             avEvents.FocusMapChanged -= m_ActiveViewEventsFocusMapChanged;
