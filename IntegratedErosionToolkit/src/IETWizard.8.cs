@@ -281,9 +281,9 @@ namespace IntegratedErosionToolkit
                 // Passing null with recursive set to true lists every layer, including layers
                 // nested in group layers. A map with no layers returns null at once, and the null
                 // check inside the loop handles that case.
-                IEnumLayer selectedFlayers = maps[m].get_Layers(null, true);
-                selectedFlayers.Reset();
-                ILayer lyr = selectedFlayers.Next();
+                IEnumLayer layers = maps[m].get_Layers(null, true);
+                layers.Reset();
+                ILayer lyr = layers.Next();
                 do
                 {
                     if (lyr != null)
@@ -312,7 +312,7 @@ namespace IntegratedErosionToolkit
                             
                         }
                     }
-                    lyr = selectedFlayers.Next();
+                    lyr = layers.Next();
                 }while ( lyr != null );
                 
             }
@@ -393,16 +393,16 @@ namespace IntegratedErosionToolkit
                     saveState();
                     ietData.selectedAoAs.Clear();
 
-                    IEnumLayer selectedFlayers;
+                    IEnumLayer layers;
                     ILayer lyr;
                     IFeature f;
                     int id = 0, i;
                     IMaps maps = mxdoc.Maps;
                     for (int m = 0; m < maps.Count; m++)
                     {
-                        selectedFlayers = maps[m].get_Layers(null, true);
-                        selectedFlayers.Reset();
-                        lyr = selectedFlayers.Next();
+                        layers = maps[m].get_Layers(null, true);
+                        layers.Reset();
+                        lyr = layers.Next();
                         do
                         {
                             if (lyr != null)
@@ -422,7 +422,7 @@ namespace IntegratedErosionToolkit
                                     if (sSet == null )
                                     {
                                         LocationMessageBox.show(this, "There is a problem with at least one layer in your Table of contents.");
-                                        lyr = selectedFlayers.Next();
+                                        lyr = layers.Next();
                                         continue;
                                     }
                                     IEnumIDs ids = sSet.IDs;
@@ -452,7 +452,7 @@ namespace IntegratedErosionToolkit
                                 }// end if feature layer
                             } // end lyr!=null
 
-                            lyr = selectedFlayers.Next();
+                            lyr = layers.Next();
                         } while (lyr != null);
                     }
                     // With nothing selected, the loading panel shows the hint and saving and
