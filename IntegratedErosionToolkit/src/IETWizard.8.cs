@@ -542,12 +542,12 @@ namespace IntegratedErosionToolkit
                         for (int i = 0; i < ietData.selectedAoAs.Count; i++)
                         {
                             highlight.Feature = ietData.selectedAoAs[i].getFeature();
-                            IIdentifyObj identObj2 = highlight as IIdentifyObj;
-                            identObj2.Flash(av.ScreenDisplay);
+                            IIdentifyObj identifyObj = highlight as IIdentifyObj;
+                            identifyObj.Flash(av.ScreenDisplay);
                             Thread.Sleep(300);
-                            identObj2.Flash(av.ScreenDisplay);
+                            identifyObj.Flash(av.ScreenDisplay);
                             Thread.Sleep(300);
-                            identObj2.Flash(av.ScreenDisplay);
+                            identifyObj.Flash(av.ScreenDisplay);
                         }
                     }
                     return;
