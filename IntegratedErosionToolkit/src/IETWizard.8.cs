@@ -755,7 +755,6 @@ namespace IntegratedErosionToolkit
 
         void generateIETOutputToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            List<AoAResults> l = new List<AoAResults>();
             AoAResults newResult;
             ReportGraph rg;
             CollapsiblePanel currCP = this.cp_CropsOperations;
