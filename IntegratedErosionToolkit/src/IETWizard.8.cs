@@ -660,7 +660,7 @@ namespace IntegratedErosionToolkit
 
             AoA aoa;
             IETResult report;
-            List<AoAResults> l = new List<AoAResults>();
+            List<AoAResults> reportChoices = new List<AoAResults>();
             // A completed latest run is offered first as "Latest". Its parameters are a JSON clone
             // of the AoA, so later edits do not change the report. Only the first selected AoA is
             // used.
@@ -681,7 +681,7 @@ namespace IntegratedErosionToolkit
                     newResult.pm10 = ietData.selectedAoAs[0].run_rows[0].pm10;
                     newResult.type = ietData.selectedAoAs[0].run_rows[0].type;
                     newResult.resultParams = Utils.jsonClone<AoA>(ietData.selectedAoAs[0]);
-                    l.Add(newResult);
+                    reportChoices.Add(newResult);
                 }
             }
 
@@ -692,11 +692,11 @@ namespace IntegratedErosionToolkit
                 {
                     if (rp.status == "Completed")
                     {
-                        l.Add(rp);
+                        reportChoices.Add(rp);
                     }
                 }
             }
-            report_sel = new FormReportSelect(l);
+            report_sel = new FormReportSelect(reportChoices);
             report_sel.StartPosition = FormStartPosition.CenterParent;
             res = report_sel.ShowDialog(this);
             if (res == DialogResult.OK)
