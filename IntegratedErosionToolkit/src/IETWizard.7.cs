@@ -711,14 +711,14 @@ namespace IntegratedErosionToolkit
             LMODData.LMODContour contour = ietData.selectedAoAs[0].contour;
             LMODData.LMODStrip strip = ietData.selectedAoAs[0].strip;
             LMODData.LMODHydraulicElementSystem hydro = ietData.selectedAoAs[0].hydro;
-            List<SegmentData> agreed_segments = new List<SegmentData>();
+            List<SegmentData> placeholder_segments = new List<SegmentData>();
             // This placeholder single segment, with NaN steepness and length, is shown when the
             // selected AoAs disagree on their slope rows.
             SegmentData empty_segment = new SegmentData();
             empty_segment.index = 1;
             empty_segment.steepness = double.NaN;
             empty_segment.length = double.NaN;
-            agreed_segments.Add(empty_segment);
+            placeholder_segments.Add(empty_segment);
 
             for (int i = 1; i < ietData.selectedAoAs.Count; i++)
             {
@@ -738,7 +738,7 @@ namespace IntegratedErosionToolkit
                             ietData.selectedAoAs[i].slope_segment_rows[j].length != ietData.selectedAoAs[0].slope_segment_rows[j].length)
                         {
                             //set the segments to clear values
-                            segments = agreed_segments;
+                            segments = placeholder_segments;
                             //if they are ne set to default value in the total length
                             tb_total_length.Text = "300";
                             break;
@@ -747,7 +747,7 @@ namespace IntegratedErosionToolkit
                 }
                 else //if the values don't make sense set to empty arrays
                 {
-                    segments = agreed_segments;
+                    segments = placeholder_segments;
                     //if they are ne set to default value in the total length
                     tb_total_length.Text = "300";
                 }
