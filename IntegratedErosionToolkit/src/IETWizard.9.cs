@@ -28,8 +28,7 @@ namespace IntegratedErosionToolkit
 
             double t_x_len;
             double t_y_len = 0.0;
-            double t_area_acre,
-                   t_area_sqft;
+            double t_area_sqft;
 
             if (Utils.IsNumeric(tb_x_len.Text) && Utils.IsNumeric(tb_y_len.Text) && Utils.IsNumeric(tb_area.Text))
             {
@@ -108,7 +107,6 @@ namespace IntegratedErosionToolkit
                 if (cb_shape.SelectedItem != null && cb_shape.SelectedItem.ToString() == "Quarter Circle") t_circlePie = 4;
 
                 double t_radius;
-                double t_area_acre;
                 double t_sqFt;
 
                 removeRegionTextEvents();
