@@ -511,7 +511,7 @@ namespace IntegratedErosionToolkit
                     SegmentData segment = new SegmentData();
                     // The grid cells hold strings. The first row that fails to parse stops the
                     // loop, so segments holds only the rows before it.
-                    bool parsable = int.TryParse((string)row.Cells[0].Value, out int index);
+                    bool parsable = int.TryParse((string)row.Cells[(int)Constants.dgv3_cols.Segment].Value, out int index);
                     if (!parsable)
                     {
                         //if the string can't be parsed, it should break and not save
@@ -519,7 +519,7 @@ namespace IntegratedErosionToolkit
                         break;
                     }
                     segment.index = index;
-                    parsable = double.TryParse((string)row.Cells[1].Value, out double steepness);
+                    parsable = double.TryParse((string)row.Cells[(int)Constants.dgv3_cols.Steepness].Value, out double steepness);
                     // NaN is rejected explicitly because the placeholder segment from
                     // loadSlopePractice is shown as the text "NaN", and that text still parses.
                     if (!parsable || double.IsNaN(steepness))
@@ -530,7 +530,7 @@ namespace IntegratedErosionToolkit
                     }
                     segment.steepness = steepness;
 
-                    parsable = double.TryParse((string)row.Cells[2].Value, out double length);
+                    parsable = double.TryParse((string)row.Cells[(int)Constants.dgv3_cols.Length].Value, out double length);
                     if (!parsable || double.IsNaN(length))
                     {
                         //if the string can't be parsed, it should break and not save
@@ -760,9 +760,9 @@ namespace IntegratedErosionToolkit
 
             }
             //the first index of an unedited AoA will be empty
-            dgv_slope_top.Rows[0].Cells[0].Value = segments[0].index.ToString();
-            dgv_slope_top.Rows[0].Cells[1].Value = segments[0].steepness.ToString();
-            dgv_slope_top.Rows[0].Cells[2].Value = segments[0].length.ToString();
+            dgv_slope_top.Rows[0].Cells[(int)Constants.dgv3_cols.Segment].Value = segments[0].index.ToString();
+            dgv_slope_top.Rows[0].Cells[(int)Constants.dgv3_cols.Steepness].Value = segments[0].steepness.ToString();
+            dgv_slope_top.Rows[0].Cells[(int)Constants.dgv3_cols.Length].Value = segments[0].length.ToString();
             float length = (float)segments[0].length;
             float steepness = (float)segments[0].steepness;
             slope_grid.updateSegment(0, length, steepness);
@@ -772,9 +772,9 @@ namespace IntegratedErosionToolkit
                 steepness = (float)segments[i].steepness;
                 dgv_slope_top.Rows.Add();
                 slope_grid.addSegment(length, steepness);
-                dgv_slope_top.Rows[i].Cells[0].Value = segments[i].index.ToString();
-                dgv_slope_top.Rows[i].Cells[1].Value = segments[i].steepness.ToString();
-                dgv_slope_top.Rows[i].Cells[2].Value = segments[i].length.ToString();
+                dgv_slope_top.Rows[i].Cells[(int)Constants.dgv3_cols.Segment].Value = segments[i].index.ToString();
+                dgv_slope_top.Rows[i].Cells[(int)Constants.dgv3_cols.Steepness].Value = segments[i].steepness.ToString();
+                dgv_slope_top.Rows[i].Cells[(int)Constants.dgv3_cols.Length].Value = segments[i].length.ToString();
             }
            
 
