@@ -208,9 +208,9 @@ namespace IntegratedErosionToolkit
             dgv_slope_top.Rows.Add();
             slope_grid.addSegment(300, 6.0f);
             tb_total_length.Text = "300";
-            dgv_slope_top.Rows[0].Cells[0].Value = "1";
-            dgv_slope_top.Rows[0].Cells[1].Value = "6.0";
-            dgv_slope_top.Rows[0].Cells[2].Value = "300";
+            dgv_slope_top.Rows[0].Cells[(int)Constants.dgv3_cols.Segment].Value = "1";
+            dgv_slope_top.Rows[0].Cells[(int)Constants.dgv3_cols.Steepness].Value = "6.0";
+            dgv_slope_top.Rows[0].Cells[(int)Constants.dgv3_cols.Length].Value = "300";
         }
         private void clearResultTables()
         {
