@@ -511,7 +511,7 @@ namespace IntegratedErosionToolkit
                     SegmentData segment = new SegmentData();
                     // The grid cells hold strings. The first row that fails to parse stops the
                     // loop, so segments holds only the rows before it.
-                    bool parsable = int.TryParse((string)row.Cells[0].Value, out int index);
+                    bool parsable = int.TryParse((string)row.Cells[(int)Constants.dgv3_cols.Segment].Value, out int index);
                     if (!parsable)
                     {
                         //if the string can't be parsed, it should break and not save
@@ -519,7 +519,7 @@ namespace IntegratedErosionToolkit
                         break;
                     }
                     segment.index = index;
-                    parsable = double.TryParse((string)row.Cells[1].Value, out double steepness);
+                    parsable = double.TryParse((string)row.Cells[(int)Constants.dgv3_cols.Steepness].Value, out double steepness);
                     // NaN is rejected explicitly because the placeholder segment from
                     // loadSlopePractice is shown as the text "NaN", and that text still parses.
                     if (!parsable || double.IsNaN(steepness))
@@ -530,7 +530,7 @@ namespace IntegratedErosionToolkit
                     }
                     segment.steepness = steepness;
 
-                    parsable = double.TryParse((string)row.Cells[2].Value, out double length);
+                    parsable = double.TryParse((string)row.Cells[(int)Constants.dgv3_cols.Length].Value, out double length);
                     if (!parsable || double.IsNaN(length))
                     {
                         //if the string can't be parsed, it should break and not save
@@ -711,14 +711,14 @@ namespace IntegratedErosionToolkit
             LMODData.LMODContour contour = ietData.selectedAoAs[0].contour;
             LMODData.LMODStrip strip = ietData.selectedAoAs[0].strip;
             LMODData.LMODHydraulicElementSystem hydro = ietData.selectedAoAs[0].hydro;
-            List<SegmentData> agreed_segments = new List<SegmentData>();
+            List<SegmentData> placeholder_segments = new List<SegmentData>();
             // This placeholder single segment, with NaN steepness and length, is shown when the
             // selected AoAs disagree on their slope rows.
             SegmentData empty_segment = new SegmentData();
             empty_segment.index = 1;
             empty_segment.steepness = double.NaN;
             empty_segment.length = double.NaN;
-            agreed_segments.Add(empty_segment);
+            placeholder_segments.Add(empty_segment);
 
             for (int i = 1; i < ietData.selectedAoAs.Count; i++)
             {
@@ -738,7 +738,7 @@ namespace IntegratedErosionToolkit
                             ietData.selectedAoAs[i].slope_segment_rows[j].length != ietData.selectedAoAs[0].slope_segment_rows[j].length)
                         {
                             //set the segments to clear values
-                            segments = agreed_segments;
+                            segments = placeholder_segments;
                             //if they are ne set to default value in the total length
                             tb_total_length.Text = "300";
                             break;
@@ -747,7 +747,7 @@ namespace IntegratedErosionToolkit
                 }
                 else //if the values don't make sense set to empty arrays
                 {
-                    segments = agreed_segments;
+                    segments = placeholder_segments;
                     //if they are ne set to default value in the total length
                     tb_total_length.Text = "300";
                 }
@@ -760,9 +760,9 @@ namespace IntegratedErosionToolkit
 
             }
             //the first index of an unedited AoA will be empty
-            dgv_slope_top.Rows[0].Cells[0].Value = segments[0].index.ToString();
-            dgv_slope_top.Rows[0].Cells[1].Value = segments[0].steepness.ToString();
-            dgv_slope_top.Rows[0].Cells[2].Value = segments[0].length.ToString();
+            dgv_slope_top.Rows[0].Cells[(int)Constants.dgv3_cols.Segment].Value = segments[0].index.ToString();
+            dgv_slope_top.Rows[0].Cells[(int)Constants.dgv3_cols.Steepness].Value = segments[0].steepness.ToString();
+            dgv_slope_top.Rows[0].Cells[(int)Constants.dgv3_cols.Length].Value = segments[0].length.ToString();
             float length = (float)segments[0].length;
             float steepness = (float)segments[0].steepness;
             slope_grid.updateSegment(0, length, steepness);
@@ -772,9 +772,9 @@ namespace IntegratedErosionToolkit
                 steepness = (float)segments[i].steepness;
                 dgv_slope_top.Rows.Add();
                 slope_grid.addSegment(length, steepness);
-                dgv_slope_top.Rows[i].Cells[0].Value = segments[i].index.ToString();
-                dgv_slope_top.Rows[i].Cells[1].Value = segments[i].steepness.ToString();
-                dgv_slope_top.Rows[i].Cells[2].Value = segments[i].length.ToString();
+                dgv_slope_top.Rows[i].Cells[(int)Constants.dgv3_cols.Segment].Value = segments[i].index.ToString();
+                dgv_slope_top.Rows[i].Cells[(int)Constants.dgv3_cols.Steepness].Value = segments[i].steepness.ToString();
+                dgv_slope_top.Rows[i].Cells[(int)Constants.dgv3_cols.Length].Value = segments[i].length.ToString();
             }
            
 

@@ -56,7 +56,7 @@ namespace IntegratedErosionToolkit
         private string logger_filename;
         private int progress_amount;
         public string version;
-        private object av;
+        private object hook;
         private IETSaveHandler au;
         private IDockableWindow dockwin;
         private IMap oldMap;
@@ -72,8 +72,8 @@ namespace IntegratedErosionToolkit
 
         private object Hook
         {
-            get { return av; }
-            set { av = value; }
+            get { return hook; }
+            set { hook = value; }
         }
 
         /// <summary>
@@ -208,9 +208,9 @@ namespace IntegratedErosionToolkit
             dgv_slope_top.Rows.Add();
             slope_grid.addSegment(300, 6.0f);
             tb_total_length.Text = "300";
-            dgv_slope_top.Rows[0].Cells[0].Value = "1";
-            dgv_slope_top.Rows[0].Cells[1].Value = "6.0";
-            dgv_slope_top.Rows[0].Cells[2].Value = "300";
+            dgv_slope_top.Rows[0].Cells[(int)Constants.dgv3_cols.Segment].Value = "1";
+            dgv_slope_top.Rows[0].Cells[(int)Constants.dgv3_cols.Steepness].Value = "6.0";
+            dgv_slope_top.Rows[0].Cells[(int)Constants.dgv3_cols.Length].Value = "300";
         }
         private void clearResultTables()
         {
@@ -281,9 +281,9 @@ namespace IntegratedErosionToolkit
                 // Passing null with recursive set to true lists every layer, including layers
                 // nested in group layers. A map with no layers returns null at once, and the null
                 // check inside the loop handles that case.
-                IEnumLayer selectedFlayers = maps[m].get_Layers(null, true);
-                selectedFlayers.Reset();
-                ILayer lyr = selectedFlayers.Next();
+                IEnumLayer layers = maps[m].get_Layers(null, true);
+                layers.Reset();
+                ILayer lyr = layers.Next();
                 do
                 {
                     if (lyr != null)
@@ -312,7 +312,7 @@ namespace IntegratedErosionToolkit
                             
                         }
                     }
-                    lyr = selectedFlayers.Next();
+                    lyr = layers.Next();
                 }while ( lyr != null );
                 
             }
@@ -329,11 +329,10 @@ namespace IntegratedErosionToolkit
         private void removeEvents()
         {
             IDocument doc = ArcMap.Application.Document;
-            IMxDocument mxdoc = doc as IMxDocument;
             IMapDocument mapDoc = doc as IMapDocument;
             IActiveView av = mapDoc.ActiveView;
-            IMap oldMap = av.FocusMap;
-            IActiveViewEvents_Event avEvents = oldMap as IActiveViewEvents_Event;
+            IMap focusMap = av.FocusMap;
+            IActiveViewEvents_Event avEvents = focusMap as IActiveViewEvents_Event;
 
             avEvents.SelectionChanged -= m_ActiveViewEventsSelectionChanged;
             avEvents.FocusMapChanged -= m_ActiveViewEventsFocusMapChanged;
@@ -394,16 +393,16 @@ namespace IntegratedErosionToolkit
                     saveState();
                     ietData.selectedAoAs.Clear();
 
-                    IEnumLayer selectedFlayers;
+                    IEnumLayer layers;
                     ILayer lyr;
                     IFeature f;
                     int id = 0, i;
                     IMaps maps = mxdoc.Maps;
                     for (int m = 0; m < maps.Count; m++)
                     {
-                        selectedFlayers = maps[m].get_Layers(null, true);
-                        selectedFlayers.Reset();
-                        lyr = selectedFlayers.Next();
+                        layers = maps[m].get_Layers(null, true);
+                        layers.Reset();
+                        lyr = layers.Next();
                         do
                         {
                             if (lyr != null)
@@ -423,7 +422,7 @@ namespace IntegratedErosionToolkit
                                     if (sSet == null )
                                     {
                                         LocationMessageBox.show(this, "There is a problem with at least one layer in your Table of contents.");
-                                        lyr = selectedFlayers.Next();
+                                        lyr = layers.Next();
                                         continue;
                                     }
                                     IEnumIDs ids = sSet.IDs;
@@ -453,7 +452,7 @@ namespace IntegratedErosionToolkit
                                 }// end if feature layer
                             } // end lyr!=null
 
-                            lyr = selectedFlayers.Next();
+                            lyr = layers.Next();
                         } while (lyr != null);
                     }
                     // With nothing selected, the loading panel shows the hint and saving and
@@ -543,12 +542,12 @@ namespace IntegratedErosionToolkit
                         for (int i = 0; i < ietData.selectedAoAs.Count; i++)
                         {
                             highlight.Feature = ietData.selectedAoAs[i].getFeature();
-                            IIdentifyObj identObj2 = highlight as IIdentifyObj;
-                            identObj2.Flash(av.ScreenDisplay);
+                            IIdentifyObj identifyObj = highlight as IIdentifyObj;
+                            identifyObj.Flash(av.ScreenDisplay);
                             Thread.Sleep(300);
-                            identObj2.Flash(av.ScreenDisplay);
+                            identifyObj.Flash(av.ScreenDisplay);
                             Thread.Sleep(300);
-                            identObj2.Flash(av.ScreenDisplay);
+                            identifyObj.Flash(av.ScreenDisplay);
                         }
                     }
                     return;
@@ -661,7 +660,7 @@ namespace IntegratedErosionToolkit
 
             AoA aoa;
             IETResult report;
-            List<AoAResults> l = new List<AoAResults>();
+            List<AoAResults> reportChoices = new List<AoAResults>();
             // A completed latest run is offered first as "Latest". Its parameters are a JSON clone
             // of the AoA, so later edits do not change the report. Only the first selected AoA is
             // used.
@@ -682,7 +681,7 @@ namespace IntegratedErosionToolkit
                     newResult.pm10 = ietData.selectedAoAs[0].run_rows[0].pm10;
                     newResult.type = ietData.selectedAoAs[0].run_rows[0].type;
                     newResult.resultParams = Utils.jsonClone<AoA>(ietData.selectedAoAs[0]);
-                    l.Add(newResult);
+                    reportChoices.Add(newResult);
                 }
             }
 
@@ -693,11 +692,11 @@ namespace IntegratedErosionToolkit
                 {
                     if (rp.status == "Completed")
                     {
-                        l.Add(rp);
+                        reportChoices.Add(rp);
                     }
                 }
             }
-            report_sel = new FormReportSelect(l);
+            report_sel = new FormReportSelect(reportChoices);
             report_sel.StartPosition = FormStartPosition.CenterParent;
             res = report_sel.ShowDialog(this);
             if (res == DialogResult.OK)
@@ -756,7 +755,6 @@ namespace IntegratedErosionToolkit
 
         void generateIETOutputToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            List<AoAResults> l = new List<AoAResults>();
             AoAResults newResult;
             ReportGraph rg;
             CollapsiblePanel currCP = this.cp_CropsOperations;
