@@ -381,42 +381,35 @@ namespace IntegratedErosionToolkit
         public static string GetStringValue(JObject o, string key)
         {
             JToken jtoken;
-            bool b = o.TryGetValue(key, out jtoken);
             string value;
             // A missing key yields an empty string rather than null. A key present with a JSON
             // null value still yields null.
-            if (b) value = jtoken.Value<string>(); else value = ""; return value;
+            if (o.TryGetValue(key, out jtoken)) value = jtoken.Value<string>(); else value = ""; return value;
         }
         public static double GetDoubleValue(JObject o, string key)
         {
             JToken jtoken;
-            bool b = o.TryGetValue(key, out jtoken);
             double value;
             // A missing key yields -1. Callers that treat -1 as "absent" cannot tell it apart from
             // a real -1.
-            if (b) value = jtoken.Value<double>(); else value = -1; return value;
+            if (o.TryGetValue(key, out jtoken)) value = jtoken.Value<double>(); else value = -1; return value;
         }
         public static string GetStringValue(JArray a, int index)
         {
-            JToken jtoken = a[index];
-            string value = jtoken.Value<string>();
-            return value;
+            return a[index].Value<string>();
         }
 
         private bool GetBoolValue(JObject o, string key)
         {
             JToken jtoken;
-            bool b = o.TryGetValue(key, out jtoken);
             bool value;
             // A missing key yields false.
-            if (b) value = jtoken.Value<bool>(); else value = false; return value;
+            if (o.TryGetValue(key, out jtoken)) value = jtoken.Value<bool>(); else value = false; return value;
         }
         
         public static JObject GetJObject(JArray a, int index)
         {
-            JToken jtoken = a[index];
-            JObject value = jtoken.Value<JObject>();
-            return value;
+            return a[index].Value<JObject>();
         } 
 
         public static JArray GetJArray(JObject o, string key)
@@ -425,26 +418,22 @@ namespace IntegratedErosionToolkit
             // The TryGetValue result is ignored. When the key is missing, jtoken is null and the
             // next line throws.
             o.TryGetValue(key, out jtoken);
-            JArray value = jtoken.Value<JArray>();
-            return value;
+            return jtoken.Value<JArray>();
         }
 
         public static JObject GetJObject(JObject o, string key)
         {
             JToken jtoken;
-            bool b = o.TryGetValue(key, out jtoken);
             JObject value;
             // A missing key yields a new empty JObject, so later lookups on it fall back to their
             // defaults instead of throwing.
-            if (b) value = jtoken.Value<JObject>(); else value = new JObject();
+            if (o.TryGetValue(key, out jtoken)) value = jtoken.Value<JObject>(); else value = new JObject();
             return value;
         }
 
         public static JArray GetJArray(JArray a, int index)
         {
-            JToken jtoken = a[index];
-            JArray value = jtoken.Value<JArray>();
-            return value;
+            return a[index].Value<JArray>();
         }
         #endregion
 
