@@ -866,8 +866,7 @@ namespace IntegratedErosionToolkit
 
                     // A non-operation argument throws on this cast, gets logged and returns false.
                     LMODOperation o = (LMODOperation)obj;
-                    bool result = this.fullName().Equals(o.fullName());
-                    return result;
+                    return this.fullName().Equals(o.fullName());
                 }
                 catch (Exception e)
                 {
@@ -994,8 +993,7 @@ namespace IntegratedErosionToolkit
                 {
 
                     LMODCrop c = (LMODCrop)obj;
-                    bool result = this.fullName().Equals(c.fullName());
-                    return result;
+                    return this.fullName().Equals(c.fullName());
                 }
                 catch (Exception e)
                 {
