@@ -261,7 +261,7 @@ namespace IntegratedErosionToolkit
         #endregion "Load"
         private void setPreviewFromJson(LMODManagement management, JArray previews)
         {
-            bool firstRun = false;
+            bool pushedToNextYear = false;
             for (int i = 0; i < previews.Count; i++)
             {
                 JObject preview = GetJObject(previews, i);
@@ -308,9 +308,9 @@ namespace IntegratedErosionToolkit
                 // Once one entry has been pushed forward a year, every later entry is pushed too,
                 // so the schedule keeps its order instead of wrapping back into the past partway
                 // through.
-                if (dt < DateTime.Now || firstRun)
+                if (dt < DateTime.Now || pushedToNextYear)
                 {
-                    firstRun = true;
+                    pushedToNextYear = true;
                     dt = dt.AddYears(1);
                 }
 
