@@ -292,7 +292,7 @@ namespace IntegratedErosionToolkit
         {
             IETResult rslt = new IETResult();
             cmz = "";
-            JSONObject obj = new JSONObject();
+            JSONObject gateway = new JSONObject();
             JSONObject meta = new JSONObject();
             JSONArray s_array = new JSONArray();
             JSONObject olat = new JSONObject();
@@ -306,16 +306,16 @@ namespace IntegratedErosionToolkit
                 olng.Add(Constants.KEY_VALUE, lng);
                 s_array.Add(olng);
 
-                obj.Add(Constants.KEY_META, meta);
-                obj.Add(Constants.KEY_PARAMS, s_array);
+                gateway.Add(Constants.KEY_META, meta);
+                gateway.Add(Constants.KEY_PARAMS, s_array);
             }
-            LOGGER.Debug("CMZ REQUEST: " + obj.ToJSONString());
+            LOGGER.Debug("CMZ REQUEST: " + gateway.ToJSONString());
             MyRestClient client = new MyRestClient();
             try
             {
                 // The request object is built outside the try, so only the call and the parsing
                 // are covered by the catch below.
-                rslt = client.restcall(urls.cmz_url, obj.ToJSONString());
+                rslt = client.restcall(urls.cmz_url, gateway.ToJSONString());
 
                 if (!rslt.error)
                 {
@@ -347,7 +347,7 @@ namespace IntegratedErosionToolkit
             IETResult rslt = new IETResult();
             state = "";
             county = "";
-            JSONObject obj = new JSONObject();
+            JSONObject gateway = new JSONObject();
             JSONObject meta = new JSONObject();
             JSONArray s_array = new JSONArray();
             JSONObject olat = new JSONObject();
@@ -361,14 +361,14 @@ namespace IntegratedErosionToolkit
                 olng.Add(Constants.KEY_VALUE, lng);
                 s_array.Add(olng);
 
-                obj.Add(Constants.KEY_META, meta);
-                obj.Add(Constants.KEY_PARAMS, s_array);
+                gateway.Add(Constants.KEY_META, meta);
+                gateway.Add(Constants.KEY_PARAMS, s_array);
             }
-            LOGGER.Debug("STATE AND COUNTY REQUEST: " + obj.ToJSONString());
+            LOGGER.Debug("STATE AND COUNTY REQUEST: " + gateway.ToJSONString());
             MyRestClient client = new MyRestClient();
             try
             {
-                rslt = client.restcall(urls.state_county_url, obj.ToJSONString());
+                rslt = client.restcall(urls.state_county_url, gateway.ToJSONString());
 
                 if (!rslt.error)
                 {
