@@ -470,9 +470,9 @@ namespace IntegratedErosionToolkit
                     IJSONArray topArray = new JSONArray();
                     temp_json.TryGetValueAsArray(Constants.KEY_RESULTS, out topArray);
                     IJSONObject resultsObj = new JSONObject();
-                    IJSONObject aoArray = new JSONObject();
-                    topArray.TryGetValueAsObject(0, out aoArray);
-                    aoArray.TryGetValueAsObject(Constants.KEY_VALUE, out resultsObj);
+                    IJSONObject firstResult = new JSONObject();
+                    topArray.TryGetValueAsObject(0, out firstResult);
+                    firstResult.TryGetValueAsObject(Constants.KEY_VALUE, out resultsObj);
                     IJSONArray results = new JSONArray();
                     resultsObj.TryGetValueAsArray(Constants.KEY_BARRIERS, out results);
                     IJSONObject result = new JSONObject();
