@@ -68,7 +68,7 @@ namespace IntegratedErosionToolkit
                             IJSONArray results = new JSONArray();
 
                             result.TryGetValueAsObject("metainfo", out meta);
-                            bool good = result.TryGetValueAsArray(Constants.KEY_RESULTS, out results);
+                            result.TryGetValueAsArray(Constants.KEY_RESULTS, out results);
                             // If the response has no metainfo, meta is whatever
                             // TryGetValueAsObject leaves in it, and status may stay null. Only the
                             // exact string "Failed" counts as a service failure.
