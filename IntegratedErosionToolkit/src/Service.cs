@@ -68,7 +68,7 @@ namespace IntegratedErosionToolkit
                             IJSONArray results = new JSONArray();
 
                             result.TryGetValueAsObject("metainfo", out meta);
-                            bool good = result.TryGetValueAsArray(Constants.KEY_RESULTS, out results);
+                            result.TryGetValueAsArray(Constants.KEY_RESULTS, out results);
                             // If the response has no metainfo, meta is whatever
                             // TryGetValueAsObject leaves in it, and status may stay null. Only the
                             // exact string "Failed" counts as a service failure.
@@ -292,7 +292,7 @@ namespace IntegratedErosionToolkit
         {
             IETResult rslt = new IETResult();
             cmz = "";
-            JSONObject obj = new JSONObject();
+            JSONObject gateway = new JSONObject();
             JSONObject meta = new JSONObject();
             JSONArray s_array = new JSONArray();
             JSONObject olat = new JSONObject();
@@ -306,16 +306,16 @@ namespace IntegratedErosionToolkit
                 olng.Add(Constants.KEY_VALUE, lng);
                 s_array.Add(olng);
 
-                obj.Add(Constants.KEY_META, meta);
-                obj.Add(Constants.KEY_PARAMS, s_array);
+                gateway.Add(Constants.KEY_META, meta);
+                gateway.Add(Constants.KEY_PARAMS, s_array);
             }
-            LOGGER.Debug("CMZ REQUEST: " + obj.ToJSONString());
+            LOGGER.Debug("CMZ REQUEST: " + gateway.ToJSONString());
             MyRestClient client = new MyRestClient();
             try
             {
                 // The request object is built outside the try, so only the call and the parsing
                 // are covered by the catch below.
-                rslt = client.restcall(urls.cmz_url, obj.ToJSONString());
+                rslt = client.restcall(urls.cmz_url, gateway.ToJSONString());
 
                 if (!rslt.error)
                 {
@@ -347,7 +347,7 @@ namespace IntegratedErosionToolkit
             IETResult rslt = new IETResult();
             state = "";
             county = "";
-            JSONObject obj = new JSONObject();
+            JSONObject gateway = new JSONObject();
             JSONObject meta = new JSONObject();
             JSONArray s_array = new JSONArray();
             JSONObject olat = new JSONObject();
@@ -361,14 +361,14 @@ namespace IntegratedErosionToolkit
                 olng.Add(Constants.KEY_VALUE, lng);
                 s_array.Add(olng);
 
-                obj.Add(Constants.KEY_META, meta);
-                obj.Add(Constants.KEY_PARAMS, s_array);
+                gateway.Add(Constants.KEY_META, meta);
+                gateway.Add(Constants.KEY_PARAMS, s_array);
             }
-            LOGGER.Debug("STATE AND COUNTY REQUEST: " + obj.ToJSONString());
+            LOGGER.Debug("STATE AND COUNTY REQUEST: " + gateway.ToJSONString());
             MyRestClient client = new MyRestClient();
             try
             {
-                rslt = client.restcall(urls.state_county_url, obj.ToJSONString());
+                rslt = client.restcall(urls.state_county_url, gateway.ToJSONString());
 
                 if (!rslt.error)
                 {
@@ -470,9 +470,9 @@ namespace IntegratedErosionToolkit
                     IJSONArray topArray = new JSONArray();
                     temp_json.TryGetValueAsArray(Constants.KEY_RESULTS, out topArray);
                     IJSONObject resultsObj = new JSONObject();
-                    IJSONObject aoArray = new JSONObject();
-                    topArray.TryGetValueAsObject(0, out aoArray);
-                    aoArray.TryGetValueAsObject(Constants.KEY_VALUE, out resultsObj);
+                    IJSONObject firstResult = new JSONObject();
+                    topArray.TryGetValueAsObject(0, out firstResult);
+                    firstResult.TryGetValueAsObject(Constants.KEY_VALUE, out resultsObj);
                     IJSONArray results = new JSONArray();
                     resultsObj.TryGetValueAsArray(Constants.KEY_BARRIERS, out results);
                     IJSONObject result = new JSONObject();
