@@ -17,7 +17,6 @@ using Newtonsoft.Json;
 using NLog;
 using RestSharp;
 using JSONArray = ESRI.ArcGIS.esriSystem.JSONArray;
-using SpatialReferenceFactory = ESRI.ArcGIS.Geometry.SpatialReferenceEnvironmentClass;
 
 namespace IntegratedErosionToolkit
 { 
@@ -63,7 +62,7 @@ namespace IntegratedErosionToolkit
         /// </summary>
         public static IPoint shiftCoordinate(IPoint p, string direction, double amount)
         {
-            ISpatialReferenceFactory sf = new SpatialReferenceFactory();
+            ISpatialReferenceFactory sf = new SpatialReferenceEnvironmentClass();
             var prjc = 102003;
             var PCS = sf.CreateProjectedCoordinateSystem(prjc);
             var geosc = 4326;
@@ -101,7 +100,7 @@ namespace IntegratedErosionToolkit
         {
             
 
-            ISpatialReferenceFactory sf = new SpatialReferenceFactory();
+            ISpatialReferenceFactory sf = new SpatialReferenceEnvironmentClass();
 
             var prjc = 102003;
             var PCS = sf.CreateProjectedCoordinateSystem(prjc);
