@@ -779,11 +779,11 @@ dataGridView.ColumnHeadersHeight : 0;
             if (figures <= 0)
                 throw new ArgumentOutOfRangeException("figures");
 
-            var str = (string)null;
+            string str = null;
 
             bool negative = value < 0;
-            double num = Math.Abs(value);
-            int num2 = 0;
+            double magnitude = Math.Abs(value);
+            int exponent = 0;
             if (!double.IsNaN(value))
             {
 
@@ -811,35 +811,35 @@ dataGridView.ColumnHeadersHeight : 0;
                         {
                             figures -= 1;
                         }
-                        // Scales num by powers of ten until its whole part has exactly the
-                        // requested number of digits. num2 counts the shifts: positive means
+                        // Scales magnitude by powers of ten until its whole part has exactly the
+                        // requested number of digits. exponent counts the shifts: positive means
                         // decimals, negative means trailing zeros.
                         while (true)
                         {
-                            long num3 = (long)num;
+                            long wholePart = (long)magnitude;
 
-                            string s = num3.ToString();
-                            if ((num3 > 0) && (s.Length == figures))
+                            string s = wholePart.ToString();
+                            if ((wholePart > 0) && (s.Length == figures))
                             {
                                 str = s;
-                                if (num2 < 1)
+                                if (exponent < 1)
                                 {
                                     // For a whole-number result the zeros are restored. For
-                                    // example, 12345 with 2 figures gives num2 = -3, which becomes
+                                    // example, 12345 with 2 figures gives exponent = -3, which becomes
                                     // "12000".
-                                    str = str.PadRight(-num2 + figures, '0');
+                                    str = str.PadRight(-exponent + figures, '0');
                                 }
                                 else
                                 {
-                                    int pointIndex = str.Length - num2;
-                                    if (num2 >= figures)
+                                    int pointIndex = str.Length - exponent;
+                                    if (exponent >= figures)
                                     {
-                                        str = "0.".PadRight(num2 - figures + 2, '0') + s;
+                                        str = "0.".PadRight(exponent - figures + 2, '0') + s;
                                     }
                                     else
                                     {
                                         // For example, 3.14159 with 3 figures scales to 314 with
-                                        // num2 = 2, which gives "3.14".
+                                        // exponent = 2, which gives "3.14".
                                         str = s.Substring(0, pointIndex) + "." + s.Substring(pointIndex);
                                     }
                                 }
@@ -850,13 +850,13 @@ dataGridView.ColumnHeadersHeight : 0;
 
                                 if (s.Length > figures)
                                 {
-                                    num *= 0.1;
-                                    num2--;
+                                    magnitude *= 0.1;
+                                    exponent--;
                                 }
                                 else
                                 {
-                                    num *= 10;
-                                    num2++;
+                                    magnitude *= 10;
+                                    exponent++;
                                 }
                             }
                         }
