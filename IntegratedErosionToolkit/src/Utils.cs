@@ -751,19 +751,16 @@ dataGridView.ColumnHeadersHeight : 0;
         /// <returns></returns>
         public static string dateToZeroBasedString(DateTime date, DateTime minDate)
         {
-            string returnString;
             // February 29 becomes the 28th when the shifted year is not a leap year, for example
             // 2004-02-29 with a minDate in 2003.
-            var dateTempString = date.AddYears(1 - minDate.Year);
-            var dateString = dateTempString.ToString("MM-dd-yyyy").Split('-');
+            var shiftedDate = date.AddYears(1 - minDate.Year);
+            var dateParts = shiftedDate.ToString("MM-dd-yyyy").Split('-');
             // After the split, index 2 holds the year, so the year is what is decremented here, to
             // make it zero-based.
-            int day = int.Parse(dateString[2]);
-            day--;
+            int year = int.Parse(dateParts[2]);
+            year--;
 
-            returnString = dateString[0] + "-" + dateString[1] + "-" + day.ToString("0000");
-
-            return returnString;
+            return dateParts[0] + "-" + dateParts[1] + "-" + year.ToString("0000");
         }
 
 
