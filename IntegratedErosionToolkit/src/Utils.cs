@@ -708,18 +708,18 @@ dataGridView.ColumnHeadersHeight : 0;
         /// <returns></returns>
         public static bool polygonsEqual(IPolygon2 poly1, IPolygon2 poly2)
         {
-            IPointCollection multipoint1 = poly1 as IPointCollection;
-            IPointCollection multipoint2 = poly2 as IPointCollection;
+            IPointCollection points1 = poly1 as IPointCollection;
+            IPointCollection points2 = poly2 as IPointCollection;
 
 
-            if (((IPointCollection)multipoint1).PointCount != ((IPointCollection)multipoint2).PointCount)
+            if (points1.PointCount != points2.PointCount)
             {
                 return false;
             }
 
-            for (int i = 0; i < ((IPointCollection)multipoint1).PointCount; i++)
+            for (int i = 0; i < points1.PointCount; i++)
             {
-                if (!(((IPointCollection)multipoint1).Point[i].X == ((IPointCollection)multipoint2).Point[i].X && ((IPointCollection)multipoint1).Point[i].Y == ((IPointCollection)multipoint2).Point[i].Y))
+                if (!(points1.Point[i].X == points2.Point[i].X && points1.Point[i].Y == points2.Point[i].Y))
                 {
                     return false;
                 }
