@@ -141,8 +141,8 @@ namespace IntegratedErosionToolkit
         {
             IJSONObject geoJson = new JSONObject();
             IJSONObject jsonObject = new JSONObject();
-            byte[] c = Conversion.ToJson((IPolygon2)polygon);
-            string jsonString = System.Text.Encoding.ASCII.GetString(c);
+            byte[] jsonBytes = Conversion.ToJson((IPolygon2)polygon);
+            string jsonString = System.Text.Encoding.ASCII.GetString(jsonBytes);
 
             jsonObject.ParseString(jsonString);
             IJSONArray coords;
@@ -173,8 +173,8 @@ namespace IntegratedErosionToolkit
         public static void polygonToSoilJSON(IGeometry polygon, JSONObject aoa)
         {
             IJSONObject jsonObject = new JSONObject();
-            byte[] c = Conversion.ToJson((IPolygon2)polygon);
-            string jsonString = System.Text.Encoding.ASCII.GetString(c);
+            byte[] jsonBytes = Conversion.ToJson((IPolygon2)polygon);
+            string jsonString = System.Text.Encoding.ASCII.GetString(jsonBytes);
 
             jsonObject.ParseString(jsonString);
             IJSONArray coords;
@@ -245,15 +245,15 @@ namespace IntegratedErosionToolkit
 
             for (int i = 0; i <= inFields.FieldCount - 1; ++i)
             {
-                var property = inFields.get_Field(i);
+                var field = inFields.get_Field(i);
 
                 // Object ID and geometry are never copied: the ID belongs to the target store and
                 // the shape is set by the caller.
-                if (property.Type == esriFieldType.esriFieldTypeOID || property.Type == esriFieldType.esriFieldTypeGeometry)
+                if (field.Type == esriFieldType.esriFieldTypeOID || field.Type == esriFieldType.esriFieldTypeGeometry)
                     continue;
 
                 //use the name to find the corresponding field in the output buffer
-                var outputIndex = outFields.FindField(property.Name);
+                var outputIndex = outFields.FindField(field.Name);
                 if (outputIndex == -1)
                     continue;
 
@@ -463,14 +463,14 @@ ResizeImage(Image image, int width, int height)
         /// <returns>The calculated height, in pixels.</returns> 
         public static int GetDataGridViewHeight(DataGridView dataGridView)
         {
-            var columnHeaders = dataGridView.ColumnHeadersVisible ?
+            var height = dataGridView.ColumnHeadersVisible ?
 dataGridView.ColumnHeadersHeight : 0;
             // Every row in Rows is counted, using each row's own height.
             foreach (DataGridViewRow dataGridViewRow in dataGridView.Rows)
             {
-                columnHeaders += dataGridViewRow.Height;
+                height += dataGridViewRow.Height;
             }
-            return columnHeaders;
+            return height;
         }
 
 
@@ -478,14 +478,14 @@ dataGridView.ColumnHeadersHeight : 0;
         public static void setDropDownWidth(this MouseTransparentComboBox myCombo)
         {
             int maxWidth = 0;
-            int tmp = 0;
+            int itemWidth = 0;
             Label label1 = new Label();
-            foreach (var obj in myCombo.Items)
+            foreach (var item in myCombo.Items)
             {
-                label1.Text = obj.ToString();
-                tmp = label1.PreferredWidth;
-                if (tmp > maxWidth)
-                { maxWidth = tmp; }
+                label1.Text = item.ToString();
+                itemWidth = label1.PreferredWidth;
+                if (itemWidth > maxWidth)
+                { maxWidth = itemWidth; }
             }
             label1.Dispose();
             myCombo.DropDownWidth = maxWidth + 5;
@@ -503,10 +503,10 @@ dataGridView.ColumnHeadersHeight : 0;
                 Dictionary<string, JSONObject> values = new Dictionary<string, JSONObject>();
                 for (int i = 0; i < param.Count; i++)
                 {
-                    JSONObject st = param.get_Value(i) as JSONObject;
+                    JSONObject entry = param.get_Value(i) as JSONObject;
                     string name;
-                    st.TryGetValueAsString(Constants.KEY_NAME, out name);
-                    values.Add(name, st);
+                    entry.TryGetValueAsString(Constants.KEY_NAME, out name);
+                    values.Add(name, entry);
                 }
                 return values;
             }
