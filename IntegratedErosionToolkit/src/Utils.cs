@@ -46,7 +46,7 @@ namespace IntegratedErosionToolkit
         public static GeoCoordinate getCentroid(IPolygon poly)
         {
             IArea area = (IArea)poly;
-            IPoint point = (IPoint)area.Centroid;
+            IPoint point = area.Centroid;
             return new GeoCoordinate(point.Y, point.X);
         }
 
@@ -63,10 +63,8 @@ namespace IntegratedErosionToolkit
         public static IPoint shiftCoordinate(IPoint p, string direction, double amount)
         {
             ISpatialReferenceFactory sf = new SpatialReferenceEnvironmentClass();
-            var prjc = 102003;
-            var PCS = sf.CreateProjectedCoordinateSystem(prjc);
-            var geosc = 4326;
-            var GCS = sf.CreateGeographicCoordinateSystem(geosc);
+            var PCS = sf.CreateProjectedCoordinateSystem(102003);
+            var GCS = sf.CreateGeographicCoordinateSystem(4326);
 
 
             IPoint copPoint;
@@ -102,10 +100,8 @@ namespace IntegratedErosionToolkit
 
             ISpatialReferenceFactory sf = new SpatialReferenceEnvironmentClass();
 
-            var prjc = 102003;
-            var PCS = sf.CreateProjectedCoordinateSystem(prjc);
-            var geosc = 4326;
-            var GCS = sf.CreateGeographicCoordinateSystem(geosc);
+            var PCS = sf.CreateProjectedCoordinateSystem(102003);
+            var GCS = sf.CreateGeographicCoordinateSystem(4326);
 
 
             IPolygon copPoly;
@@ -229,8 +225,7 @@ namespace IntegratedErosionToolkit
             jsonObject.TryGetValueAsArray("coordinates", out arr);
             jsonOut.Add("rings", arr);
 
-            IGeometry g = Conversion.ToGeometry(jsonOut.ToJSONString(null), esriGeometryType.esriGeometryPolygon);
-            return g;
+            return Conversion.ToGeometry(jsonOut.ToJSONString(null), esriGeometryType.esriGeometryPolygon);
         }
 
         /// <summary>
@@ -336,7 +331,6 @@ namespace IntegratedErosionToolkit
                 return false;
 
             double test;
-            bool b = false;
             
             if (string.IsNullOrEmpty(text))
             {
@@ -344,17 +338,13 @@ namespace IntegratedErosionToolkit
             }
 
          
-            b = double.TryParse(text, out test);
-            
-            return b;
+            return double.TryParse(text, out test);
             }
 
         public static byte[] imageToByteArray(System.Drawing.Image pic)
         {
-            byte[] b;
             ImageConverter converter = new ImageConverter();
-            b = (byte[]) converter.ConvertTo(pic, System.Type.GetType("System.Byte[]"));
-            return b;
+            return (byte[]) converter.ConvertTo(pic, System.Type.GetType("System.Byte[]"));
         }
 
 
@@ -601,9 +591,7 @@ dataGridView.ColumnHeadersHeight : 0;
             // The stream is rewound so that ReadObject starts at the text just written.
             stream.Position = 0;
 
-            T serObject = (T) js.ReadObject(stream);
-
-            return serObject;
+            return (T) js.ReadObject(stream);
         }
 
         /// <summary>
@@ -612,8 +600,7 @@ dataGridView.ColumnHeadersHeight : 0;
         /// </summary>
         public static T jsonClone<T>(T coppiedObject)
         {
-            T regObject = jsonToObject<T>(objectToJSON<T>(coppiedObject));
-            return regObject;
+            return jsonToObject<T>(objectToJSON<T>(coppiedObject));
         }
 
 
@@ -880,10 +867,8 @@ dataGridView.ColumnHeadersHeight : 0;
         public static bool isValidURL(string url)
         {
             Uri uriResult;
-            bool result = Uri.TryCreate(url, UriKind.Absolute, out uriResult)
+            return Uri.TryCreate(url, UriKind.Absolute, out uriResult)
                 && (uriResult.Scheme == Uri.UriSchemeHttp || uriResult.Scheme == Uri.UriSchemeHttps);
-
-            return result;
         }
 
 
