@@ -156,16 +156,16 @@ namespace IntegratedErosionToolkit
             URLs urlData;
 
             DataContractJsonSerializer deserializer = new DataContractJsonSerializer(typeof(URLs));
-            FileStream ms = null;
+            FileStream fs = null;
 
             if (System.IO.File.Exists(settingsDir + "/urls.json"))
             {
                 try
                 {
-                    ms = new FileStream(settingsDir + "/urls.json", FileMode.Open);
+                    fs = new FileStream(settingsDir + "/urls.json", FileMode.Open);
                     // The as-cast gives null when the JSON root is null, which is handled below
                     // the same way as a missing file.
-                    urlData = deserializer.ReadObject(ms) as URLs;
+                    urlData = deserializer.ReadObject(fs) as URLs;
                     if (urlData == null)
                     {
                         urlData = new URLs();
@@ -183,8 +183,8 @@ namespace IntegratedErosionToolkit
                     LOGGER.Error("Error resetting urls object", E);
                 }
                 // Closed outside the try so the handle is released after both success and failure.
-                if (ms != null)
-                    ms.Close();
+                if (fs != null)
+                    fs.Close();
             }
             else
             {
@@ -202,9 +202,9 @@ namespace IntegratedErosionToolkit
         {
             LOGGER.Debug("Saving URLs data");
 
-            DataContractJsonSerializer deserializer = new DataContractJsonSerializer(typeof(URLs));
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(URLs));
             MemoryStream ms = new MemoryStream();
-            deserializer.WriteObject(ms, this);
+            serializer.WriteObject(ms, this);
             string json = Encoding.UTF8.GetString(ms.ToArray());
             ms.Close();
             System.IO.File.WriteAllText(settingsDir + "/urls.json", json);
