@@ -162,8 +162,8 @@ namespace IntegratedErosionToolkit
 					request.Method = "GET";
 					request.Timeout = timeout; // timeout in miliseconds - if it doesn't respond within that many miliseconds just give up
 					
-					var initialTime = new System.Diagnostics.Stopwatch();
-					initialTime.Start();
+					var stopwatch = new System.Diagnostics.Stopwatch();
+					stopwatch.Start();
 
 					using (var response = (HttpWebResponse)request.GetResponse())
 					{
@@ -184,9 +184,9 @@ namespace IntegratedErosionToolkit
 						}
 					}
 
-					initialTime.Stop();
+					stopwatch.Stop();
 					json = sb.ToString();
-					roundTripTime = initialTime.Elapsed;
+					roundTripTime = stopwatch.Elapsed;
 
 				}
 				else
@@ -284,8 +284,7 @@ namespace IntegratedErosionToolkit
 		{
 			// Unlike esriResponse, this throws on empty or invalid JSON, including after a failed
 			// call.
-			var response = JObject.Parse(json);
-			return response;
+			return JObject.Parse(json);
 		}
 	}
 }
