@@ -138,7 +138,7 @@ namespace IntegratedErosionToolkit
                 JSONObject manLength = new JSONObjectClass();
 
                 JSONArray soilIndexValue = new JSONArrayClass();
-                JSONArray slopeLengthValue = new JSONArrayClass();
+                JSONArray rockFragmentValue = new JSONArrayClass();
                 JSONArray slopeManagementsValue = new JSONArrayClass();
                 JSONArray managementLengthsValue = new JSONArrayClass();
 
@@ -189,10 +189,9 @@ namespace IntegratedErosionToolkit
                 slopeSteepnessInput.Add(Constants.KEY_VALUE, Calculation.avgSlope(aoa.slope_segment_rows));
                 slopeLengthInput.Add(Constants.KEY_VALUE, Calculation.totalLength(aoa.slope_segment_rows));
 
-                // The rock fragment value is wrapped in a one-element array. The array variable is
-                // reused from the slope-length declarations; it holds no lengths.
-                slopeLengthValue.Add(aoa.rock_water);
-                rockFragmentInput.Add(Constants.KEY_VALUE, slopeLengthValue);
+                // The rock fragment value is wrapped in a one-element array.
+                rockFragmentValue.Add(aoa.rock_water);
+                rockFragmentInput.Add(Constants.KEY_VALUE, rockFragmentValue);
 
                 slopeLengthArray.Add(Constants.KEY_VALUE, lengthList);
                 slopeSteepnessArray.Add(Constants.KEY_VALUE, steepnessList);
@@ -231,9 +230,8 @@ namespace IntegratedErosionToolkit
                 // once, in order of first appearance. A management whose name is already taken by
                 // a different entry has the current list count appended to its name. Example: a
                 // second "Corn" becomes "Corn1". The name is changed on the shared object itself.
-                foreach (IETManagement i in aoa.managements)
+                foreach (IETManagement ietMan in aoa.managements)
                 {
-                    IETManagement ietMan = i;
                     if (!managementList.Contains(ietMan))
                     {
                         foreach (IETManagement man in managementList)
@@ -254,9 +252,8 @@ namespace IntegratedErosionToolkit
                 // managementList, along with its own length. Because Contains and IndexOf use the
                 // same equality, every index found here refers to an entry in the management list
                 // sent above.
-                foreach (IETManagement ietManagement in aoa.managements)
+                foreach (IETManagement ietMan in aoa.managements)
                 {
-                    IETManagement ietMan = ietManagement;
                     int index = managementList.IndexOf(ietMan);
                     slopeManagementsValue.Add(index);
                     managementLengthsValue.Add(ietMan.length);
