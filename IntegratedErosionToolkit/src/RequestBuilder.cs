@@ -302,7 +302,7 @@ namespace IntegratedErosionToolkit
                 JSONObject longInput = new JSONObjectClass();
                 JSONObject elevation = new JSONObjectClass();
                 JSONObject waterErosion = new JSONObjectClass();
-                JSONObject saltatedKgm = new JSONObjectClass();
+                JSONObject rockFragmentsInput = new JSONObjectClass();
 
                 GeoCoordinate coord;
 
@@ -459,9 +459,9 @@ namespace IntegratedErosionToolkit
                 waterErosion.Add(Constants.KEY_VALUE, aoa.r_water);
                 param.Add(waterErosion);
 
-                saltatedKgm.Add(Constants.KEY_NAME, "soil_rock_fragments");
-                saltatedKgm.Add(Constants.KEY_VALUE, aoa.rock_wind);
-                param.Add(saltatedKgm);
+                rockFragmentsInput.Add(Constants.KEY_NAME, "soil_rock_fragments");
+                rockFragmentsInput.Add(Constants.KEY_VALUE, aoa.rock_wind);
+                param.Add(rockFragmentsInput);
 
                 meta.Add(Constants.KEY_MODE, "async");
 
@@ -577,19 +577,19 @@ namespace IntegratedErosionToolkit
             {
                 if (i == 0)
                     first = new GeoCoordinate(coord.Latitude, coord.Longitude);
-                JSONArray vertices2 = new JSONArrayClass();
-                vertices2.AddDouble(coord.Longitude);
-                vertices2.AddDouble(coord.Latitude);
-                vertices.AddJSONArray(vertices2);
+                JSONArray vertex = new JSONArrayClass();
+                vertex.AddDouble(coord.Longitude);
+                vertex.AddDouble(coord.Latitude);
+                vertices.AddJSONArray(vertex);
                 i++;
             }            
             if (first.Longitude != (double)((JSONArray)vertices.get_Value(vertices.Count - 1)).get_Value(0) ||
                 first.Latitude != (double)((JSONArray)vertices.get_Value(vertices.Count - 1)).get_Value(1))
             {
-                JSONArray vertices2 = new JSONArrayClass();
-                vertices2.AddDouble(first.Longitude);
-                vertices2.AddDouble(first.Latitude);
-                vertices.AddJSONArray(vertices2);
+                JSONArray vertex = new JSONArrayClass();
+                vertex.AddDouble(first.Longitude);
+                vertex.AddDouble(first.Latitude);
+                vertices.AddJSONArray(vertex);
             }
             return vertices;
         }
