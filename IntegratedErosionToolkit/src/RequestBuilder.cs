@@ -608,24 +608,24 @@ namespace IntegratedErosionToolkit
                 JSONObject meta = new JSONObjectClass();
                 JSONObject paramObject = new JSONObjectClass();
                 JSONArray paramArray = new JSONArrayClass();
-                JSONObject hObj = new JSONObjectClass();
-                JSONArray hArray = new JSONArrayClass();
-                JSONObject kObj = new JSONObjectClass();
-                JSONArray kArray = new JSONArrayClass();
-                JSONObject mObj = new JSONObjectClass();
-                JSONArray dArray = new JSONArrayClass();
-                JSONObject oObj = new JSONObjectClass();
-                JSONArray oArray = new JSONArrayClass();
-                JSONObject rObj = new JSONObjectClass();
-                JSONArray rArray = new JSONArrayClass();
-                JSONObject tObj = new JSONObjectClass();
-                JSONArray wArray = new JSONArrayClass();
-                JSONObject xObj = new JSONObjectClass();
-                JSONArray xArray = new JSONArrayClass();
+                JSONObject durationObj = new JSONObjectClass();
+                JSONArray durationArray = new JSONArrayClass();
+                JSONObject opDateObj = new JSONObjectClass();
+                JSONArray endStartArray = new JSONArrayClass();
+                JSONObject endStartObj = new JSONObjectClass();
+                JSONArray opDateArray = new JSONArrayClass();
+                JSONObject opPtrObj = new JSONObjectClass();
+                JSONArray opPtrArray = new JSONArrayClass();
+                JSONObject residueObj = new JSONObjectClass();
+                JSONArray residueArray = new JSONArrayClass();
+                JSONObject resAddedObj = new JSONObjectClass();
+                JSONArray resAddedArray = new JSONArrayClass();
+                JSONObject harvUnitsObj = new JSONObjectClass();
+                JSONArray harvUnitsArray = new JSONArrayClass();
                 JSONObject vegObj = new JSONObjectClass();
-                JSONArray tArray = new JSONArrayClass();
-                JSONObject srObj = new JSONObjectClass();
-                JSONArray srArray = new JSONArrayClass();
+                JSONArray vegArray = new JSONArrayClass();
+                JSONObject rowDirObj = new JSONObjectClass();
+                JSONArray rowDirArray = new JSONArrayClass();
 
                 lmodData.Add(Constants.KEY_PATH, ietMan.man.path);
                 lmodData.Add(Constants.KEY_NAME, ietMan.name);
@@ -639,15 +639,15 @@ namespace IntegratedErosionToolkit
                 // The parameters are appended in this fixed order before any of them is filled.
                 // They are filled in place afterwards, so the order in which the name and data
                 // fields are added below does not change the output order.
-                paramArray.Add(hObj);
-                paramArray.Add(kObj);
-                paramArray.Add(mObj);
-                paramArray.Add(oObj);
+                paramArray.Add(durationObj);
+                paramArray.Add(opDateObj);
+                paramArray.Add(endStartObj);
+                paramArray.Add(opPtrObj);
                 paramArray.Add(vegObj);
-                paramArray.Add(rObj);
-                paramArray.Add(srObj);
-                paramArray.Add(tObj);
-                paramArray.Add(xObj);
+                paramArray.Add(residueObj);
+                paramArray.Add(rowDirObj);
+                paramArray.Add(resAddedObj);
+                paramArray.Add(harvUnitsObj);
 
                 // Every array filled in this loop gets exactly one entry per operation, including
                 // null placeholders. This keeps all the per-date parameters that share the OP_DATE
@@ -660,7 +660,7 @@ namespace IntegratedErosionToolkit
                     // Example: with a first date in 2015, an operation dated 2017-04-10 becomes
                     // 0003-04-10. Month and day are kept unchanged, except that a 29 February
                     // whose shifted year is not a leap year becomes the 28th.
-                    DateTime dr = man_datum.date.AddYears(1 - ietMan.man.man_data[0].date.Year);
+                    DateTime shiftedDate = man_datum.date.AddYears(1 - ietMan.man.man_data[0].date.Year);
                     // Any other model name, including "weps", keeps the one-based year produced
                     // above.
                     if (model == "r2" || model == "stir")
@@ -669,22 +669,22 @@ namespace IntegratedErosionToolkit
                         // so the first year is written as 0000. Example: 0003-04-10 goes out as
                         // "0002-04-10". The year is formatted by hand because DateTime cannot hold
                         // year 0.
-                        string[] formattedDate = dr.ToString("yyyy-MM-dd").Split('-');
+                        string[] formattedDate = shiftedDate.ToString("yyyy-MM-dd").Split('-');
                         int year = int.Parse(formattedDate[0]);
                         year--;
                         string convertedDate = year.ToString("0000") + "-" + formattedDate[1] + "-" + formattedDate[2];
-                        dArray.Add(convertedDate);
+                        opDateArray.Add(convertedDate);
                     }
                     else
                     {
-                        dArray.Add(dr.ToString("yyyy-MM-dd"));
+                        opDateArray.Add(shiftedDate.ToString("yyyy-MM-dd"));
                     }
-                    JSONObject oData = new JSONObjectClass();
+                    JSONObject endStartData = new JSONObjectClass();
                     if (man_datum.interval)
-                        oData.Add(Constants.KEY_VALUE, true);
+                        endStartData.Add(Constants.KEY_VALUE, true);
                     else
-                        oData.Add(Constants.KEY_VALUE, false);
-                    kArray.Add(oData);
+                        endStartData.Add(Constants.KEY_VALUE, false);
+                    endStartArray.Add(endStartData);
 
                     JSONObject opData = new JSONObjectClass();
                     // An operation with an empty name is sent as a null file key with no value, so
@@ -701,7 +701,7 @@ namespace IntegratedErosionToolkit
                         // the C# literal holds four escaped backslashes.
                         opData.Add(Constants.KEY_VALUE, man_datum.op.path + "\\\\" + man_datum.op.name);
                     }
-                    oArray.Add(opData);
+                    opPtrArray.Add(opData);
 
                     JSONObject cropData = new JSONObjectClass();
                     if (String.IsNullOrEmpty(man_datum.crop.name))
@@ -713,7 +713,7 @@ namespace IntegratedErosionToolkit
                         cropData.Add(Constants.KEY_FKEY, man_datum.crop.file_key);
                         cropData.Add(Constants.KEY_VALUE, man_datum.crop.path + "\\\\" + man_datum.crop.name);
                     }
-                    tArray.Add(cropData);
+                    vegArray.Add(cropData);
 
                     JSONObject resData = new JSONObjectClass();
                     if (man_datum.residue.name == "")
@@ -725,84 +725,82 @@ namespace IntegratedErosionToolkit
                         resData.Add(Constants.KEY_FKEY, man_datum.residue.file_key);
                         resData.Add(Constants.KEY_VALUE, man_datum.residue.path + "\\\\" + man_datum.residue.name);
                     }
-                    rArray.Add(resData);
+                    residueArray.Add(resData);
 
                     JSONObject dirData = new JSONObjectClass();
                     dirData.Add(Constants.KEY_VALUE, man_datum.row_direction);
-                    srArray.Add(dirData);
+                    rowDirArray.Add(dirData);
 
                     // An empty residue amount or yield is sent as a JSON null so the position
                     // still lines up with its operation date.
                     if (man_datum.res_added != "")
-                        wArray.Add(man_datum.res_added);
+                        resAddedArray.Add(man_datum.res_added);
                     else
-                        wArray.Add(null);
+                        resAddedArray.Add(null);
                     if (man_datum.@yield != "")
-                        xArray.Add(man_datum.@yield);
+                        harvUnitsArray.Add(man_datum.@yield);
                     else
-                        xArray.Add(null);
+                        harvUnitsArray.Add(null);
 
                 }
-                hArray.Add(ietMan.getDurationInMan());
+                durationArray.Add(ietMan.getDurationInMan());
 
-                hObj.Add(Constants.KEY_NAME, "DURATION_IN_MAN");
-                hObj.Add(Constants.KEY_TYPE, "Int");
-                hObj.Add(Constants.KEY_UNIT, "year");
-                hObj.Add(Constants.KEY_DATA, hArray);
+                durationObj.Add(Constants.KEY_NAME, "DURATION_IN_MAN");
+                durationObj.Add(Constants.KEY_TYPE, "Int");
+                durationObj.Add(Constants.KEY_UNIT, "year");
+                durationObj.Add(Constants.KEY_DATA, durationArray);
 
-                rObj.Add(Constants.KEY_NAME, "EXT_RES_PTR");
-                rObj.Add(Constants.KEY_TYPE, "Ovr");
+                residueObj.Add(Constants.KEY_NAME, "EXT_RES_PTR");
+                residueObj.Add(Constants.KEY_TYPE, "Ovr");
                 // A single "dim" object naming OP_DATE is attached to every per-operation
-                // parameter. This ties each of those arrays to the date list in kObj.
+                // parameter. This ties each of those arrays to the date list in opDateObj.
                 JSONObject dim = new JSONObjectClass();
                 dim.Add(Constants.KEY_NAME, "OP_DATE");
-                rObj.Add("dim", dim);
-                rObj.Add("file_type", "RESIDUE");
-                rObj.Add(Constants.KEY_DATA, rArray);
+                residueObj.Add("dim", dim);
+                residueObj.Add("file_type", "RESIDUE");
+                residueObj.Add(Constants.KEY_DATA, residueArray);
 
-                // The date array goes under OP_DATE. The end/start flags collected in kArray go
-                // under MAN_OP_VEG_CROP_YEAR_END_START in mObj, not here, because the local names
-                // are crossed over.
-                kObj.Add(Constants.KEY_NAME, "OP_DATE");
-                kObj.Add(Constants.KEY_TYPE, "Dte");
-                kObj.Add(Constants.KEY_UNIT, "date");
-                kObj.Add("dim", dim);
-                kObj.Add(Constants.KEY_DATA, dArray);
+                // The date array goes under OP_DATE.
+                opDateObj.Add(Constants.KEY_NAME, "OP_DATE");
+                opDateObj.Add(Constants.KEY_TYPE, "Dte");
+                opDateObj.Add(Constants.KEY_UNIT, "date");
+                opDateObj.Add("dim", dim);
+                opDateObj.Add(Constants.KEY_DATA, opDateArray);
 
-                mObj.Add(Constants.KEY_NAME, "MAN_OP_VEG_CROP_YEAR_END_START");
-                mObj.Add(Constants.KEY_TYPE, "Bol");
-                mObj.Add("dim", dim);
-                mObj.Add(Constants.KEY_DATA, kArray);
+                endStartObj.Add(Constants.KEY_NAME, "MAN_OP_VEG_CROP_YEAR_END_START");
+                endStartObj.Add(Constants.KEY_TYPE, "Bol");
+                endStartObj.Add("dim", dim);
+                endStartObj.Add(Constants.KEY_DATA, endStartArray);
 
-                oObj.Add(Constants.KEY_NAME, "OP_PTR");
-                oObj.Add(Constants.KEY_TYPE, "ObR");
-                oObj.Add("dim", dim);
-                oObj.Add("file_type", "OPERATION");
-                oObj.Add(Constants.KEY_DATA, oArray);
+                opPtrObj.Add(Constants.KEY_NAME, "OP_PTR");
+                opPtrObj.Add(Constants.KEY_TYPE, "ObR");
+                opPtrObj.Add("dim", dim);
+                opPtrObj.Add("file_type", "OPERATION");
+                opPtrObj.Add(Constants.KEY_DATA, opPtrArray);
 
-                // The residue amounts collected in wArray go under RES_ADDED in tObj. The crop
-                // pointers collected in tArray go under VEG_PTR in vegObj.
-                tObj.Add(Constants.KEY_NAME, "RES_ADDED");
-                tObj.Add(Constants.KEY_TYPE, "Flt");
-                tObj.Add(Constants.KEY_UNIT, "pound/acre");
-                tObj.Add("dim", dim);
-                tObj.Add(Constants.KEY_DATA, wArray);
+                // The residue amounts collected in resAddedArray go under RES_ADDED in resAddedObj.
+                // The crop pointers collected in vegArray go under VEG_PTR in vegObj.
+                resAddedObj.Add(Constants.KEY_NAME, "RES_ADDED");
+                resAddedObj.Add(Constants.KEY_TYPE, "Flt");
+                resAddedObj.Add(Constants.KEY_UNIT, "pound/acre");
+                resAddedObj.Add("dim", dim);
+                resAddedObj.Add(Constants.KEY_DATA, resAddedArray);
 
-                xObj.Add(Constants.KEY_NAME, "MAN_OP_VEG_NUM_HARV_UNITS");
-                xObj.Add(Constants.KEY_TYPE, "Flt");
-                xObj.Add("dim", dim);
-                xObj.Add(Constants.KEY_DATA, xArray);
+                harvUnitsObj.Add(Constants.KEY_NAME, "MAN_OP_VEG_NUM_HARV_UNITS");
+                harvUnitsObj.Add(Constants.KEY_TYPE, "Flt");
+                harvUnitsObj.Add("dim", dim);
+                harvUnitsObj.Add(Constants.KEY_DATA, harvUnitsArray);
 
                 vegObj.Add(Constants.KEY_NAME, "VEG_PTR");
                 vegObj.Add(Constants.KEY_TYPE, "Ovr");
                 vegObj.Add("dim", dim);
                 vegObj.Add("file_type", "VEGETATION");
-                vegObj.Add(Constants.KEY_DATA, tArray);
+                vegObj.Add(Constants.KEY_DATA, vegArray);
 
-                srObj.Add(Constants.KEY_NAME, "ROW_DIRECTION");
-                srObj.Add(Constants.KEY_TYPE, "Ovr");
-                srObj.Add("dim", dim);
-                srObj.Add(Constants.KEY_DATA, srArray);
+                rowDirObj.Add(Constants.KEY_NAME, "ROW_DIRECTION");
+                rowDirObj.Add(Constants.KEY_TYPE, "Ovr");
+                rowDirObj.Add("dim", dim);
+                rowDirObj.Add(Constants.KEY_DATA, rowDirArray);
 
                 return lmodData;
             }
