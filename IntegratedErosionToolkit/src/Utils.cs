@@ -17,7 +17,6 @@ using Newtonsoft.Json;
 using NLog;
 using RestSharp;
 using JSONArray = ESRI.ArcGIS.esriSystem.JSONArray;
-using SpatialReferenceFactory = ESRI.ArcGIS.Geometry.SpatialReferenceEnvironmentClass;
 
 namespace IntegratedErosionToolkit
 { 
@@ -47,7 +46,7 @@ namespace IntegratedErosionToolkit
         public static GeoCoordinate getCentroid(IPolygon poly)
         {
             IArea area = (IArea)poly;
-            IPoint point = (IPoint)area.Centroid;
+            IPoint point = area.Centroid;
             return new GeoCoordinate(point.Y, point.X);
         }
 
@@ -63,11 +62,9 @@ namespace IntegratedErosionToolkit
         /// </summary>
         public static IPoint shiftCoordinate(IPoint p, string direction, double amount)
         {
-            ISpatialReferenceFactory sf = new SpatialReferenceFactory();
-            var prjc = 102003;
-            var PCS = sf.CreateProjectedCoordinateSystem(prjc);
-            var geosc = 4326;
-            var GCS = sf.CreateGeographicCoordinateSystem(geosc);
+            ISpatialReferenceFactory sf = new SpatialReferenceEnvironmentClass();
+            var PCS = sf.CreateProjectedCoordinateSystem(102003);
+            var GCS = sf.CreateGeographicCoordinateSystem(4326);
 
 
             IPoint copPoint;
@@ -101,12 +98,10 @@ namespace IntegratedErosionToolkit
         {
             
 
-            ISpatialReferenceFactory sf = new SpatialReferenceFactory();
+            ISpatialReferenceFactory sf = new SpatialReferenceEnvironmentClass();
 
-            var prjc = 102003;
-            var PCS = sf.CreateProjectedCoordinateSystem(prjc);
-            var geosc = 4326;
-            var GCS = sf.CreateGeographicCoordinateSystem(geosc);
+            var PCS = sf.CreateProjectedCoordinateSystem(102003);
+            var GCS = sf.CreateGeographicCoordinateSystem(4326);
 
 
             IPolygon copPoly;
@@ -142,8 +137,8 @@ namespace IntegratedErosionToolkit
         {
             IJSONObject geoJson = new JSONObject();
             IJSONObject jsonObject = new JSONObject();
-            byte[] c = Conversion.ToJson((IPolygon2)polygon);
-            string jsonString = System.Text.Encoding.ASCII.GetString(c);
+            byte[] jsonBytes = Conversion.ToJson((IPolygon2)polygon);
+            string jsonString = System.Text.Encoding.ASCII.GetString(jsonBytes);
 
             jsonObject.ParseString(jsonString);
             IJSONArray coords;
@@ -174,8 +169,8 @@ namespace IntegratedErosionToolkit
         public static void polygonToSoilJSON(IGeometry polygon, JSONObject aoa)
         {
             IJSONObject jsonObject = new JSONObject();
-            byte[] c = Conversion.ToJson((IPolygon2)polygon);
-            string jsonString = System.Text.Encoding.ASCII.GetString(c);
+            byte[] jsonBytes = Conversion.ToJson((IPolygon2)polygon);
+            string jsonString = System.Text.Encoding.ASCII.GetString(jsonBytes);
 
             jsonObject.ParseString(jsonString);
             IJSONArray coords;
@@ -230,8 +225,7 @@ namespace IntegratedErosionToolkit
             jsonObject.TryGetValueAsArray("coordinates", out arr);
             jsonOut.Add("rings", arr);
 
-            IGeometry g = Conversion.ToGeometry(jsonOut.ToJSONString(null), esriGeometryType.esriGeometryPolygon);
-            return g;
+            return Conversion.ToGeometry(jsonOut.ToJSONString(null), esriGeometryType.esriGeometryPolygon);
         }
 
         /// <summary>
@@ -246,15 +240,15 @@ namespace IntegratedErosionToolkit
 
             for (int i = 0; i <= inFields.FieldCount - 1; ++i)
             {
-                var property = inFields.get_Field(i);
+                var field = inFields.get_Field(i);
 
                 // Object ID and geometry are never copied: the ID belongs to the target store and
                 // the shape is set by the caller.
-                if (property.Type == esriFieldType.esriFieldTypeOID || property.Type == esriFieldType.esriFieldTypeGeometry)
+                if (field.Type == esriFieldType.esriFieldTypeOID || field.Type == esriFieldType.esriFieldTypeGeometry)
                     continue;
 
                 //use the name to find the corresponding field in the output buffer
-                var outputIndex = outFields.FindField(property.Name);
+                var outputIndex = outFields.FindField(field.Name);
                 if (outputIndex == -1)
                     continue;
 
@@ -337,7 +331,6 @@ namespace IntegratedErosionToolkit
                 return false;
 
             double test;
-            bool b = false;
             
             if (string.IsNullOrEmpty(text))
             {
@@ -345,17 +338,13 @@ namespace IntegratedErosionToolkit
             }
 
          
-            b = double.TryParse(text, out test);
-            
-            return b;
+            return double.TryParse(text, out test);
             }
 
         public static byte[] imageToByteArray(System.Drawing.Image pic)
         {
-            byte[] b;
             ImageConverter converter = new ImageConverter();
-            b = (byte[]) converter.ConvertTo(pic, System.Type.GetType("System.Byte[]"));
-            return b;
+            return (byte[]) converter.ConvertTo(pic, System.Type.GetType("System.Byte[]"));
         }
 
 
@@ -464,14 +453,14 @@ ResizeImage(Image image, int width, int height)
         /// <returns>The calculated height, in pixels.</returns> 
         public static int GetDataGridViewHeight(DataGridView dataGridView)
         {
-            var columnHeaders = dataGridView.ColumnHeadersVisible ?
+            var height = dataGridView.ColumnHeadersVisible ?
 dataGridView.ColumnHeadersHeight : 0;
             // Every row in Rows is counted, using each row's own height.
             foreach (DataGridViewRow dataGridViewRow in dataGridView.Rows)
             {
-                columnHeaders += dataGridViewRow.Height;
+                height += dataGridViewRow.Height;
             }
-            return columnHeaders;
+            return height;
         }
 
 
@@ -479,14 +468,14 @@ dataGridView.ColumnHeadersHeight : 0;
         public static void setDropDownWidth(this MouseTransparentComboBox myCombo)
         {
             int maxWidth = 0;
-            int tmp = 0;
+            int itemWidth = 0;
             Label label1 = new Label();
-            foreach (var obj in myCombo.Items)
+            foreach (var item in myCombo.Items)
             {
-                label1.Text = obj.ToString();
-                tmp = label1.PreferredWidth;
-                if (tmp > maxWidth)
-                { maxWidth = tmp; }
+                label1.Text = item.ToString();
+                itemWidth = label1.PreferredWidth;
+                if (itemWidth > maxWidth)
+                { maxWidth = itemWidth; }
             }
             label1.Dispose();
             myCombo.DropDownWidth = maxWidth + 5;
@@ -504,10 +493,10 @@ dataGridView.ColumnHeadersHeight : 0;
                 Dictionary<string, JSONObject> values = new Dictionary<string, JSONObject>();
                 for (int i = 0; i < param.Count; i++)
                 {
-                    JSONObject st = param.get_Value(i) as JSONObject;
+                    JSONObject entry = param.get_Value(i) as JSONObject;
                     string name;
-                    st.TryGetValueAsString(Constants.KEY_NAME, out name);
-                    values.Add(name, st);
+                    entry.TryGetValueAsString(Constants.KEY_NAME, out name);
+                    values.Add(name, entry);
                 }
                 return values;
             }
@@ -602,9 +591,7 @@ dataGridView.ColumnHeadersHeight : 0;
             // The stream is rewound so that ReadObject starts at the text just written.
             stream.Position = 0;
 
-            T serObject = (T) js.ReadObject(stream);
-
-            return serObject;
+            return (T) js.ReadObject(stream);
         }
 
         /// <summary>
@@ -613,8 +600,7 @@ dataGridView.ColumnHeadersHeight : 0;
         /// </summary>
         public static T jsonClone<T>(T coppiedObject)
         {
-            T regObject = jsonToObject<T>(objectToJSON<T>(coppiedObject));
-            return regObject;
+            return jsonToObject<T>(objectToJSON<T>(coppiedObject));
         }
 
 
@@ -709,18 +695,18 @@ dataGridView.ColumnHeadersHeight : 0;
         /// <returns></returns>
         public static bool polygonsEqual(IPolygon2 poly1, IPolygon2 poly2)
         {
-            IPointCollection multipoint1 = poly1 as IPointCollection;
-            IPointCollection multipoint2 = poly2 as IPointCollection;
+            IPointCollection points1 = poly1 as IPointCollection;
+            IPointCollection points2 = poly2 as IPointCollection;
 
 
-            if (((IPointCollection)multipoint1).PointCount != ((IPointCollection)multipoint2).PointCount)
+            if (points1.PointCount != points2.PointCount)
             {
                 return false;
             }
 
-            for (int i = 0; i < ((IPointCollection)multipoint1).PointCount; i++)
+            for (int i = 0; i < points1.PointCount; i++)
             {
-                if (!(((IPointCollection)multipoint1).Point[i].X == ((IPointCollection)multipoint2).Point[i].X && ((IPointCollection)multipoint1).Point[i].Y == ((IPointCollection)multipoint2).Point[i].Y))
+                if (!(points1.Point[i].X == points2.Point[i].X && points1.Point[i].Y == points2.Point[i].Y))
                 {
                     return false;
                 }
@@ -752,19 +738,16 @@ dataGridView.ColumnHeadersHeight : 0;
         /// <returns></returns>
         public static string dateToZeroBasedString(DateTime date, DateTime minDate)
         {
-            string returnString;
             // February 29 becomes the 28th when the shifted year is not a leap year, for example
             // 2004-02-29 with a minDate in 2003.
-            var dateTempString = date.AddYears(1 - minDate.Year);
-            var dateString = dateTempString.ToString("MM-dd-yyyy").Split('-');
+            var shiftedDate = date.AddYears(1 - minDate.Year);
+            var dateParts = shiftedDate.ToString("MM-dd-yyyy").Split('-');
             // After the split, index 2 holds the year, so the year is what is decremented here, to
             // make it zero-based.
-            int day = int.Parse(dateString[2]);
-            day--;
+            int year = int.Parse(dateParts[2]);
+            year--;
 
-            returnString = dateString[0] + "-" + dateString[1] + "-" + day.ToString("0000");
-
-            return returnString;
+            return dateParts[0] + "-" + dateParts[1] + "-" + year.ToString("0000");
         }
 
 
@@ -780,11 +763,11 @@ dataGridView.ColumnHeadersHeight : 0;
             if (figures <= 0)
                 throw new ArgumentOutOfRangeException("figures");
 
-            var str = (string)null;
+            string str = null;
 
             bool negative = value < 0;
-            double num = Math.Abs(value);
-            int num2 = 0;
+            double magnitude = Math.Abs(value);
+            int exponent = 0;
             if (!double.IsNaN(value))
             {
 
@@ -812,35 +795,35 @@ dataGridView.ColumnHeadersHeight : 0;
                         {
                             figures -= 1;
                         }
-                        // Scales num by powers of ten until its whole part has exactly the
-                        // requested number of digits. num2 counts the shifts: positive means
+                        // Scales magnitude by powers of ten until its whole part has exactly the
+                        // requested number of digits. exponent counts the shifts: positive means
                         // decimals, negative means trailing zeros.
                         while (true)
                         {
-                            long num3 = (long)num;
+                            long wholePart = (long)magnitude;
 
-                            string s = num3.ToString();
-                            if ((num3 > 0) && (s.Length == figures))
+                            string s = wholePart.ToString();
+                            if ((wholePart > 0) && (s.Length == figures))
                             {
                                 str = s;
-                                if (num2 < 1)
+                                if (exponent < 1)
                                 {
                                     // For a whole-number result the zeros are restored. For
-                                    // example, 12345 with 2 figures gives num2 = -3, which becomes
+                                    // example, 12345 with 2 figures gives exponent = -3, which becomes
                                     // "12000".
-                                    str = str.PadRight(-num2 + figures, '0');
+                                    str = str.PadRight(-exponent + figures, '0');
                                 }
                                 else
                                 {
-                                    int pointIndex = str.Length - num2;
-                                    if (num2 >= figures)
+                                    int pointIndex = str.Length - exponent;
+                                    if (exponent >= figures)
                                     {
-                                        str = "0.".PadRight(num2 - figures + 2, '0') + s;
+                                        str = "0.".PadRight(exponent - figures + 2, '0') + s;
                                     }
                                     else
                                     {
                                         // For example, 3.14159 with 3 figures scales to 314 with
-                                        // num2 = 2, which gives "3.14".
+                                        // exponent = 2, which gives "3.14".
                                         str = s.Substring(0, pointIndex) + "." + s.Substring(pointIndex);
                                     }
                                 }
@@ -851,13 +834,13 @@ dataGridView.ColumnHeadersHeight : 0;
 
                                 if (s.Length > figures)
                                 {
-                                    num *= 0.1;
-                                    num2--;
+                                    magnitude *= 0.1;
+                                    exponent--;
                                 }
                                 else
                                 {
-                                    num *= 10;
-                                    num2++;
+                                    magnitude *= 10;
+                                    exponent++;
                                 }
                             }
                         }
@@ -884,10 +867,8 @@ dataGridView.ColumnHeadersHeight : 0;
         public static bool isValidURL(string url)
         {
             Uri uriResult;
-            bool result = Uri.TryCreate(url, UriKind.Absolute, out uriResult)
+            return Uri.TryCreate(url, UriKind.Absolute, out uriResult)
                 && (uriResult.Scheme == Uri.UriSchemeHttp || uriResult.Scheme == Uri.UriSchemeHttps);
-
-            return result;
         }
 
 
