@@ -320,14 +320,14 @@ namespace IntegratedErosionToolkit
         /// </summary>
         public static Tuple<double, double> get_length_width(double area_ac, IPolygon poly, string shape)
         {
-            IPointCollection mp = poly as IPointCollection;
+            IPointCollection points = poly as IPointCollection;
             double area_ft = area_ac * 43560.0;
 
             double side;
-            IPoint min_pointx;
             IPoint max_pointx;
-            IPoint min_pointy;
+            IPoint min_pointx;
             IPoint max_pointy;
+            IPoint min_pointy;
             IPoint centroid;
             WKSPoint loc1;
             WKSPoint loc2;
@@ -343,40 +343,40 @@ namespace IntegratedErosionToolkit
                     loc4 = new WKSPoint();
                     // The four extreme points start at vertex 0 and are replaced by any later
                     // vertex further out, so the geometry needs at least one vertex.
-                    min_pointx = mp.get_Point(0);
-                    max_pointx = mp.get_Point(0);
-                    min_pointy = mp.get_Point(0);
-                    max_pointy = mp.get_Point(0);
-                    for (int i = 1; i < mp.PointCount; i++)
+                    max_pointx = points.get_Point(0);
+                    min_pointx = points.get_Point(0);
+                    max_pointy = points.get_Point(0);
+                    min_pointy = points.get_Point(0);
+                    for (int i = 1; i < points.PointCount; i++)
                     {
-                        IPoint p = mp.get_Point(i);
-                        if (p.X > min_pointx.X)
-                        {
-                            min_pointx = p;
-                        }
-                        if (p.X < max_pointx.X)
+                        IPoint p = points.get_Point(i);
+                        if (p.X > max_pointx.X)
                         {
                             max_pointx = p;
                         }
-                        if (p.Y > min_pointy.Y)
+                        if (p.X < min_pointx.X)
                         {
-                            min_pointy = p;
+                            min_pointx = p;
                         }
-                        if (p.Y < max_pointy.Y)
+                        if (p.Y > max_pointy.Y)
                         {
                             max_pointy = p;
+                        }
+                        if (p.Y < min_pointy.Y)
+                        {
+                            min_pointy = p;
                         }
                     }
                     // Two cross lines run through the centroid. loc1-loc2 spans the Y extremes at
                     // the centroid's X, and loc3-loc4 spans the X extremes at the centroid's Y.
                     // The lines are tagged as WGS 84, so the vertices are taken to be in degrees.
                     loc1.X = centroid.X;
-                    loc1.Y = max_pointy.Y;
+                    loc1.Y = min_pointy.Y;
                     loc2.X = centroid.X;
-                    loc2.Y = min_pointy.Y;
-                    loc3.X = max_pointx.X;
+                    loc2.Y = max_pointy.Y;
+                    loc3.X = min_pointx.X;
                     loc3.Y = centroid.Y;
-                    loc4.X = min_pointx.X;
+                    loc4.X = max_pointx.X;
                     loc4.Y = centroid.Y;
                     IGeometryBridge2 geom_wgs = new GeometryEnvironment() as IGeometryBridge2;
                     IPointCollection4 line1 = new Polyline();
