@@ -268,13 +268,11 @@ namespace IntegratedErosionToolkit
 
         public static double avgSlope(List<SegmentData> slope)
         {
-            double totalSlope = new double();
-            totalSlope = 0;
+            double totalSlope = 0;
 
             for (int i = 0; i < slope.Count; i++)
             {
-                double steepness = slope[i].steepness;
-                totalSlope = totalSlope + steepness;
+                totalSlope = totalSlope + slope[i].steepness;
 
             }
             // An empty list gives 0/0, which is NaN for doubles.
@@ -283,13 +281,11 @@ namespace IntegratedErosionToolkit
 
         public static double totalLength(List<SegmentData> slope)
         {
-            double totalLength = new double();
-            totalLength = 0;
+            double totalLength = 0;
 
             for (int i = 0; i < slope.Count; i++)
             {
-                double length = slope[i].length;
-                totalLength = totalLength + length;
+                totalLength = totalLength + slope[i].length;
 
             }
 
@@ -306,8 +302,7 @@ namespace IntegratedErosionToolkit
         {
             Tuple<double, double> dims = get_length_width(0, poly, "Rectangle");
 
-            double area_ac = -1;
-            area_ac = dims.Item1*dims.Item2;
+            double area_ac = dims.Item1*dims.Item2;
             
             area_ac /= 43560.0;
             return area_ac;
