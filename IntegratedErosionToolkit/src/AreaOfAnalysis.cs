@@ -445,8 +445,8 @@ namespace IntegratedErosionToolkit
         //average annual STIR = (length1*annualSTIR1 + length2*annualSTIR2 ...) / total length
         public static double calculateTotalAnnualSTIR(AoA aoa)
         {
-            double totalArea = 0;
-            double height = 0;
+            double totalLength = 0;
+            double weightedSTIR = 0;
 
             // With no managements the average is 0. Lengths 100 and 300 with annual STIR 40 and 80
             // give (4000 + 24000) / 400 = 70. If every length is 0 the result is NaN.
@@ -456,15 +456,14 @@ namespace IntegratedErosionToolkit
             {
                 foreach (IETManagement m in aoa.managements)
                 {
-                    totalArea += m.length;
+                    totalLength += m.length;
 
                     double annualSTIR = calculateAnnualSTIR(m);
-                    double multArea = annualSTIR * m.length;
 
-                    height += multArea;
+                    weightedSTIR += annualSTIR * m.length;
                 }
 
-                return height / totalArea;
+                return weightedSTIR / totalLength;
             }
 
         }
