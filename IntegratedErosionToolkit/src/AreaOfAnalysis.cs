@@ -502,18 +502,17 @@ namespace IntegratedErosionToolkit
             // ArcObjects Project reprojects a geometry in place, so the polygon is copied first
             // and the caller's geometry keeps its spatial reference.
             IObjectCopy copyObj = new ObjectCopy();
-            object o = copyObj.Copy(poly);
-            IPolygon copiedPoly = o as IPolygon;
+            object copy = copyObj.Copy(poly);
+            IPolygon copiedPoly = copy as IPolygon;
             LOGGER.Debug("Projecting polygon");
             copiedPoly.Project(spatialReferenceProjected);
 
             //cast newly copied and projected polygon to IArea to get area
-            IArea copiedArea = o as IArea;
+            IArea copiedArea = copy as IArea;
 
-            double area = copiedArea.Area;
             // Converts square meters to acres, which takes the projected system's unit to be
             // meters; 4046.86 m² gives about 1.0 acre.
-            double areaAcre = area * 0.000247105;
+            double areaAcre = copiedArea.Area * 0.000247105;
 
             return areaAcre;
 
