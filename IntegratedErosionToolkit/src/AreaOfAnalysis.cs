@@ -188,19 +188,19 @@ namespace IntegratedErosionToolkit
         public static void draw(PictureBox p, Barrier bar, Graphic shp, int side)
         {
 
-            Pen p2 = new Pen(Color.Black, 2);
+            Pen pen = new Pen(Color.Black, 2);
             Brush bg = new SolidBrush(bar.color);
 
                 int yloc = 0;
                 int xloc = 0;
-                int num_height = 0;
+                int y_offset = 0;
                 int x_offset = 0;
                 int height = 0;
                 int width = 0;
 
             // The "(none)" barrier draws nothing; the pen and brush are disposed before the early
             // return.
-            if (bar.name == "(none)") { p2.Dispose(); bg.Dispose(); return; }
+            if (bar.name == "(none)") { pen.Dispose(); bg.Dispose(); return; }
 
                 height = shp.max_height;
                 width = shp.max_width;
@@ -208,7 +208,7 @@ namespace IntegratedErosionToolkit
                 // the quarter circle is also shifted right by half max_width. The strip takes the
                 // same offset so it stays against the shape.
                 if (shp is Semi_Circle || shp is Quarter_Circle)
-                    num_height = shp.max_height / 2;
+                    y_offset = shp.max_height / 2;
                 if (shp is Quarter_Circle)
                     x_offset = shp.max_width / 2;
                 // Side 1 puts a 15 px strip above the shape, 2 below, 3 to the right and 4 to the
@@ -244,7 +244,7 @@ namespace IntegratedErosionToolkit
                         break;
                 }
             
-                Rectangle rect = new Rectangle(shp.x + xloc + x_offset, shp.y + yloc + num_height, width, height);
+                Rectangle rect = new Rectangle(shp.x + xloc + x_offset, shp.y + yloc + y_offset, width, height);
                 System.Drawing.Drawing2D.Matrix matrix = new System.Drawing.Drawing2D.Matrix();
                 System.Drawing.Point center = new System.Drawing.Point(shp.x + shp.max_width / 2, shp.y + shp.max_height / 2);
                 // The strip is rotated about the center of the shape's bounding box by the shape's
@@ -254,9 +254,9 @@ namespace IntegratedErosionToolkit
                 Graphics g = Graphics.FromImage(p.Image);
                 g.Transform = matrix;
 
-                g.DrawRectangle(p2, rect);
+                g.DrawRectangle(pen, rect);
                 g.FillRectangle(bg, rect);
-                p2.Dispose(); bg.Dispose(); g.Dispose(); matrix.Dispose();
+                pen.Dispose(); bg.Dispose(); g.Dispose(); matrix.Dispose();
             
 
         }
@@ -577,15 +577,15 @@ namespace IntegratedErosionToolkit
             public override void draw(PictureBox p, float deg, double ratio)
             {
                 this.rotation = deg;
-                Pen p2 = new Pen(Color.Black, 2);
+                Pen pen = new Pen(Color.Black, 2);
                 Brush bg = new SolidBrush(Color.Green);
                 Rectangle rect = new Rectangle(x, y, max_width, max_height);
                 Graphics g = Graphics.FromImage(p.Image);
                 g.Clear(Color.White);
-                g.DrawEllipse(p2, rect);
+                g.DrawEllipse(pen, rect);
                 g.FillEllipse(bg, rect);
 
-                p2.Dispose(); bg.Dispose(); g.Dispose();
+                pen.Dispose(); bg.Dispose(); g.Dispose();
             }
 
             public override string ToString()
@@ -641,7 +641,7 @@ namespace IntegratedErosionToolkit
             this.rotation = deg;
             ratioWidth = ratio >= 1 ? max_width : (int)(max_width * ratio);
             ratioHeight = ratio >= 1 ? (int)(max_height / ratio) : max_height;
-            Pen p2 = new Pen(Color.Black, 2);
+            Pen pen = new Pen(Color.Black, 2);
             Brush bg = new SolidBrush(Color.Green);
             Rectangle rect = new Rectangle(x, y, ratioWidth, ratioHeight);
             System.Drawing.Drawing2D.Matrix matrix = new System.Drawing.Drawing2D.Matrix();
@@ -649,10 +649,10 @@ namespace IntegratedErosionToolkit
             Graphics g = Graphics.FromImage(p.Image);
             g.Clear(Color.White);
             g.Transform = matrix;
-            g.DrawRectangle(p2, rect);
+            g.DrawRectangle(pen, rect);
             g.FillRectangle(bg, rect);
 
-            p2.Dispose(); bg.Dispose(); g.Dispose();
+            pen.Dispose(); bg.Dispose(); g.Dispose();
         }
 
         public override string ToString()
