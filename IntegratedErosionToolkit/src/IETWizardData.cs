@@ -261,8 +261,7 @@ namespace IntegratedErosionToolkit
         public IETResult loadDataVersion(ILayer newLayer)
         {
             LOGGER.Debug("loading data version");
-            IETResult result = Service.getDataVersion(out dataVersion);
-            return result;
+            return Service.getDataVersion(out dataVersion);
         }
 
         // Load all the data that needs to be loaded per location
