@@ -224,17 +224,17 @@ namespace IntegratedErosionToolkit
             IETResult result = new IETResult();
             DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(IETWizardData));
             FileStream fs = null;
-            IETWizardData data2 = new IETWizardData();
+            IETWizardData fileData = new IETWizardData();
             data = new IETWizardData();
             if (File.Exists(dataDir + "\\lmodData.dat"))
             {
                 try
                 {
                     fs = new FileStream(dataDir + "\\lmodData.dat", FileMode.Open);
-                    data2 = ser.ReadObject(fs) as IETWizardData;
-                    if (data2 != null)
+                    fileData = ser.ReadObject(fs) as IETWizardData;
+                    if (fileData != null)
                     {
-                        data = data2;
+                        data = fileData;
                         // Deserialization runs no constructor or field initializers, so the
                         // unsaved AoA lists would be null. They are recreated here.
                         data.allAoAs = new List<AoA>();
