@@ -41,22 +41,22 @@ namespace IntegratedErosionToolkit
         {
             data = new List<R2ReportDatum>();
 
-            IJSONArray test;
+            IJSONArray reportArray;
 
-            response.TryGetValueAsArray(Constants.KEY_REPORT, out test);
-            var responseDict = Utils.JarraytoDictionary(test);
+            response.TryGetValueAsArray(Constants.KEY_REPORT, out reportArray);
+            var responseDict = Utils.JarraytoDictionary(reportArray);
 
             Utils.getValuefromJSONDictionary(responseDict, Constants.KEY_SOIL_COND_INDEX_OM_SUBFACTOR, out om);
             Utils.getValuefromJSONDictionary(responseDict, Constants.KEY_SOIL_COND_INDEX_ER_SUBFACTOR, out er);
             Utils.getValuefromJSONDictionary(responseDict, Constants.KEY_SOIL_COND_INDEX_FO_SUBFACTOR, out fo);
 
             var days = new string[0];
-            IJSONArray arry;
+            IJSONArray slopeSoilLoss;
             R2ReportDatum datum;
 
             Utils.getValuefromJSONDictionary(responseDict, Constants.KEY_DAY_IN_SIM, out string dayInSimResposne);
 
-            Utils.getValuefromJSONDictionary(responseDict, "SLOPE_SIM_DAY_DEGRAD", out arry);
+            Utils.getValuefromJSONDictionary(responseDict, "SLOPE_SIM_DAY_DEGRAD", out slopeSoilLoss);
 
             // Each day entry has the form month/day/yearOffset, where the offset counts years from
             // the year of the first management record.
@@ -65,7 +65,7 @@ namespace IntegratedErosionToolkit
             for (int i = 0; i < days.Length; ++i)
             {
                 datum = new R2ReportDatum();
-                arry.TryGetValueAsDouble(i, out datum.erosion);
+                slopeSoilLoss.TryGetValueAsDouble(i, out datum.erosion);
 
                 var quotesRemovedResponse = days[i].Replace("\"", "");
                 var dateComponent = quotesRemovedResponse.Split('/');
@@ -106,9 +106,9 @@ namespace IntegratedErosionToolkit
         /// </summary>
         public void parseGraphData(JSONObject response, LMODData.LMODManagement wepsMan)
         {
-            IJSONArray test;
-            response.TryGetValueAsArray(Constants.KEY_REPORT, out test);
-            var responseDict = Utils.JarraytoDictionary(test);
+            IJSONArray reportArray;
+            response.TryGetValueAsArray(Constants.KEY_REPORT, out reportArray);
+            var responseDict = Utils.JarraytoDictionary(reportArray);
 
             IJSONArray cover;
             IJSONArray surfCover;
