@@ -66,11 +66,11 @@ namespace IntegratedErosionToolkit
             Utils.getValuefromJSONDictionary(reportDictionary, "sci_energy.omfactor", out om);
 
 
-            string type;
-            string[] temp;
-            int month, day, year, enumerator = 0;
+            string dateText;
+            string[] dateParts;
+            int month, day, year, energyIndex = 0;
             string operation;
-            double windErosion, creepSaltation, suspension, pm10, residue, stirTotal;
+            double windErosion, creepSaltation, suspension, pm10, residue, energy;
             DateTime curDate, stirDate;
 
 
@@ -91,19 +91,19 @@ namespace IntegratedErosionToolkit
             data = new List<WepsReportDatum>();
             for (int i = 0; i < jDates.Count; i++)
             {
-                if (jDates.TryGetValueAsString(i, out type))
+                if (jDates.TryGetValueAsString(i, out dateText))
                 {
-                    if (type != null)
+                    if (dateText != null)
                     {
                         WepsReportDatum datum = new WepsReportDatum();
 
                         // Dates arrive as year-month-day with a year counted from 1 for the first
                         // simulated year. With a first management year of 2010, "3-05-14" becomes
                         // 2012-05-14.
-                        temp = type.Split('-');
-                        int.TryParse(temp[2], out day);
-                        int.TryParse(temp[1], out month);
-                        int.TryParse(temp[0], out year);
+                        dateParts = dateText.Split('-');
+                        int.TryParse(dateParts[2], out day);
+                        int.TryParse(dateParts[1], out month);
+                        int.TryParse(dateParts[0], out year);
                         // Throws if the parsed month or day is out of range, or if the string has
                         // fewer than three parts.
                         curDate = new DateTime(wepsMan.man_data[0].date.Year + year - 1, month, day);
@@ -125,30 +125,30 @@ namespace IntegratedErosionToolkit
                         datum.fuel = 0;
                         datum.residue = residue;
 
-                        // enumerator is never reset, so the energy dates must be ordered like the
+                        // energyIndex is never reset, so the energy dates must be ordered like the
                         // report dates. Each datum consumes the run of energy entries matching its
                         // own date, passes over earlier ones that matched no datum, and stops at the
                         // first later one.
-                        while (enumerator < jEnergyDate.Count) //get all the fuel for this datum date
+                        while (energyIndex < jEnergyDate.Count) //get all the fuel for this datum date
                         {
-                            jEnergyDate.TryGetValueAsString(enumerator, out type);
-                            // type is reused here, so the report date string is no longer
+                            jEnergyDate.TryGetValueAsString(energyIndex, out dateText);
+                            // dateText is reused here, so the report date string is no longer
                             // available after this loop.
-                            temp = type.Split('-');
-                            int.TryParse(temp[2], out day);
-                            int.TryParse(temp[1], out month);
-                            int.TryParse(temp[0], out year);
+                            dateParts = dateText.Split('-');
+                            int.TryParse(dateParts[2], out day);
+                            int.TryParse(dateParts[1], out month);
+                            int.TryParse(dateParts[0], out year);
                             stirDate = new DateTime(wepsMan.man_data[0].date.Year + year - 1, month, day);
                             if (DateTime.Equals(stirDate.Date, curDate.Date))
                             {
-                                jEnergy.TryGetValueAsDouble(enumerator, out stirTotal);
-                                datum.fuel += stirTotal;
+                                jEnergy.TryGetValueAsDouble(energyIndex, out energy);
+                                datum.fuel += energy;
                             }
                             else if (stirDate.Date > curDate.Date)
                             {
                                 break;
                             }
-                            enumerator++;
+                            energyIndex++;
                         }
 
                         //This is a hack until the services can be updated to resolve the issue
@@ -203,8 +203,8 @@ namespace IntegratedErosionToolkit
 
 
             int month, day, year;
-            string[] temp;
-            string type;
+            string[] dateParts;
+            string dateText;
 
             //Creates a date with every operation for every day in JSON Day array
 
@@ -217,11 +217,11 @@ namespace IntegratedErosionToolkit
                 DateTime curDate;
                 if (!jDates.IsValueNull(i))
                 {
-                    jDates.TryGetValueAsString(i, out type);
-                    temp = type.Split('-');
-                    int.TryParse(temp[2], out day);
-                    int.TryParse(temp[1], out month);
-                    int.TryParse(temp[0], out year);
+                    jDates.TryGetValueAsString(i, out dateText);
+                    dateParts = dateText.Split('-');
+                    int.TryParse(dateParts[2], out day);
+                    int.TryParse(dateParts[1], out month);
+                    int.TryParse(dateParts[0], out year);
                     curDate = new DateTime(wepsMan.man_data[0].date.Year + year - 1, month, day);
                 }
                 else
