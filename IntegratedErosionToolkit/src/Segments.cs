@@ -39,18 +39,18 @@ namespace IntegratedErosionToolkit
         public void addtopoSegment(float x, float y)
         {
             // With no previous point the new segment starts from (0, 0).
-            float c = 0, d = 0;
+            float prevX = 0, prevY = 0;
             sortCoordinates();
             // x_max grows by each horizontal run, so it equals the last x only if every run is
             // non-negative.
             x_max = x_max + x;
-            if (coordinates.Count > 0) { c = coordinates[coordinates.Count - 1].Item1; d = coordinates[coordinates.Count - 1].Item2; }
+            if (coordinates.Count > 0) { prevX = coordinates[coordinates.Count - 1].Item1; prevY = coordinates[coordinates.Count - 1].Item2; }
 
             // y is a percent grade. For example, a run of 50 at 10% rises 5 above the previous
             // height.
-            y = ((y / 100f) * x) + d;
+            y = ((y / 100f) * x) + prevY;
 
-            x = x + c;
+            x = x + prevX;
 
             // y_max starts at 1 and never falls below it, which keeps scaling from dividing by
             // zero for flat profiles.
@@ -91,11 +91,11 @@ namespace IntegratedErosionToolkit
         {
             sortCoordinates();
             var coord = convertCoordToPoints();
-            using (Pen temp = new Pen(color, 10))
+            using (Pen pen = new Pen(color, 10))
             {
                 // DrawLines needs at least two points, so at least one segment must be added after
                 // clearPoints.
-                slope_pic.DrawLines(temp, coord.ToArray());
+                slope_pic.DrawLines(pen, coord.ToArray());
             }
         }
 
@@ -106,16 +106,16 @@ namespace IntegratedErosionToolkit
         private List<PointF> convertCoordToPoints()
         {
             List<PointF> result = new List<PointF>();
-            float tempx, tempy;
+            float scaledX, scaledY;
             
             for (int i = 0; i < coordinates.Count; i++)
             {
                 // For example, x = 25 with x_max = 100 and width = 400 gives 100 pixels before the
                 // offset. If x_max is 0 this divides by zero.
-                tempx = ((float)(coordinates[i].Item1) / x_max) * width;
-                tempy = ((float)(coordinates[i].Item2) / y_max) * height;
+                scaledX = (coordinates[i].Item1 / x_max) * width;
+                scaledY = (coordinates[i].Item2 / y_max) * height;
 
-                result.Add(new PointF(tempx + offset_x, tempy + offset_y));
+                result.Add(new PointF(scaledX + offset_x, scaledY + offset_y));
             }
 
             return result;
