@@ -28,8 +28,7 @@ namespace IntegratedErosionToolkit
 
         public void addLine(string label)
         {
-            GraphLine newLine = new GraphLine(label);
-            lines.Add(newLine);
+            lines.Add(new GraphLine(label));
         }
     }
 }
