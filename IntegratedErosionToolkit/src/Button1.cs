@@ -39,17 +39,17 @@ namespace IntegratedErosionToolkit
                 DialogResult result;
                 String version = null;
 
-                String valueA = (String)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\ESRI\Desktop10.3", "RealVersion", null);
-                String valueB = (String)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\ESRI\Desktop10.5", "RealVersion", null);
+                String version103 = (String)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\ESRI\Desktop10.3", "RealVersion", null);
+                String version105 = (String)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\ESRI\Desktop10.5", "RealVersion", null);
 
-                LOGGER.Debug("registry value for version number in 10.3 directory: " + valueA);
-                LOGGER.Debug("registry value for version number in 10.5 directory: " + valueB);
+                LOGGER.Debug("registry value for version number in 10.3 directory: " + version103);
+                LOGGER.Debug("registry value for version number in 10.5 directory: " + version105);
 
-                if (!String.IsNullOrEmpty(valueA) || !String.IsNullOrEmpty(valueB))  
+                if (!String.IsNullOrEmpty(version103) || !String.IsNullOrEmpty(version105))  
                 {
                     // The 10.3 value wins when both are set. An empty 10.3 value is passed over
                     // for the 10.5 one.
-                    version = !String.IsNullOrEmpty(valueA) ? valueA : valueB;
+                    version = !String.IsNullOrEmpty(version103) ? version103 : version105;
                 }
                 else
                 {
