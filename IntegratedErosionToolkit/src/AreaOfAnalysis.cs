@@ -188,19 +188,19 @@ namespace IntegratedErosionToolkit
         public static void draw(PictureBox p, Barrier bar, Graphic shp, int side)
         {
 
-            Pen p2 = new Pen(Color.Black, 2);
+            Pen pen = new Pen(Color.Black, 2);
             Brush bg = new SolidBrush(bar.color);
 
                 int yloc = 0;
                 int xloc = 0;
-                int num_height = 0;
+                int y_offset = 0;
                 int x_offset = 0;
                 int height = 0;
                 int width = 0;
 
             // The "(none)" barrier draws nothing; the pen and brush are disposed before the early
             // return.
-            if (bar.name == "(none)") { p2.Dispose(); bg.Dispose(); return; }
+            if (bar.name == "(none)") { pen.Dispose(); bg.Dispose(); return; }
 
                 height = shp.max_height;
                 width = shp.max_width;
@@ -208,7 +208,7 @@ namespace IntegratedErosionToolkit
                 // the quarter circle is also shifted right by half max_width. The strip takes the
                 // same offset so it stays against the shape.
                 if (shp is Semi_Circle || shp is Quarter_Circle)
-                    num_height = shp.max_height / 2;
+                    y_offset = shp.max_height / 2;
                 if (shp is Quarter_Circle)
                     x_offset = shp.max_width / 2;
                 // Side 1 puts a 15 px strip above the shape, 2 below, 3 to the right and 4 to the
@@ -244,7 +244,7 @@ namespace IntegratedErosionToolkit
                         break;
                 }
             
-                Rectangle rect = new Rectangle(shp.x + xloc + x_offset, shp.y + yloc + num_height, width, height);
+                Rectangle rect = new Rectangle(shp.x + xloc + x_offset, shp.y + yloc + y_offset, width, height);
                 System.Drawing.Drawing2D.Matrix matrix = new System.Drawing.Drawing2D.Matrix();
                 System.Drawing.Point center = new System.Drawing.Point(shp.x + shp.max_width / 2, shp.y + shp.max_height / 2);
                 // The strip is rotated about the center of the shape's bounding box by the shape's
@@ -254,9 +254,9 @@ namespace IntegratedErosionToolkit
                 Graphics g = Graphics.FromImage(p.Image);
                 g.Transform = matrix;
 
-                g.DrawRectangle(p2, rect);
+                g.DrawRectangle(pen, rect);
                 g.FillRectangle(bg, rect);
-                p2.Dispose(); bg.Dispose(); g.Dispose(); matrix.Dispose();
+                pen.Dispose(); bg.Dispose(); g.Dispose(); matrix.Dispose();
             
 
         }
@@ -268,13 +268,11 @@ namespace IntegratedErosionToolkit
 
         public static double avgSlope(List<SegmentData> slope)
         {
-            double totalSlope = new double();
-            totalSlope = 0;
+            double totalSlope = 0;
 
             for (int i = 0; i < slope.Count; i++)
             {
-                double steepness = slope[i].steepness;
-                totalSlope = totalSlope + steepness;
+                totalSlope = totalSlope + slope[i].steepness;
 
             }
             // An empty list gives 0/0, which is NaN for doubles.
@@ -283,13 +281,11 @@ namespace IntegratedErosionToolkit
 
         public static double totalLength(List<SegmentData> slope)
         {
-            double totalLength = new double();
-            totalLength = 0;
+            double totalLength = 0;
 
             for (int i = 0; i < slope.Count; i++)
             {
-                double length = slope[i].length;
-                totalLength = totalLength + length;
+                totalLength = totalLength + slope[i].length;
 
             }
 
@@ -306,8 +302,7 @@ namespace IntegratedErosionToolkit
         {
             Tuple<double, double> dims = get_length_width(0, poly, "Rectangle");
 
-            double area_ac = -1;
-            area_ac = dims.Item1*dims.Item2;
+            double area_ac = dims.Item1*dims.Item2;
             
             area_ac /= 43560.0;
             return area_ac;
@@ -320,14 +315,14 @@ namespace IntegratedErosionToolkit
         /// </summary>
         public static Tuple<double, double> get_length_width(double area_ac, IPolygon poly, string shape)
         {
-            IPointCollection mp = poly as IPointCollection;
+            IPointCollection points = poly as IPointCollection;
             double area_ft = area_ac * 43560.0;
 
             double side;
-            IPoint min_pointx;
             IPoint max_pointx;
-            IPoint min_pointy;
+            IPoint min_pointx;
             IPoint max_pointy;
+            IPoint min_pointy;
             IPoint centroid;
             WKSPoint loc1;
             WKSPoint loc2;
@@ -343,40 +338,40 @@ namespace IntegratedErosionToolkit
                     loc4 = new WKSPoint();
                     // The four extreme points start at vertex 0 and are replaced by any later
                     // vertex further out, so the geometry needs at least one vertex.
-                    min_pointx = mp.get_Point(0);
-                    max_pointx = mp.get_Point(0);
-                    min_pointy = mp.get_Point(0);
-                    max_pointy = mp.get_Point(0);
-                    for (int i = 1; i < mp.PointCount; i++)
+                    max_pointx = points.get_Point(0);
+                    min_pointx = points.get_Point(0);
+                    max_pointy = points.get_Point(0);
+                    min_pointy = points.get_Point(0);
+                    for (int i = 1; i < points.PointCount; i++)
                     {
-                        IPoint p = mp.get_Point(i);
-                        if (p.X > min_pointx.X)
-                        {
-                            min_pointx = p;
-                        }
-                        if (p.X < max_pointx.X)
+                        IPoint p = points.get_Point(i);
+                        if (p.X > max_pointx.X)
                         {
                             max_pointx = p;
                         }
-                        if (p.Y > min_pointy.Y)
+                        if (p.X < min_pointx.X)
                         {
-                            min_pointy = p;
+                            min_pointx = p;
                         }
-                        if (p.Y < max_pointy.Y)
+                        if (p.Y > max_pointy.Y)
                         {
                             max_pointy = p;
+                        }
+                        if (p.Y < min_pointy.Y)
+                        {
+                            min_pointy = p;
                         }
                     }
                     // Two cross lines run through the centroid. loc1-loc2 spans the Y extremes at
                     // the centroid's X, and loc3-loc4 spans the X extremes at the centroid's Y.
                     // The lines are tagged as WGS 84, so the vertices are taken to be in degrees.
                     loc1.X = centroid.X;
-                    loc1.Y = max_pointy.Y;
+                    loc1.Y = min_pointy.Y;
                     loc2.X = centroid.X;
-                    loc2.Y = min_pointy.Y;
-                    loc3.X = max_pointx.X;
+                    loc2.Y = max_pointy.Y;
+                    loc3.X = min_pointx.X;
                     loc3.Y = centroid.Y;
-                    loc4.X = min_pointx.X;
+                    loc4.X = max_pointx.X;
                     loc4.Y = centroid.Y;
                     IGeometryBridge2 geom_wgs = new GeometryEnvironment() as IGeometryBridge2;
                     IPointCollection4 line1 = new Polyline();
@@ -450,8 +445,8 @@ namespace IntegratedErosionToolkit
         //average annual STIR = (length1*annualSTIR1 + length2*annualSTIR2 ...) / total length
         public static double calculateTotalAnnualSTIR(AoA aoa)
         {
-            double totalArea = 0;
-            double height = 0;
+            double totalLength = 0;
+            double weightedSTIR = 0;
 
             // With no managements the average is 0. Lengths 100 and 300 with annual STIR 40 and 80
             // give (4000 + 24000) / 400 = 70. If every length is 0 the result is NaN.
@@ -461,15 +456,14 @@ namespace IntegratedErosionToolkit
             {
                 foreach (IETManagement m in aoa.managements)
                 {
-                    totalArea += m.length;
+                    totalLength += m.length;
 
                     double annualSTIR = calculateAnnualSTIR(m);
-                    double multArea = annualSTIR * m.length;
 
-                    height += multArea;
+                    weightedSTIR += annualSTIR * m.length;
                 }
 
-                return height / totalArea;
+                return weightedSTIR / totalLength;
             }
 
         }
@@ -508,18 +502,17 @@ namespace IntegratedErosionToolkit
             // ArcObjects Project reprojects a geometry in place, so the polygon is copied first
             // and the caller's geometry keeps its spatial reference.
             IObjectCopy copyObj = new ObjectCopy();
-            object o = copyObj.Copy(poly);
-            IPolygon copiedPoly = o as IPolygon;
+            object copy = copyObj.Copy(poly);
+            IPolygon copiedPoly = copy as IPolygon;
             LOGGER.Debug("Projecting polygon");
             copiedPoly.Project(spatialReferenceProjected);
 
             //cast newly copied and projected polygon to IArea to get area
-            IArea copiedArea = o as IArea;
+            IArea copiedArea = copy as IArea;
 
-            double area = copiedArea.Area;
             // Converts square meters to acres, which takes the projected system's unit to be
             // meters; 4046.86 m² gives about 1.0 acre.
-            double areaAcre = area * 0.000247105;
+            double areaAcre = copiedArea.Area * 0.000247105;
 
             return areaAcre;
 
@@ -584,15 +577,15 @@ namespace IntegratedErosionToolkit
             public override void draw(PictureBox p, float deg, double ratio)
             {
                 this.rotation = deg;
-                Pen p2 = new Pen(Color.Black, 2);
+                Pen pen = new Pen(Color.Black, 2);
                 Brush bg = new SolidBrush(Color.Green);
                 Rectangle rect = new Rectangle(x, y, max_width, max_height);
                 Graphics g = Graphics.FromImage(p.Image);
                 g.Clear(Color.White);
-                g.DrawEllipse(p2, rect);
+                g.DrawEllipse(pen, rect);
                 g.FillEllipse(bg, rect);
 
-                p2.Dispose(); bg.Dispose(); g.Dispose();
+                pen.Dispose(); bg.Dispose(); g.Dispose();
             }
 
             public override string ToString()
@@ -648,7 +641,7 @@ namespace IntegratedErosionToolkit
             this.rotation = deg;
             ratioWidth = ratio >= 1 ? max_width : (int)(max_width * ratio);
             ratioHeight = ratio >= 1 ? (int)(max_height / ratio) : max_height;
-            Pen p2 = new Pen(Color.Black, 2);
+            Pen pen = new Pen(Color.Black, 2);
             Brush bg = new SolidBrush(Color.Green);
             Rectangle rect = new Rectangle(x, y, ratioWidth, ratioHeight);
             System.Drawing.Drawing2D.Matrix matrix = new System.Drawing.Drawing2D.Matrix();
@@ -656,10 +649,10 @@ namespace IntegratedErosionToolkit
             Graphics g = Graphics.FromImage(p.Image);
             g.Clear(Color.White);
             g.Transform = matrix;
-            g.DrawRectangle(p2, rect);
+            g.DrawRectangle(pen, rect);
             g.FillRectangle(bg, rect);
 
-            p2.Dispose(); bg.Dispose(); g.Dispose();
+            pen.Dispose(); bg.Dispose(); g.Dispose();
         }
 
         public override string ToString()
