@@ -419,8 +419,8 @@ namespace IntegratedErosionToolkit
             string y_2_thirds_string = Math.Round((y / 3 * 2), 2).ToString();
             string y_max_string = Math.Round(y, 2).ToString();
             
-            PointF y_1_third = new PointF(width + left_padding_x, (height *(float)(1f/3f)) + top_padding_y + num_position_y);
-            PointF y_2_thirds = new PointF(width + left_padding_x, (height * (float)(2f/3f)) + top_padding_y + num_position_y);
+            PointF y_1_third = new PointF(width + left_padding_x, (height *(1f/3f)) + top_padding_y + num_position_y);
+            PointF y_2_thirds = new PointF(width + left_padding_x, (height * (2f/3f)) + top_padding_y + num_position_y);
             PointF y_max_point = new PointF(width + left_padding_x, height + top_padding_y + num_position_y - 5);
             //-----Bottom-----
             string x_1_sixth_string = Math.Round((x / 6), 2).ToString();
@@ -429,11 +429,11 @@ namespace IntegratedErosionToolkit
             string x_4_sixths_string = Math.Round((x / 6 * 4), 2).ToString();
             string x_5_sixths_string = Math.Round((x / 6 * 5), 2).ToString();
             string x_max_string = Math.Round(x, 2).ToString();
-            PointF x_1_sixth = new PointF((width * (float)(1f / 6f)) + left_padding_x + num_position_x, height + top_padding_y);
-            PointF x_2_sixths = new PointF((width * (float)(2f / 6f)) + left_padding_x + num_position_x, height + top_padding_y);
-            PointF x_3_sixths = new PointF((width * (float)(3f / 6f)) + left_padding_x + num_position_x, height + top_padding_y);
-            PointF x_4_sixths = new PointF((width * (float)(4f / 6f)) + left_padding_x + num_position_x, height + top_padding_y);
-            PointF x_5_sixths = new PointF((width * (float)(5f / 6f)) + left_padding_x + num_position_x, height + top_padding_y);
+            PointF x_1_sixth = new PointF((width * (1f / 6f)) + left_padding_x + num_position_x, height + top_padding_y);
+            PointF x_2_sixths = new PointF((width * (2f / 6f)) + left_padding_x + num_position_x, height + top_padding_y);
+            PointF x_3_sixths = new PointF((width * (3f / 6f)) + left_padding_x + num_position_x, height + top_padding_y);
+            PointF x_4_sixths = new PointF((width * (4f / 6f)) + left_padding_x + num_position_x, height + top_padding_y);
+            PointF x_5_sixths = new PointF((width * (5f / 6f)) + left_padding_x + num_position_x, height + top_padding_y);
 
             PointF x_max_point = new PointF(width + left_padding_x + num_position_x - 10, height + top_padding_y);
             slope_pic.DrawString(zero_string, scaleF, aBrush, zero_zero);
