@@ -79,9 +79,8 @@ namespace IntegratedErosionToolkit
         {
             // Layout is suspended on every child and on the panel so that clearing and re-adding
             // does not lay out once per control.
-            foreach (object o in this.Controls)
+            foreach (Control c in this.Controls)
             {
-                Control c = (Control)o;
                 c.SuspendLayout();
             }
             this.SuspendLayout();
@@ -127,9 +126,8 @@ namespace IntegratedErosionToolkit
             this.Height = GetRowHeightSum() + 5;
 
 
-            foreach (object o in this.Controls)
+            foreach (Control c in this.Controls)
             {
-                Control c = (Control)o;
                 c.ResumeLayout(true);
             }
             this.ResumeLayout(true);
