@@ -439,24 +439,24 @@ namespace IntegratedErosionToolkit {
         public int GetRowHeightSum() {
             // The value returned is the style height of each Absolute row and the measured height of
             // each Percent or AutoSize row, whose style number is no height, plus 2 per row.
-            int height = 0;
+            int measuredHeight = 0;
             int[] rowHeights = GetRowHeights();
             foreach (int rowHeight in rowHeights)
-                height += rowHeight;
+                measuredHeight += rowHeight;
 
-            int height2 = 0;
+            int paddedHeight = 0;
             int row = 0;
             foreach (RowStyle style in RowStyles) {
                 if (style.SizeType != SizeType.Absolute && row < rowHeights.Length)
-                    height2 += rowHeights[row] + 2;
+                    paddedHeight += rowHeights[row] + 2;
                 else
-                    height2 += (int)style.Height + 2;
+                    paddedHeight += (int)style.Height + 2;
                 row++;
             }
-            if (height2 == height)
-                return height2;
+            if (paddedHeight == measuredHeight)
+                return paddedHeight;
             else
-                return height2;
+                return paddedHeight;
         }
 
         public int GetRowFromPosition(int yPosition) {
