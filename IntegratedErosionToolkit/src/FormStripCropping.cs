@@ -217,15 +217,13 @@ namespace IntegratedErosionToolkit
             {
                 foreach (IETManagement management in aoa.managements)
                 {
-                    IETManagement mod_management = management;
-                    mMcbManagement.Items.Add(Utils.jsonClone<IETManagement>(mod_management));
+                    mMcbManagement.Items.Add(Utils.jsonClone<IETManagement>(management));
                 }
             }
 
             foreach (IETManagement management in this.stripManagements)
             {
-                IETManagement mod_management = management;
-                mMcbManagement.Items.Add(Utils.jsonClone<IETManagement>(mod_management));
+                mMcbManagement.Items.Add(Utils.jsonClone<IETManagement>(management));
             }
 
             mMcbManagement.Items.Add("Create new management...");
