@@ -272,9 +272,9 @@ namespace IntegratedErosionToolkit
         }
 
         /// <summary>
-        /// tb_offset is placed in column 1, under the "Length (ft)" header, so it is the cell read
+        /// tb_length is placed in column 1, under the "Length (ft)" header, so it is the cell read
         /// as the strip length and the one given the slope length in whole feet on the first row.
-        /// tb_length is placed in column 2, the offset column, and starts at "0".
+        /// tb_offset is placed in column 2, the offset column, and starts at "0".
         /// </summary>
         private void addRow(bool defaultSlopeLength = false)
         {
@@ -283,26 +283,26 @@ namespace IntegratedErosionToolkit
 
             this.dbl_strips.Controls.Add(this.createManComboBox(), 0, this.dbl_strips.RowCount - 1);
 
-            RichTextBox tb_length = this.createTextBox();
             RichTextBox tb_offset = this.createTextBox();
-            tb_length.Text = "0";
+            RichTextBox tb_length = this.createTextBox();
+            tb_offset.Text = "0";
 
             if (defaultSlopeLength)
-                tb_offset.Text = (int)this.totalLength + "";
+                tb_length.Text = (int)this.totalLength + "";
 
-            tb_length.KeyUp += rtb_length_KeyUp;
             tb_offset.KeyUp += rtb_offset_KeyUp;
+            tb_length.KeyUp += rtb_length_KeyUp;
 
-            this.dbl_strips.Controls.Add(tb_offset, 1, this.dbl_strips.RowCount - 1);
-            this.dbl_strips.Controls.Add(tb_length, 2, this.dbl_strips.RowCount - 1);
+            this.dbl_strips.Controls.Add(tb_length, 1, this.dbl_strips.RowCount - 1);
+            this.dbl_strips.Controls.Add(tb_offset, 2, this.dbl_strips.RowCount - 1);
         }
 
-        void rtb_offset_KeyUp(object sender, KeyEventArgs e)
+        void rtb_length_KeyUp(object sender, KeyEventArgs e)
         {
             this.checkErrors();
         }
 
-        void rtb_length_KeyUp(object sender, KeyEventArgs e)
+        void rtb_offset_KeyUp(object sender, KeyEventArgs e)
         {
             this.checkErrors();
         }
