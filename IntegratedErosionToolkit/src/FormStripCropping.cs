@@ -550,9 +550,9 @@ namespace IntegratedErosionToolkit
         {
             if (this.checkErrors().Count == 0)
             {
-                // grazeAmt carries a row's offset in years, and amt carries a row's length, or the
+                // offsetAmt carries a row's offset in years, and amt carries a row's length, or the
                 // feet amount in the "Feet" option.
-                int grazeAmt = 0;
+                int offsetAmt = 0;
                 int amt = 0;
                 int repeatAmt;
 
@@ -632,15 +632,15 @@ namespace IntegratedErosionToolkit
 
                             RichTextBox length_RTB = this.dbl_strips.GetAnyControlAt(1, j) as RichTextBox;
                             RichTextBox offset_RTB = this.dbl_strips.GetAnyControlAt(2, j) as RichTextBox;
-                            int.TryParse(offset_RTB.Text, out grazeAmt);
+                            int.TryParse(offset_RTB.Text, out offsetAmt);
                             int.TryParse(length_RTB.Text, out amt);
 
                             new_management.length = amt;
-                            new_management.offsetManByYears(grazeAmt);
+                            new_management.offsetManByYears(offsetAmt);
                             
                             // The name is tagged only for a nonzero offset. Example: an offset of
                             // 2 adds " - Offset 2 years".
-                            if (grazeAmt != 0) new_management.name += " - Offset " + grazeAmt + " years";
+                            if (offsetAmt != 0) new_management.name += " - Offset " + offsetAmt + " years";
                          
                             aoa.managements.Add(new_management);
                         }
