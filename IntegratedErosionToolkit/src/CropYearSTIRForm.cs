@@ -52,21 +52,21 @@ namespace IntegratedErosionToolkit
                 avgStir.Text = Math.Round(cy.stir).ToString();
                 avgStir.TextAlign = ContentAlignment.MiddleCenter;
 
-                Label swCap = new Label();
-                swCap.Margin = new Padding(0);
-                swCap.BackColor = Color.White;
-                swCap.AutoSize = false;
-                swCap.Dock = DockStyle.Fill;
-                swCap.Text = cy.startDate.ToShortDateString();
-                swCap.TextAlign = ContentAlignment.MiddleCenter;
+                Label startDate = new Label();
+                startDate.Margin = new Padding(0);
+                startDate.BackColor = Color.White;
+                startDate.AutoSize = false;
+                startDate.Dock = DockStyle.Fill;
+                startDate.Text = cy.startDate.ToShortDateString();
+                startDate.TextAlign = ContentAlignment.MiddleCenter;
 
-                Label storSTIR = new Label();
-                storSTIR.Margin = new Padding(0);
-                storSTIR.BackColor = Color.White;
-                storSTIR.AutoSize = false;
-                storSTIR.Dock = DockStyle.Fill;
-                storSTIR.Text = cy.endDate.ToShortDateString();
-                storSTIR.TextAlign = ContentAlignment.MiddleCenter;
+                Label endDate = new Label();
+                endDate.Margin = new Padding(0);
+                endDate.BackColor = Color.White;
+                endDate.AutoSize = false;
+                endDate.Dock = DockStyle.Fill;
+                endDate.Text = cy.endDate.ToShortDateString();
+                endDate.TextAlign = ContentAlignment.MiddleCenter;
                 
                 // Each crop year adds a 25-pixel row under the 43-pixel header row.
                 dblp_cropYears.RowCount++;
@@ -79,8 +79,8 @@ namespace IntegratedErosionToolkit
                 dblp_cropYears.Controls.Add(num);
                 dblp_cropYears.Controls.Add(crop);
                 dblp_cropYears.Controls.Add(avgStir);
-                dblp_cropYears.Controls.Add(swCap);
-                dblp_cropYears.Controls.Add(storSTIR);
+                dblp_cropYears.Controls.Add(startDate);
+                dblp_cropYears.Controls.Add(endDate);
                 i++;
             }
         }
