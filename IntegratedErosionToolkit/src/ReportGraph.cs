@@ -405,7 +405,7 @@ namespace IntegratedErosionToolkit
         private void saveGraphsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-            DialogResult test;
+            DialogResult result;
             // This placeholder is replaced by the first chart. If there are no charts, it is what
             // gets saved.
             Image img = new Bitmap(1, 1);
@@ -421,8 +421,8 @@ namespace IntegratedErosionToolkit
             saveFileDialog1.FileName = "T= " + aoa.tract_num.ToString() +
                                              " F= " + aoa.pluID;
 
-            test = saveFileDialog1.ShowDialog(this);
-            if (test == DialogResult.OK)
+            result = saveFileDialog1.ShowDialog(this);
+            if (result == DialogResult.OK)
             {
                 for (int i = 0; i < graphs.Count; ++i)
                 {
