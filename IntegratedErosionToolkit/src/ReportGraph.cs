@@ -286,7 +286,7 @@ namespace IntegratedErosionToolkit
 
                 if (list.Count > 0)
                 {
-                    var crv = myPane.AddCurve(crvs[i].Item3, list, colors[i]);
+                    myPane.AddCurve(crvs[i].Item3, list, colors[i]);
                     // The y-axis title comes from the last curve that was drawn.
                     myPane.YAxis.Title.Text = crvs[i].Item2;
                 }
