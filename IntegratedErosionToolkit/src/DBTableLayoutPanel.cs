@@ -91,8 +91,7 @@ namespace IntegratedErosionToolkit {
             // Events raised by a child carry coordinates relative to that child, so they are
             // mapped to panel coordinates before hit testing.
             if (sender.GetType() != typeof(DBTableLayoutPanel)) {
-                Control senderTemp = (Control)sender;
-                translatePoint = this.PointToClient(senderTemp.PointToScreen(e.Location));
+                translatePoint = this.PointToClient(((Control)sender).PointToScreen(e.Location));
             }
 
             //are we hovering over a handle? and which handle were we on?
@@ -134,8 +133,7 @@ namespace IntegratedErosionToolkit {
         void DBTableLayoutPanel_MouseMove(object sender, MouseEventArgs e) {
             Point translatePoint = e.Location;
             if (sender.GetType() != typeof(DBTableLayoutPanel)) {
-                Control senderTemp = (Control)sender;
-                translatePoint = this.PointToClient(senderTemp.PointToScreen(e.Location));
+                translatePoint = this.PointToClient(((Control)sender).PointToScreen(e.Location));
             }
             if (isColumnResizing || isRowResizing) {
 
