@@ -217,15 +217,13 @@ namespace IntegratedErosionToolkit
             {
                 foreach (IETManagement management in aoa.managements)
                 {
-                    IETManagement mod_management = management;
-                    mMcbManagement.Items.Add(Utils.jsonClone<IETManagement>(mod_management));
+                    mMcbManagement.Items.Add(Utils.jsonClone<IETManagement>(management));
                 }
             }
 
             foreach (IETManagement management in this.stripManagements)
             {
-                IETManagement mod_management = management;
-                mMcbManagement.Items.Add(Utils.jsonClone<IETManagement>(mod_management));
+                mMcbManagement.Items.Add(Utils.jsonClone<IETManagement>(management));
             }
 
             mMcbManagement.Items.Add("Create new management...");
@@ -274,9 +272,9 @@ namespace IntegratedErosionToolkit
         }
 
         /// <summary>
-        /// tb_offset is placed in column 1, under the "Length (ft)" header, so it is the cell read
+        /// tb_length is placed in column 1, under the "Length (ft)" header, so it is the cell read
         /// as the strip length and the one given the slope length in whole feet on the first row.
-        /// tb_length is placed in column 2, the offset column, and starts at "0".
+        /// tb_offset is placed in column 2, the offset column, and starts at "0".
         /// </summary>
         private void addRow(bool defaultSlopeLength = false)
         {
@@ -285,26 +283,26 @@ namespace IntegratedErosionToolkit
 
             this.dbl_strips.Controls.Add(this.createManComboBox(), 0, this.dbl_strips.RowCount - 1);
 
-            RichTextBox tb_length = this.createTextBox();
             RichTextBox tb_offset = this.createTextBox();
-            tb_length.Text = "0";
+            RichTextBox tb_length = this.createTextBox();
+            tb_offset.Text = "0";
 
             if (defaultSlopeLength)
-                tb_offset.Text = (int)this.totalLength + "";
+                tb_length.Text = (int)this.totalLength + "";
 
-            tb_length.KeyUp += rtb_length_KeyUp;
             tb_offset.KeyUp += rtb_offset_KeyUp;
+            tb_length.KeyUp += rtb_length_KeyUp;
 
-            this.dbl_strips.Controls.Add(tb_offset, 1, this.dbl_strips.RowCount - 1);
-            this.dbl_strips.Controls.Add(tb_length, 2, this.dbl_strips.RowCount - 1);
+            this.dbl_strips.Controls.Add(tb_length, 1, this.dbl_strips.RowCount - 1);
+            this.dbl_strips.Controls.Add(tb_offset, 2, this.dbl_strips.RowCount - 1);
         }
 
-        void rtb_offset_KeyUp(object sender, KeyEventArgs e)
+        void rtb_length_KeyUp(object sender, KeyEventArgs e)
         {
             this.checkErrors();
         }
 
-        void rtb_length_KeyUp(object sender, KeyEventArgs e)
+        void rtb_offset_KeyUp(object sender, KeyEventArgs e)
         {
             this.checkErrors();
         }
@@ -552,9 +550,9 @@ namespace IntegratedErosionToolkit
         {
             if (this.checkErrors().Count == 0)
             {
-                // grazeAmt carries a row's offset in years, and amt carries a row's length, or the
+                // offsetAmt carries a row's offset in years, and amt carries a row's length, or the
                 // feet amount in the "Feet" option.
-                int grazeAmt = 0;
+                int offsetAmt = 0;
                 int amt = 0;
                 int repeatAmt;
 
@@ -634,15 +632,15 @@ namespace IntegratedErosionToolkit
 
                             RichTextBox length_RTB = this.dbl_strips.GetAnyControlAt(1, j) as RichTextBox;
                             RichTextBox offset_RTB = this.dbl_strips.GetAnyControlAt(2, j) as RichTextBox;
-                            int.TryParse(offset_RTB.Text, out grazeAmt);
+                            int.TryParse(offset_RTB.Text, out offsetAmt);
                             int.TryParse(length_RTB.Text, out amt);
 
                             new_management.length = amt;
-                            new_management.offsetManByYears(grazeAmt);
+                            new_management.offsetManByYears(offsetAmt);
                             
                             // The name is tagged only for a nonzero offset. Example: an offset of
                             // 2 adds " - Offset 2 years".
-                            if (grazeAmt != 0) new_management.name += " - Offset " + grazeAmt + " years";
+                            if (offsetAmt != 0) new_management.name += " - Offset " + offsetAmt + " years";
                          
                             aoa.managements.Add(new_management);
                         }
