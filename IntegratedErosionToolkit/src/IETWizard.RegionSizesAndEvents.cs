@@ -227,7 +227,7 @@ namespace IntegratedErosionToolkit
         protected virtual void OnSaved(IETSaveEventArgs e)
         {
             // The subscriber check avoids a NullReferenceException when no one has subscribed.
-            if (au != null) au(this, e);
+            if (npadSaved != null) npadSaved(this, e);
         }
 
         /// <summary>

@@ -57,7 +57,7 @@ namespace IntegratedErosionToolkit
         private int progress_amount;
         public string version;
         private object hook;
-        private IETSaveHandler au;
+        private IETSaveHandler npadSaved;
         private IDockableWindow dockwin;
         private IMap oldMap;
         private IActiveViewEvents_SelectionChangedEventHandler m_ActiveViewEventsSelectionChanged;

@@ -818,12 +818,12 @@ namespace IntegratedErosionToolkit
         }
 
         /// <summary>
-        /// Subscriptions go straight to the au delegate.
+        /// Subscriptions go straight to the npadSaved delegate.
         /// </summary>
         public event IETSaveHandler NPADSaved
         {
-            add { au += value; }
-            remove { au -= value; }
+            add { npadSaved += value; }
+            remove { npadSaved -= value; }
         }
 
         private void setDockableWindow()
