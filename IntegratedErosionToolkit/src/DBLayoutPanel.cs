@@ -161,7 +161,6 @@ namespace IntegratedErosionToolkit
             //Get row height
             int heightToRemove = this.GetRowHeights()[rowIndex];
 
-            // Step 1
             // Throw away the rowstyle
             RowStyles.RemoveAt(rowIndex);
             // The height is read before the style is dropped. RowCount is lowered first, so the
